@@ -1,0 +1,15 @@
+using EMRS.DataModel;
+
+namespace DataDeal.ELVARELDictAdmin
+{
+    public class PatientStatusDictValidate
+    {
+        public bool NullValueOfValidate(IHDPatientStatusList clsListPatientStatus)
+        {
+            if (clsListPatientStatus == null)
+                return false;
+            else
+                return true;
+        }
+    }
+}

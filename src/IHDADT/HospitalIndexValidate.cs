@@ -1,0 +1,8 @@
+namespace DataDeal.IHDADT
+{
+    using EMRS.DataModel;
+
+    public class HospitalIndexValidate : BaseValidate
+    {
+    }
+}

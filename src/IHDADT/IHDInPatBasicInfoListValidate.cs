@@ -1,0 +1,11 @@
+namespace DataDeal.IHDADT
+{
+    public class IHDInPatBasicInfoListValidate:BaseValidate
+    {
+        public IHDInPatBasicInfoListValidate()
+        {
+        
+        }
+
+    }
+}

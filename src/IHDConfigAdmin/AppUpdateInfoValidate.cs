@@ -1,0 +1,6 @@
+namespace DataDeal.IHDConfigAdmin
+{
+    public class AppUpdateInfoValidate : BaseValidate
+    {
+    }
+}

@@ -1,0 +1,8 @@
+using ModelMapping;
+
+namespace DataDeal.IHDConfigAdmin
+{
+    public class AppUpdateValidate : BaseValidate
+    {
+	}
+}

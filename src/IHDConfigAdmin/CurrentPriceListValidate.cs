@@ -1,0 +1,18 @@
+using ModelMapping;
+using EMRS.DataModel;
+
+namespace DataDeal.IHDConfigAdmin
+{
+    /// <summary>
+    /// Uses only the checks inherited from BaseValidate.
+    /// </summary>
+    public class CurrentPriceListValidate : BaseValidate
+    {
+
+        #region 1、构造
+
+        public CurrentPriceListValidate()
+        { }
+        #endregion
+    }
+}

@@ -1,0 +1,8 @@
+using EMRS.DataModel;
+
+namespace DataDeal.IHDConfigAdmin
+{
+    public class ExamClassDictValidate : BaseValidate
+    {
+    }
+}

@@ -1,0 +1,7 @@
+namespace DataDeal.IHDConfigAdmin
+{
+    public class ExamSubclassDictValidate:BaseValidate
+    {
+
+    }
+}

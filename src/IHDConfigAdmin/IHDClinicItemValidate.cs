@@ -1,0 +1,9 @@
+namespace DataDeal.IHDConfigAdmin
+{
+    /// <summary>
+    /// 临床项目校验类
+    /// </summary>
+    public class IHDClinicItemValidate : BaseValidate
+    {
+    }
+}

@@ -1,0 +1,12 @@
+using DataDeal;
+using NHibernate;
+using EMRS.DataModel;
+using ModelMapping;
+
+
+namespace DataDeal.IHDConfigAdmin
+{
+    public class IHDClinicVSChargeValidate : BaseValidate
+    {
+    }
+}

@@ -1,0 +1,6 @@
+namespace DataDeal.IHDDBUserAgent.BillValidate.SearchList
+{
+    class IHDBusinessLogInfoExListValidate
+    {
+    }
+}

@@ -1,0 +1,11 @@
+using ModelMapping;
+
+namespace DataDeal.IHDDBUserAgent
+{
+    public class DbaCommonAuditTrailDAO
+    {
+        public DbaCommonAuditTrailDAO()
+        {
+        }
+    }
+}

@@ -1,0 +1,8 @@
+using EMRS.DataModel;
+
+namespace DataDeal.IHDDBUserAgent
+{
+    public interface IUsersPasswordValidater
+    {
+    }
+}

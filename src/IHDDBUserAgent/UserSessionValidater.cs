@@ -1,0 +1,10 @@
+using EMRS.DataModel;
+
+
+namespace DataDeal.IHDDBUserAgent
+{
+    public class UserSessionValidater : IUserSessionValidater
+    {
+        
+    }
+}

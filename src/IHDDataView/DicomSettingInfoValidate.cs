@@ -1,0 +1,8 @@
+using EMRS.DataModel;
+
+namespace DataDeal.IHDDataView
+{
+    public class DicomSettingInfoValidate : BaseValidate
+    {
+    }
+}

@@ -1,0 +1,9 @@
+using EMRS.DataModel;
+
+namespace DataDeal.IHDDataView
+{
+   public class IHDExamRecordValidate:BaseValidate
+    {     
+
+    }
+}

@@ -1,0 +1,10 @@
+using EMRS.DataModel;
+
+namespace DataDeal.IHDDiagTreatAdmin
+{
+    public class ClinicMasterValidate : BaseValidate
+    {
+        public ClinicMasterValidate() {}
+
+    }
+}

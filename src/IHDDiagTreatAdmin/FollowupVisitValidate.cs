@@ -1,0 +1,9 @@
+using EMRS.DataModel;
+
+namespace DataDeal.IHDDiagTreatAdmin
+{
+    public class FollowupVisitValidate : BaseValidate
+    {
+        public FollowupVisitValidate() { }
+    }
+}

@@ -1,0 +1,15 @@
+using EMRS.DataModel;
+
+namespace DataDeal.IHDDiagTreatAdmin
+{
+  /// <summary>
+  /// FollowupVisitPlan相关数据校验
+  /// </summary>
+  public class IHDFollowupVisitPlanValidate : BaseValidate
+  {
+
+    public IHDFollowupVisitPlanValidate()
+    {
+    }
+  }
+}

@@ -1,0 +1,12 @@
+using EMRS.DataModel;
+
+namespace DataDeal.IHDEventIndex
+{
+    /// <summary>
+    /// Adds nothing of its own; all checks come from BaseValidate.
+    /// </summary>
+    public class ActDictValidate : BaseValidate 
+    {
+
+    }
+}

@@ -1,0 +1,8 @@
+using EMRS.DataModel;
+
+namespace DataDeal.IHDEventIndex
+{
+    public class IHDActIndexInfoValidate : BaseValidate
+    {
+    }
+}

@@ -1,0 +1,8 @@
+namespace DataDeal.IHDInHosPrescInfo
+{
+    public class DoctDrugPrescDetailValidate : BaseValidate
+    {
+
+        public DoctDrugPrescDetailValidate() { }
+    }
+}

@@ -1,0 +1,9 @@
+namespace DataDeal.IHDInHosPrescInfo
+{
+    /// <summary>
+    /// Adds no members; all checks come from BaseValidate.
+    /// </summary>
+    public class DrugPrescMasterTempValidate : BaseValidate
+    {
+    }
+}

@@ -1,0 +1,21 @@
+using System.Collections.Generic;
+using ModelMapping;
+using NHibernate;
+using NHibernate.Expression;
+using System.Collections;
+
+namespace DataDeal.IHDMateriaTreat
+{
+    class IHDDoctorDrugProportionListDAO:BaseDAO, IIHDDoctorDrugProportionListDAO
+    {
+
+         public IHDDoctorDrugProportionListDAO(ISession session):base(session) 
+        {
+
+        }
+         public IList SearchDoctorDrugProportion(string strHql)
+         {
+             return session.CreateQuery(strHql).List();
+         }      
+    }
+}

@@ -1,0 +1,8 @@
+namespace DataDeal.IHDNurseTreat
+{
+    using EMRS.DataModel;
+
+    public class CriticalNurserecordSheetValidate : BaseValidate
+    {
+    }
+}

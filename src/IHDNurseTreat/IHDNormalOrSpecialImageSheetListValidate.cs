@@ -1,0 +1,7 @@
+namespace DataDeal.IHDNurseTreat
+{
+    public class IHDNormalOrSpecialImageSheetListValidate:BaseValidate
+    {
+        public IHDNormalOrSpecialImageSheetListValidate() { }
+    }
+}

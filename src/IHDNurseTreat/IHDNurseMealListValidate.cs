@@ -1,0 +1,13 @@
+using EMRS.DataModel;
+using ModelMapping;
+
+namespace DataDeal.IHDNurseTreat
+{
+    /// <summary>
+    /// Class IHDNurseMealListValidate.
+    /// </summary>
+    public class IHDNurseMealListValidate : BaseValidate
+    {
+    }
+
+}

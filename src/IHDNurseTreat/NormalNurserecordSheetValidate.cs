@@ -1,0 +1,12 @@
+using EMRS.DataModel;
+using ModelMapping;
+
+namespace DataDeal.IHDNurseTreat
+{
+    /// <summary>
+    /// Class NormalNurserecordSheetValidate.
+    /// </summary>
+    public class NormalNurserecordSheetValidate : BaseValidate
+    {
+    }
+}

@@ -1,0 +1,23 @@
+using ModelMapping;
+
+namespace DataDeal.IHDNurseTreat
+{
+    /// <summary>
+    /// 对象模型真实性验证类
+    /// </summary>
+    public class NurseRecordTemplateValidate : BaseValidate
+    {
+
+        #region 构造器
+        /// <summary>
+        /// 对象模型真实性验证类构造函数
+        /// </summary>
+        public NurseRecordTemplateValidate()
+        {
+        }
+
+        #endregion
+
+
+    }
+}

@@ -1,0 +1,6 @@
+namespace DataDeal.IHDOperationTreat.BillRules.SearhList
+{
+    class FZOperationApplyRules
+    {
+    }
+}

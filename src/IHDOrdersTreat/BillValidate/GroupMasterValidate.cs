@@ -1,0 +1,9 @@
+using EMRS.DataModel;
+using DataDeal.IHDCommon;
+
+namespace DataDeal.IHDOrdersTreat.BillValidate
+{
+    class GroupMasterValidate
+    {
+    }
+}

@@ -1,0 +1,19 @@
+using EMRS.DataModel;
+using DataDeal.IHDCommon;
+
+namespace DataDeal.IHDOrdersTreat
+{
+    public class InHospitalOrderValidate
+    {
+        public bool CompleteOfValidate(IHDInHospitalOrderQry toxiPropertyDict)
+        {
+            bool bValidateResult = true;
+            if (null == toxiPropertyDict)
+            {
+                return false;
+            }
+
+            return bValidateResult;
+        }
+    }
+}

@@ -1,0 +1,7 @@
+using ModelMapping;
+namespace DataDeal.IHDSystemPolicy
+{
+    public class SystemPolicyValidater : ISystemPolicyValidater
+    {
+    }
+}
