@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using DataDeal.IHDCheckDeal.IDAO;
 
 namespace DataDeal.IHDSystemPolicy
 {

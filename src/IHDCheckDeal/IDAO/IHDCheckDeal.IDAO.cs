@@ -1,3 +1,5 @@
+using System.Collections.Generic;
+
 namespace DataDeal.IHDCheckDeal.IDAO
 {
     /// <summary>
@@ -6,6 +8,7 @@ namespace DataDeal.IHDCheckDeal.IDAO
     /// </summary>
     public interface IDAO<T>
     {
+        IList<T> Load(Dictionary<string, object> hqlCriteria);
         T Save(T entity);
         T Update(T entity);
         void Del(T entity);

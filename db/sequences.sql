@@ -1,0 +1,1 @@
+-- The sequences that the code reads with X_SEQ.nextval, one a line.

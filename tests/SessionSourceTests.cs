@@ -1,0 +1,92 @@
+using System;
+using System.IO;
+using System.ServiceModel;
+using System.Web;
+using NHibernate;
+using Xunit;
+
+namespace DataDeal.Tests
+{
+    [ServiceContract(SessionMode = SessionMode.Required)]
+    public interface IPoolProbe
+    {
+        [OperationContract]
+        string Run();
+    }
+
+    /// <summary>
+    /// A WCF service whose call pools a session the way the host does, so that
+    /// OperationContext.Current is that of a real call.
+    /// </summary>
+    public class PoolProbe : IPoolProbe
+    {
+        public static SessionPool Pooled;
+        public static bool ReconnectedByGet;
+
+        public string Run()
+        {
+            ThreadSessionSource source = new ThreadSessionSource();
+            ISession session = Db.Open();
+            source.Set(session);
+            Pooled = source.Get(OperationContext.Current.SessionId);
+
+            ThreadSessionSource other = new ThreadSessionSource();
+            other.Set(Db.Open());
+            ISession reconnected = other.Get();
+            ReconnectedByGet = reconnected.IsConnected;
+            reconnected.Close();
+            session.Close();
+            return OperationContext.Current.SessionId;
+        }
+    }
+
+    public class SessionSourceTests
+    {
+        [Fact]
+        public void ThreadSessionSource_pools_the_session_of_a_WCF_call()
+        {
+            NetTcpBinding binding = new NetTcpBinding(SecurityMode.None);
+            string address = "net.tcp://127.0.0.1:18765/probe";
+            ServiceHost host = new ServiceHost(typeof(PoolProbe));
+            host.AddServiceEndpoint(typeof(IPoolProbe), binding, address);
+            host.Open();
+            try
+            {
+                IPoolProbe probe = new ChannelFactory<IPoolProbe>(binding, new EndpointAddress(address)).CreateChannel();
+                string sessionId = probe.Run();
+                ((IClientChannel)probe).Close();
+
+                Assert.Equal(sessionId, PoolProbe.Pooled.strSessionId);
+                Assert.Equal(Config.SessionSourceItemName, PoolProbe.Pooled.strSessionSourceItemName);
+                Assert.True(PoolProbe.Pooled.bSessionState);
+                Assert.False(PoolProbe.Pooled.Session.IsConnected);
+                Assert.True(PoolProbe.ReconnectedByGet);
+            }
+            finally
+            {
+                host.Close();
+            }
+        }
+
+        [Fact]
+        public void HttpSessionSource_keeps_the_session_of_the_request()
+        {
+            HttpContext.Current = new HttpContext(new HttpRequest("", "http://localhost/", ""), new HttpResponse(new StringWriter()));
+            try
+            {
+                HttpSessionSource source = new HttpSessionSource();
+                using (ISession session = Db.Open())
+                {
+                    source.Set(session);
+                    Assert.Same(session, source.Get());
+                    source.Set(null);
+                    Assert.Null(source.Get());
+                }
+            }
+            finally
+            {
+                HttpContext.Current = null;
+            }
+        }
+    }
+}
