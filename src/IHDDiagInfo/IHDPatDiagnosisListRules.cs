@@ -1,5 +1,4 @@
 using System;
-using EMRS.DataDeal.IHDDBBase;
 using EMRS.DataModel;
 
 namespace DataDeal.IHDDiagInfo

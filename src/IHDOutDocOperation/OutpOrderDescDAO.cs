@@ -2,8 +2,6 @@ using System.Collections.Generic;
 using EMRS.DataModel;
 using ModelMapping;
 using NHibernate;
-using BSEMREPCom.CommonDataTransMethod;
-using BSEMREPCom;
 
 namespace DataDeal.IHDOutDocOperation
 {

@@ -1,6 +1,7 @@
 using System;
 using System.Linq;
 using EMRS.DataModel;
+using IHDValidatenable = DataDeal;
 
 namespace DataDeal.IHDOutDocOperation   //门诊转挂号业务规则层
 {

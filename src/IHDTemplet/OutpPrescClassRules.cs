@@ -1,4 +1,5 @@
 using EMRS.DataModel;
+using DataDeal.LANNEVELTemplet;
 using System;
 
 namespace DataDeal.IHDTemplet

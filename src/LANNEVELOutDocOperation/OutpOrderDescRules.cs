@@ -1,6 +1,7 @@
 using System;
 using System.Linq;
 using EMRS.DataModel;
+using DataDeal.IHDOutDocOperation;
 
 namespace DataDeal.LANNEVELOutDocOperation {
     /// <summary>

@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using System.Data;
 using NHibernate;
 using EMRS.DataModel;
+using ModelMapping;
 
 namespace DataDeal.LANNEVELOutDocOperation {
     /// <summary>
@@ -347,7 +348,7 @@ namespace DataDeal.LANNEVELOutDocOperation {
             // A raw ADO.NET command does not join the NHibernate transaction by itself. Enlisting
             // it lets the procedure commit or roll back together with the session's other writes.
             if (session.Transaction != null && session.Transaction.IsActive)
-                session.Transaction.Enlist(cmd);
+                session.Transaction.Enlist((System.Data.Common.DbCommand)cmd);
             cmd.CommandText = strProcName;
             cmd.CommandType = CommandType.StoredProcedure;
 

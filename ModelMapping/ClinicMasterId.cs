@@ -1,0 +1,16 @@
+using System;
+
+namespace ModelMapping
+{
+    /// <summary>
+    /// CLINIC_MASTER 的主键
+    /// </summary>
+    public class ClinicMasterId : CompositeKey
+    {
+        public string PatientId { get; set; }
+
+        public DateTime? VisitDate { get; set; }
+
+        public decimal? VisitNo { get; set; }
+    }
+}

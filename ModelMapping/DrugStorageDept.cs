@@ -1,0 +1,18 @@
+namespace ModelMapping
+{
+    /// <summary>
+    /// DRUG_STORAGE_DEPT: 药房（药库）
+    /// </summary>
+    public class DrugStorageDept
+    {
+        public virtual string StorageCode { get; set; }
+
+        public virtual string StorageName { get; set; }
+
+        public virtual string StorageType { get; set; }
+
+        public virtual string UpperStorageCode { get; set; }
+
+        public virtual int LimitDays { get; set; }
+    }
+}

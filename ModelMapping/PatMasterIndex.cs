@@ -1,0 +1,34 @@
+using System;
+
+namespace ModelMapping
+{
+    /// <summary>
+    /// PAT_MASTER_INDEX: 病人主索引
+    /// </summary>
+    public class PatMasterIndex
+    {
+        public virtual string PatientId { get; set; }
+
+        public virtual string Sex { get; set; }
+
+        public virtual string NamePhonetic { get; set; }
+
+        public virtual DateTime? DateOfBirth { get; set; }
+
+        public virtual string BirthPlace { get; set; }
+
+        public virtual string MailingAddress { get; set; }
+
+        public virtual string ZipCode { get; set; }
+
+        public virtual string PhoneNumberHome { get; set; }
+
+        public virtual string ChargeType { get; set; }
+
+        public virtual string InpNo { get; set; }
+
+        public virtual string CardStatus { get; set; }
+
+        public virtual string Rundcode { get; set; }
+    }
+}
