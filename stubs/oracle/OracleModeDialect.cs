@@ -7,7 +7,8 @@ namespace OracleStandIn
     /// <summary>
     /// Oracle stand-in: a MySQL dialect for MariaDB in Oracle mode that knows the Oracle functions
     /// that the code's HQL calls (sysdate without parentheses, to_date, trunc, ...); MariaDB runs
-    /// them itself or as the stored functions of functions.sql.
+    /// them itself or as the stored functions of functions.sql. oracle_outer carries the (+) of an
+    /// outer join through HQL (OracleHqlTranslatorFactory).
     /// </summary>
     public class OracleModeDialect : MySQL55InnoDBDialect
     {
@@ -21,6 +22,7 @@ namespace OracleStandIn
             RegisterFunction("to_number", new StandardSQLFunction("to_number", NHibernateUtil.Decimal));
             RegisterFunction("nvl", new StandardSQLFunction("nvl"));
             RegisterFunction("decode", new StandardSQLFunction("decode"));
+            RegisterFunction("oracle_outer", new SQLFunctionTemplate(null, "?1(+)"));
         }
     }
 }

@@ -54,4 +54,33 @@ BEGIN
 END;
 //
 
+-- to_number(text): the number that the text shows.
+CREATE OR REPLACE FUNCTION to_number(p_text VARCHAR2) RETURN DOUBLE
+AS
+BEGIN
+  RETURN p_text + 0;
+END;
+//
+
+-- ora_to_char(value, format): Oracle's to_char, to which OracleSql sends to_char. A number by a
+-- format of 0 and 9 digits (FM drops the padding): 'FM0009' writes 5 as 0005; 'D' is the day of the
+-- week with Sunday 1; no format gives the value's text; else MariaDB's to_char of a date.
+CREATE OR REPLACE FUNCTION ora_to_char(p_value VARCHAR2, p_format VARCHAR2) RETURN VARCHAR2
+AS
+  v_digits VARCHAR2(40) := REGEXP_REPLACE(UPPER(p_format), '^FM', '');
+BEGIN
+  IF p_value IS NULL OR p_format IS NULL THEN
+    RETURN p_value;
+  ELSIF v_digits REGEXP '^[09]+$' THEN
+    IF INSTR(v_digits, '0') = 0 OR LENGTH(p_value) >= LENGTH(v_digits) - INSTR(v_digits, '0') + 1 THEN
+      RETURN p_value;
+    END IF;
+    RETURN LPAD(p_value, LENGTH(v_digits) - INSTR(v_digits, '0') + 1, '0');
+  ELSIF UPPER(p_format) = 'D' THEN
+    RETURN DAYOFWEEK(p_value);
+  END IF;
+  RETURN TO_CHAR(p_value, p_format);
+END;
+//
+
 DELIMITER ;
