@@ -25,7 +25,9 @@ namespace DataDeal.IHDDiagInfo
 
         public int Delete(string  strHql)
         {            
-            return session.Delete(strHql);
+            int nRecord = session.Delete(strHql);
+            session.Flush();
+            return nRecord;
         }
     }
 }

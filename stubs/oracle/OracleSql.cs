@@ -64,6 +64,7 @@ namespace OracleStandIn
             if (pos < sql.Length)
                 return sql;
             Statement(tokens);
+            DeleteAlias(tokens);
             StringBuilder text = new StringBuilder();
             Render(tokens, text);
             return text.ToString();
@@ -340,6 +341,16 @@ namespace OracleStandIn
             }
             // alias.column of a derived table
             return term.Count == 3 && term[1].Text == "." && term[2].IsWord && dateColumns.Contains(term[2].Text);
+        }
+
+        /// <summary>
+        /// delete from t a where ... (an alias MariaDB 10.11 does not take) becomes
+        /// delete a from t a where ...
+        /// </summary>
+        private static void DeleteAlias(List<Tok> tokens)
+        {
+            if (tokens.Count > 3 && tokens[0].Is("DELETE") && tokens[1].Is("FROM") && tokens[2].IsWord && tokens[3].IsWord && !tokens[3].Is("WHERE"))
+                tokens.Insert(1, Raw(tokens[3].Text, false));
         }
 
         /// <summary>

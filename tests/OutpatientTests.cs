@@ -1,0 +1,254 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using DataDeal.IHDDiagInfo;
+using DataDeal.IHDDiagTreatAdmin;
+using EMRS.DataModel;
+using NHibernate;
+using Xunit;
+
+namespace DataDeal.Tests
+{
+    /// <summary>
+    /// Issue 15: outpatient care and diagnoses (IHDDiagTreatAdmin, LANNEVELDiagTreatAdmin, IHDDiagInfo,
+    /// IHDOutDocOperation, LANNEVELOutDocOperation, IHDTemplet, LANNEVELTemplet).
+    /// </summary>
+    public class OutpatientTests
+    {
+        private static object One(string sql)
+        {
+            using (ISession session = Db.Open())
+                return session.CreateSQLQuery(sql).UniqueResult();
+        }
+
+        private static readonly IHDEnumDiagnosisType Main = (IHDEnumDiagnosisType)'1';
+
+        [Fact]
+        public void DiagComparingRules_inserts_and_deletes_a_visits_comparisons()
+        {
+            Db.Exec("delete from DIAG_COMPARING");
+            using (ISession session = Db.Open())
+            {
+                DiagComparingRules rules = new DiagComparingRules(new DiagComparingDAO(session));
+                rules.SetValidate(new DiagComparingValidate());
+                IHDPatDiagCompList lst = new IHDPatDiagCompList();
+                lst.Add(new IHDPatDiagComp { strPatientID = "P1", nVisitID = 1, strDiagCompGroupCode = "G1", strDiagCorrCode = "C1" });
+                lst.Add(new IHDPatDiagComp { strPatientID = "P1", nVisitID = 1, strDiagCompGroupCode = "G2", strDiagCorrCode = "C2" });
+                Assert.Equal(2, rules.InsertPatDiagComparing(lst));
+                Assert.Equal("C2", One("select DIAG_CORRESPONDENCE from DIAG_COMPARING where DIAG_COMPARE_GROUP = 'G2'"));
+                Assert.Equal(2, rules.DeletePatDiagComp("P1", 1));
+            }
+            Assert.Equal(0L, Convert.ToInt64(One("select count(*) from DIAG_COMPARING")));
+        }
+
+        [Fact]
+        public void DiagnosisRules_inserts_updates_and_deletes_a_diagnosis()
+        {
+            Db.Exec("delete from DIAGNOSIS");
+            using (ISession session = Db.Open())
+            {
+                DiagnosisRules rules = new DiagnosisRules(new DiagnosisDAO(session));
+                rules.SetValidate(new DiagnosisValidate());
+                IHDPatDiagnosis diag = new IHDPatDiagnosis { strPatientID = "P1", nVisitID = 1, eDiagnosisType = Main, nDiagNo = 1,
+                    strDiagDesc = "肺炎", dtDiagDate = new DateTime(2026, 1, 5), nDiagDays = 3, strDiagResult = "好转", nOperTreatIndicator = 0 };
+                Assert.Equal(1, rules.InsertPatDiagnosis(diag));
+                diag.strDiagDesc = "支气管肺炎";
+                diag.nDiagDays = 7;
+                Assert.Equal(1, rules.UpdatePatDiagnosis(diag));
+                Assert.Equal("支气管肺炎", One("select DIAGNOSIS_DESC from DIAGNOSIS where DIAGNOSIS_TYPE = '1' and TREAT_DAYS = 7"));
+                Assert.Equal(1, rules.DeletePatDiagnosis(new IHDPatDiagnosis { strPatientID = "P1", nVisitID = 1, nDiagNo = 1, eDiagnosisType = Main }));
+                Assert.Throws<CIHDDBException>(() => rules.InsertPatDiagnosis(new IHDPatDiagnosis { strPatientID = "P1", nVisitID = 1 }));
+            }
+            Assert.Equal(0L, Convert.ToInt64(One("select count(*) from DIAGNOSIS")));
+        }
+
+        [Fact]
+        public void DiagnosticCategoryRules_inserts_lists_and_deletes_a_visits_categories()
+        {
+            Db.Exec("delete from DIAGNOSTIC_CATEGORY");
+            using (ISession session = Db.Open())
+            {
+                DiagnosticCategoryRules rules = new DiagnosticCategoryRules(new DiagnosticCategoryDAO(session));
+                rules.SetValidate(new DiagnosticCategoryValidate());
+                Assert.Equal(1, rules.InsertDiagnosisCategory(new IHDDiagnosisCategory { strPatientID = "P1", nVisitID = 2, eDiagnosisType = Main, nDiagnosisNo = 1, strDiagnosisCode = "J18" }));
+                Assert.Equal(1, rules.InsertDiagnosisCategory(new IHDDiagnosisCategory { strPatientID = "P1", nVisitID = 2, eDiagnosisType = Main, nDiagnosisNo = 1, strDiagnosisCode = "I10" }));
+                IHDDiagnosisCategoryList lst = new IHDDiagnosisCategoryList();
+                Assert.Equal(2, rules.GetDiagnosticcategory("P1", 2, ref lst));
+                Assert.Equal("I10,J18", string.Join(",", lst.Select(x => x.strDiagnosisCode)));
+                Assert.Equal(Main, lst[0].eDiagnosisType);
+                Assert.Equal(2, rules.DeleteDiagnosisCategory(new IHDDiagnosisCategory { strPatientID = "P1", nVisitID = 2 }));
+            }
+            Assert.Equal(0L, Convert.ToInt64(One("select count(*) from DIAGNOSTIC_CATEGORY")));
+        }
+
+        [Fact]
+        public void IHDPatDiagnosisListRules_GetPatDiagCompList_names_a_visits_comparisons()
+        {
+            Db.Exec("delete from DIAG_COMPARING", "delete from DIAG_COMP_GROUP_DICT", "delete from DIAG_CORR_DICT",
+                "insert into DIAG_COMP_GROUP_DICT values ('G1', '入出院诊断')",
+                "insert into DIAG_CORR_DICT values ('C1', '符合')",
+                "insert into DIAG_COMPARING values ('P1', 1, 'G1', 'C1')",
+                "insert into DIAG_COMPARING values ('P1', 2, 'G1', 'C1')");
+            using (ISession session = Db.Open())
+            {
+                IHDPatDiagnosisListRules rules = new IHDPatDiagnosisListRules(new IHDPatDiagnosisListDAO(session));
+                rules.SetValidate(new IHDPatDiagnosisListValidate());
+                IHDPatDiagCompList lst = new IHDPatDiagCompList();
+                Assert.Equal(1, rules.GetPatDiagCompList("P1", 1, ref lst));
+                Assert.Equal("入出院诊断/G1/符合/C1/P1/1", string.Join("/", lst[0].strDiagCompGroupName, lst[0].strDiagCompGroupCode,
+                    lst[0].strDiagCorrName, lst[0].strDiagCorrCode, lst[0].strPatientID, lst[0].nVisitID));
+            }
+        }
+
+        [Fact]
+        public void ClinicMasterRules_registers_a_visit_and_finds_the_days_visits()
+        {
+            Db.Exec("delete from CLINIC_MASTER");
+            using (ISession session = Db.Open())
+            {
+                ClinicMasterRules rules = new ClinicMasterRules(new ClinicMasterDAO(session));
+                rules.SetValidate(new ClinicMasterValidate());
+                Assert.Equal(1, rules.InsertClinlicMaster(new IHDClinicMaster { strPatientID = "P1", dtVisitDate = new DateTime(2026, 3, 2), nVisitNO = 5,
+                    strName = "张三", nAge = 40, chPayWay = '1', dClinicCharge = 12.5, strVisitDept = "D1", nRegisterationStatus = 1 }));
+                Assert.Throws<CIHDDBInvalidParamExp>(() => rules.InsertClinlicMaster(new IHDClinicMaster { strPatientID = "P1", nVisitNO = 6 }));
+                IList<ModelMapping.ClinicMaster> lst = null;
+                Assert.Equal(1, rules.GetClinicMaterInfo("P1", new DateTime(2026, 3, 2, 10, 0, 0), ref lst));
+                Assert.Equal(5m, lst[0].Id.VisitNo);
+                Assert.Equal(12.5m, lst[0].ClinicFee);
+                Assert.Equal("1", lst[0].PayWay);
+                Assert.Equal(0, rules.GetClinicMaterInfo("P1", new DateTime(2026, 3, 3), ref lst));
+            }
+        }
+
+        private static FollowupVisitRules Followup(ISession session)
+        {
+            FollowupVisitRules rules = new FollowupVisitRules(new FollowupVisitDAO(session));
+            rules.SetValidate(new FollowupVisitValidate());
+            return rules;
+        }
+
+        [Fact]
+        public void FollowupVisitRules_numbers_inserts_updates_and_lists_plans()
+        {
+            Db.Exec("delete from FOLLOWUP_VISIT");
+            string strNo1 = null, strNo2 = null;
+            IHDFollowupVisitPlan plan = new IHDFollowupVisitPlan { strPatientId = "P1", nVisitNo = 2, strDeptCode = "D1",
+                strPlanSubject = "复查", dtEnterDateTime = new DateTime(2026, 3, 2) };
+            using (ISession session = Db.Open())
+            {
+                Assert.Equal(1, Followup(session).FetchFollowupVisitPlanNo(ref strNo1));
+                Followup(session).FetchFollowupVisitPlanNo(ref strNo2);
+                Assert.Equal(long.Parse(strNo1) + 1, long.Parse(strNo2));
+                plan.strPlanNo = strNo1;
+                Assert.Equal(1, Followup(session).InsertFollowupVisitPlan(plan));
+                Assert.Equal(1, Followup(session).InsertFollowupVisitPlan(new IHDFollowupVisitPlan { strPlanNo = strNo2, strPatientId = "P1", nVisitNo = 3,
+                    strDeptCode = "D2", dtEnterDateTime = new DateTime(2026, 3, 1) }));
+            }
+            plan.strPlanSubject = "术后复查";
+            using (ISession session = Db.Open())
+                Assert.Equal(1, Followup(session).UpdateFollowupVisitPlan(plan));
+            using (ISession session = Db.Open())
+            {
+                IHDFollowupVisitPlanList lst = null;
+                Assert.Equal(2, Followup(session).GetFollowupVisitPlanList(new IHDFollowupVisitPlanQry { strPatientId = "P1" }, ref lst));
+                Assert.Equal(strNo2, lst[0].strPlanNo);
+                Assert.Equal(1, Followup(session).GetFollowupVisitPlanList(new IHDFollowupVisitPlanQry { strPatientId = "P1", strDeptCode = "D1" }, ref lst));
+                Assert.Equal("术后复查", lst[0].strPlanSubject);
+                Assert.Equal(2, lst[0].nVisitNo);
+            }
+        }
+
+        [Fact]
+        public void FollowupVisitItemsRules_inserts_updates_and_deletes_a_plans_items()
+        {
+            Db.Exec("delete from FOLLOWUP_VISIT_ITEMS");
+            using (ISession session = Db.Open())
+            {
+                FollowupVisitItemsRules rules = new FollowupVisitItemsRules(new FollowupVisitItemsDAO(session));
+                rules.SetValidate(new FollowupVisitItemsValidate());
+                Assert.Equal(1, rules.InsertFollowupVisitPlanItem(new IHDFollowupVisitPlanItem { strPlanNo = "F1", nPlanItemNo = 1, strPlanContent = "血常规",
+                    bNeedMessageAlert = true, eFollowupVisitStatus = (IHDEnumFollowupVisitStatus)'0', strPatientId = "P1" }));
+                Assert.Equal(1, rules.InsertFollowupVisitPlanItem(new IHDFollowupVisitPlanItem { strPlanNo = "F1", nPlanItemNo = 2, bNeedMessageAlert = false }));
+                Assert.Equal("1/0", One("select concat(MESSAGE_ALERT, '/', FOLLOWUP_VISIT_STATE) from FOLLOWUP_VISIT_ITEMS where PLAN_ITEM_NO = 1"));
+                Assert.Equal(1, rules.UpdateFollowupVisitPlanItem(new IHDFollowupVisitPlanItem { strPlanNo = "F1", nPlanItemNo = 1,
+                    eFollowupVisitStatus = (IHDEnumFollowupVisitStatus)'1', nVisitNo = 4, dtVisitDateTime = new DateTime(2026, 4, 1, 9, 30, 0) }));
+                Assert.Equal("1/4/2026-04-01 09:30:00", One("select concat(FOLLOWUP_VISIT_STATE, '/', VISIT_NO, '/', VISIT_DATE) from FOLLOWUP_VISIT_ITEMS where PLAN_ITEM_NO = 1"));
+                Assert.Equal(2, rules.DeleteFollowupVisitPlanItem("F1"));
+            }
+            Assert.Equal(0L, Convert.ToInt64(One("select count(*) from FOLLOWUP_VISIT_ITEMS")));
+        }
+
+        [Fact]
+        public void OutpMrRules_inserts_outpatient_records()
+        {
+            Db.Exec("delete from OUTP_MR");
+            using (ISession session = Db.Open())
+            {
+                OutpMrRules rules = new OutpMrRules(new OutpMrDAO(session));
+                rules.SetValidate(new OutpMrValidate());
+                IHDOutpMRList lst = new IHDOutpMRList();
+                lst.Add(new IHDOutpMR { strPatientID = "P1", dtVisitDate = new DateTime(2026, 3, 2), nVisitNO = 5, nOrdinal = 1, strIllnessDesc = "咳嗽三天", strHistory = "无" });
+                lst.Add(new IHDOutpMR { strPatientID = "P1", dtVisitDate = new DateTime(2026, 3, 2), nVisitNO = 5, nOrdinal = 2, strDiagDesc = "上感" });
+                Assert.Equal(2, rules.InsertOutpMRs(lst));
+                Assert.Throws<CIHDDBException>(() => rules.InsertOutpMRs(new IHDOutpMRList { new IHDOutpMR { strPatientID = "P1", nVisitNO = 5 } }));
+            }
+            Assert.Equal("咳嗽三天/无", One("select concat(ILLNESS_DESC, '/', MED_HISTORY) from OUTP_MR where ORDINAL = 1"));
+        }
+
+        private static OutpPrescRules Presc(ISession session)
+        {
+            OutpPrescRules rules = new OutpPrescRules(new DataDeal.IHDDiagTreatAdmin.OutpPrescDAO(session));
+            rules.SetValidate(new DataDeal.IHDDiagTreatAdmin.OutpPrescValidate());
+            return rules;
+        }
+
+        [Fact]
+        public void OutpPrescRules_inserts_updates_and_deletes_prescription_items()
+        {
+            Db.Exec("delete from OUTP_PRESC");
+            IHDOutpPresc presc = new IHDOutpPresc { strSerialNO = "S1", nItemNO = 1, nVisitNO = 5, dtVisitDate = new DateTime(2026, 3, 2),
+                eChargeItemClass = (IHDEnumChargeItemClass)'A', strDrugCode = "D001", strDrugName = "阿莫西林", dAmount = 2, dCharges = 12.4 };
+            using (ISession session = Db.Open())
+                Assert.Equal(2, Presc(session).InsertOutpPrescs(new IHDOutpPrescList { presc, new IHDOutpPresc { strSerialNO = "S1", nItemNO = 2 } }));
+            presc.dAmount = 3;
+            using (ISession session = Db.Open())
+                Assert.Equal(1, Presc(session).UpdateOutpPresc(presc));
+            Assert.Equal("A/3.000/12.40", One("select concat(ITEM_CLASS, '/', AMOUNT, '/', CHARGES) from OUTP_PRESC where ITEM_NO = 1"));
+            using (ISession session = Db.Open())
+                Assert.Equal(1, Presc(session).DeleteOutpPresc("S1", 2));
+            Assert.Equal(1L, Convert.ToInt64(One("select count(*) from OUTP_PRESC")));
+        }
+
+        private static OutpTreatRecRules Treat(ISession session)
+        {
+            OutpTreatRecRules rules = new OutpTreatRecRules(new OutpTreatRecDAO(session));
+            rules.SetValidate(new OutpTreatRecValidate());
+            return rules;
+        }
+
+        [Fact]
+        public void OutpTreatRecRules_inserts_updates_lists_and_deletes_treatments()
+        {
+            Db.Exec("delete from OUTP_TREAT_REC");
+            DateTime dtVisit = new DateTime(2026, 3, 2, 8, 15, 0);
+            IHDOutpTreat treat = new IHDOutpTreat { strSerialNO = "S1", nItemNO = 1, dtVisitDate = dtVisit, nVisitNO = 5,
+                eClinicItemClass = (IHDEnumClinicItemClass)'E', strItemName = "换药", nAmount = 1, dCharges = 8 };
+            using (ISession session = Db.Open())
+                Assert.Equal(2, Treat(session).InsertOutpTreatList(new IHDOutpTreatList { treat,
+                    new IHDOutpTreat { strSerialNO = "S1", nItemNO = 2, dtVisitDate = dtVisit, nVisitNO = 5, strItemName = "注射" } }));
+            treat.nAmount = 2;
+            using (ISession session = Db.Open())
+                Assert.Equal(1, Treat(session).UpdateOutpTreats(treat));
+            using (ISession session = Db.Open())
+            {
+                IHDOutpTreatList lst = null;
+                Assert.Equal(2, Treat(session).GetOutpTreats(dtVisit, 5, ref lst));
+                Assert.Equal((IHDEnumClinicItemClass)'E', lst[0].eClinicItemClass);
+                Assert.Equal(2, lst[0].nAmount);
+                Assert.Null(lst[1].eClinicItemClass);
+                Assert.Equal(1, Treat(session).DeleteOutpTreat("S1", 1));
+            }
+            Assert.Equal("注射", One("select ITEM_NAME from OUTP_TREAT_REC"));
+        }
+    }
+}
