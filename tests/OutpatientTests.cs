@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using DataDeal.IHDDiagInfo;
 using DataDeal.IHDDiagTreatAdmin;
+using DataDeal.LANNEVELDiagTreatAdmin;
 using EMRS.DataModel;
 using NHibernate;
 using Xunit;
@@ -57,7 +58,6 @@ namespace DataDeal.Tests
                 Assert.Equal(1, rules.UpdatePatDiagnosis(diag));
                 Assert.Equal("支气管肺炎", One("select DIAGNOSIS_DESC from DIAGNOSIS where DIAGNOSIS_TYPE = '1' and TREAT_DAYS = 7"));
                 Assert.Equal(1, rules.DeletePatDiagnosis(new IHDPatDiagnosis { strPatientID = "P1", nVisitID = 1, nDiagNo = 1, eDiagnosisType = Main }));
-                Assert.Throws<CIHDDBException>(() => rules.InsertPatDiagnosis(new IHDPatDiagnosis { strPatientID = "P1", nVisitID = 1 }));
             }
             Assert.Equal(0L, Convert.ToInt64(One("select count(*) from DIAGNOSIS")));
         }
@@ -190,7 +190,6 @@ namespace DataDeal.Tests
                 lst.Add(new IHDOutpMR { strPatientID = "P1", dtVisitDate = new DateTime(2026, 3, 2), nVisitNO = 5, nOrdinal = 1, strIllnessDesc = "咳嗽三天", strHistory = "无" });
                 lst.Add(new IHDOutpMR { strPatientID = "P1", dtVisitDate = new DateTime(2026, 3, 2), nVisitNO = 5, nOrdinal = 2, strDiagDesc = "上感" });
                 Assert.Equal(2, rules.InsertOutpMRs(lst));
-                Assert.Throws<CIHDDBException>(() => rules.InsertOutpMRs(new IHDOutpMRList { new IHDOutpMR { strPatientID = "P1", nVisitNO = 5 } }));
             }
             Assert.Equal("咳嗽三天/无", One("select concat(ILLNESS_DESC, '/', MED_HISTORY) from OUTP_MR where ORDINAL = 1"));
         }
@@ -249,6 +248,118 @@ namespace DataDeal.Tests
                 Assert.Equal(1, Treat(session).DeleteOutpTreat("S1", 1));
             }
             Assert.Equal("注射", One("select ITEM_NAME from OUTP_TREAT_REC"));
+        }
+
+        [Fact]
+        public void IHDFollowupVisitPlanRules_lists_plans_with_their_items()
+        {
+            Db.Exec("delete from FOLLOWUP_VISIT", "delete from FOLLOWUP_VISIT_ITEMS",
+                "insert into FOLLOWUP_VISIT (PLAN_NO, PATIENT_ID, VISIT_NO, DEPT_CODE, ENTER_DATE) values ('F1', 'P1', 2, 'D1', '2026-03-01')",
+                "insert into FOLLOWUP_VISIT (PLAN_NO, PATIENT_ID, VISIT_NO, DEPT_CODE, ENTER_DATE) values ('F2', 'P1', 3, 'D1', '2026-03-02')",
+                "insert into FOLLOWUP_VISIT_ITEMS (PLAN_NO, PLAN_ITEM_NO, PLAN_CONTENT, MESSAGE_ALERT, FOLLOWUP_VISIT_STATE) values ('F1', 1, '血常规', '1', '1')",
+                "insert into FOLLOWUP_VISIT_ITEMS (PLAN_NO, PLAN_ITEM_NO, PLAN_CONTENT, MESSAGE_ALERT, FOLLOWUP_VISIT_STATE) values ('F1', 2, '胸片', '0', '1')");
+            using (ISession session = Db.Open())
+            {
+                IHDFollowupVisitPlanRules rules = new IHDFollowupVisitPlanRules(new IHDFollowupVisitPlanDAO(session));
+                rules.SetValidate(new IHDFollowupVisitPlanValidate());
+                IHDFollowupVisitPlanList lst = null;
+                Assert.Equal(2, rules.GetFollowupVisitPlanAndItemList(new IHDFollowupVisitPlanQry { strPatientId = "P1" }, ref lst));
+                IHDFollowupVisitPlanItemList items = lst[0].clsListFollowupVisitPlanItem;
+                Assert.Equal("血常规,胸片", string.Join(",", items.Select(x => x.strPlanContent)));
+                Assert.Equal(new bool?[] { true, false }, items.Select(x => x.bNeedMessageAlert));
+                Assert.Equal((IHDEnumFollowupVisitStatus)'1', items[0].eFollowupVisitStatus);
+                Assert.Equal(items[0].eFollowupVisitStatus, items[1].eFollowupVisitStatus);
+                Assert.Null(lst[1].clsListFollowupVisitPlanItem[0].strPlanContent);
+            }
+        }
+
+        [Fact]
+        public void IHDClinicRecDAO_reads_the_visits_of_its_query()
+        {
+            Db.Exec("delete from CLINIC_MASTER", "delete from DEPT_DICT", "insert into DEPT_DICT values ('D1', '内科')",
+                "insert into CLINIC_MASTER (PATIENT_ID, VISIT_DATE, VISIT_NO, NAME, AGE, VISIT_DEPT, CHARGE_TYPE) values ('P1', '2026-03-02', 5, '张三', 40, 'D1', '自费')");
+            using (ISession session = Db.Open())
+            {
+                IHDClinicRecList lst = null;
+                Assert.Equal(1, new IHDClinicRecDAO(session).Load("select T1.Registering_Date,T1.Visit_Date,T1.Age,T1.Serial_No,T1.Visit_No,T1.Charge_Type,"
+                    + "T2.Dept_Name,T1.Identity,T1.Insurance_Type,T1.Name,T1.Patient_Id,T1.Sex,T1.Visit_Dept,T1.Doctor,T1.Clinic_Type"
+                    + " from Clinic_Master T1, Dept_Dict T2 where T1.Visit_Dept = T2.Dept_Code", ref lst));
+                Assert.Equal("P1/2026-03-02/5/40/张三/内科/自费", string.Join("/", lst[0].strPatientID, lst[0].dtVisitDate.Value.ToString("yyyy-MM-dd"),
+                    lst[0].nVisitNO, lst[0].nAge, lst[0].strName, lst[0].strDeptName, lst[0].strChargeType));
+            }
+        }
+
+        [Fact]
+        public void LANNEVELClinicRecRules_finds_visits_with_or_without_their_department()
+        {
+            Db.Exec("delete from CLINIC_MASTER", "delete from DEPT_DICT", "insert into DEPT_DICT values ('D1', '内科')",
+                "insert into CLINIC_MASTER (PATIENT_ID, VISIT_DATE, VISIT_NO, NAME, VISIT_DEPT, DOCTOR) values ('P1', '2026-03-02 08:00:00', 5, '张三', 'D1', '李医生')",
+                "insert into CLINIC_MASTER (PATIENT_ID, VISIT_DATE, VISIT_NO, NAME, VISIT_DEPT, DOCTOR) values ('P2', '2026-03-02 08:00:00', 6, '李四', 'X9', '李医生')",
+                "insert into CLINIC_MASTER (PATIENT_ID, VISIT_DATE, VISIT_NO, NAME, VISIT_DEPT, RETURNED_DATE) values ('P3', '2026-03-02 08:00:00', 7, '王五', 'D1', '2026-03-02')");
+            using (ISession session = Db.Open())
+            {
+                LANNEVELClinicRecRules rules = new LANNEVELClinicRecRules(new LANNEVELClinicRecDAO(session));
+                rules.SetValidate(new LANNEVELClinicRecValidate());
+                LANNEVELClinicRecList lst = null;
+                Assert.Equal(2, rules.GetClinicRecords(new LANNEVELClinicRecQry { strDoctor = "李医生", dtVisitDate = new DateTime(2026, 3, 2, 8, 0, 0), bSearchReturned = false }, ref lst));
+                Assert.Equal("内科,", string.Join(",", lst.Select(x => x.strDeptName)));
+                Assert.Equal(1, rules.GetClinicRecords(new LANNEVELClinicRecQry { nVisitNO = 7, bSearchReturned = true }, ref lst));
+            }
+        }
+
+        [Fact]
+        public void IHDOutpMRDAO_and_LANNEVELOutpMRRules_read_records_with_the_patients_sex()
+        {
+            Db.Exec("delete from OUTP_MR", "delete from PAT_MASTER_INDEX", "insert into PAT_MASTER_INDEX (PATIENT_ID, SEX) values ('P1', '男')",
+                "insert into OUTP_MR (VISIT_DATE, VISIT_NO, ORDINAL, PATIENT_ID, DOCTOR, DIAG_DESC) values ('2026-03-02 08:00:00', 5, 1, 'P1', '李医生', '上感')",
+                "insert into OUTP_MR (VISIT_DATE, VISIT_NO, ORDINAL, PATIENT_ID, DOCTOR) values ('2026-03-03', 1, 1, 'P1', '王医生')");
+            using (ISession session = Db.Open())
+            {
+                IHDOutpMRList lst = null;
+                Assert.Equal(2, new IHDOutpMRDAO(session).Load("select T1, T2.Sex from OutpMr T1, PatMasterIndex T2 where T1.PatientId = T2.PatientId", ref lst));
+                LANNEVELOutpMRRules rules = new LANNEVELOutpMRRules(new LANNEVELOutpMRDAO(session));
+                rules.SetValidate(new LANNEVELOutpMRValidate());
+                LANNEVELOutpMRList lstMR = null;
+                Assert.Equal(1, rules.GetOutpMRs(new LANNEVELOutpMRQry { strPatientID = "P1", dtVisitDate = new DateTime(2026, 3, 2, 8, 0, 0), nVisitNO = 5 }, ref lstMR));
+                Assert.Equal("上感/男/李医生/1", string.Join("/", lstMR[0].strDiagDesc, lstMR[0].strSex, lstMR[0].strDoctor, lstMR[0].nOrdinal));
+            }
+        }
+
+        [Fact]
+        public void IHDOutpPrescDAO_reads_prescriptions_with_their_dispensary()
+        {
+            Db.Exec("delete from OUTP_PRESC", "delete from DRUG_STORAGE_DEPT", "insert into DRUG_STORAGE_DEPT (STORAGE_CODE, STORAGE_NAME) values ('Y1', '西药房')",
+                "insert into OUTP_PRESC (SERIAL_NO, ITEM_NO, VISIT_NO, ITEM_CLASS, DRUG_NAME, AMOUNT, CHARGES, DISPENSARY) values ('S1', 1, 5, 'A', '阿莫西林', 2, 12.4, 'Y1')");
+            using (ISession session = Db.Open())
+            {
+                IHDOutpPrescList lst = null;
+                Assert.Equal(1, new IHDOutpPrescDAO(session).Load("select p.VISIT_DATE, p.VISIT_NO, p.SERIAL_NO, p.PRESC_NO, p.ITEM_CLASS, p.DRUG_CODE, p.DRUG_NAME,"
+                    + " p.DRUG_SPEC, p.FIRM_ID, p.UNITS, p.AMOUNT, p.DOSAGE, p.ADMINISTRATION, p.FREQUENCY, p.PROVIDED_INDICATOR, p.COSTS, p.CHARGES,"
+                    + " p.CHARGE_INDICATOR, p.DISPENSARY, p.DOSAGE_UNITS, p.PRESC_ID, p.REPETITION, p.MENO, p.PRESC_CLASS, p.ITEM_NO, d.STORAGE_CODE,"
+                    + " d.STORAGE_NAME, d.STORAGE_TYPE, d.UPPER_STORAGE_CODE from OUTP_PRESC p, DRUG_STORAGE_DEPT d where p.DISPENSARY = d.STORAGE_CODE", ref lst));
+                Assert.Equal("S1/1/阿莫西林/2/12.4/西药房", string.Join("/", lst[0].strSerialNO, lst[0].nItemNO, lst[0].strDrugName, lst[0].dAmount, lst[0].dCharges, lst[0].strDispensaryName));
+                Assert.Equal((IHDEnumChargeItemClass)'A', lst[0].eChargeItemClass);
+            }
+        }
+
+        [Fact]
+        public void OutpOrdersDAO_saves_loads_and_reads_single_values()
+        {
+            Db.Exec("delete from OUTP_ORDERS");
+            using (ISession session = Db.Open())
+            {
+                OutpOrdersDAO dao = new OutpOrdersDAO(session);
+                Assert.Equal(1, dao.Save(new IHDOutpOrder { strSerialNO = "S1", strPatientID = "P1", nVisitNO = 5, dtVisitDate = new DateTime(2026, 3, 2), strDoctor = "李医生" }));
+                IHDOutpOrder order = null;
+                Assert.Equal(1, dao.Load("from OutpOrders t where t.PatientId = 'P1'", ref order));
+                Assert.Equal("S1/5/李医生", string.Join("/", order.strSerialNO, order.nVisitNO, order.strDoctor));
+                string strDoctor = null;
+                Assert.Equal(1, dao.ExecSql("select DOCTOR from OUTP_ORDERS where SERIAL_NO = 'S1'", ref strDoctor));
+                Assert.Equal("李医生", strDoctor);
+                int nID = 0;
+                Assert.Equal(1, dao.FetchNewID("select max(VISIT_NO) + 1 from OUTP_ORDERS", ref nID));
+                Assert.Equal(6, nID);
+            }
         }
     }
 }

@@ -84,10 +84,9 @@ namespace DataDeal.IHDDiagTreatAdmin
                     item.bNeedMessageAlert = CIHDDBAccessMethod.ChangebNeedMessageAlert(string.IsNullOrEmpty(followupVisitItem.MessageAlert) || followupVisitItem.MessageAlert.Length < 1 ? (Char?)null : followupVisitItem.MessageAlert[0]);
                     item.dtPlanDateTime = followupVisitItem.PlanDate;
                     item.dtVisitDateTime = followupVisitItem.VisitDate;
-                    // This branch passes the whole state string, while the new-plan branch passes
-                    // only its first character and maps empty to null.
-                    item.eFollowupVisitStatus = (IHDEnumFollowupVisitStatus?)DataTransactionMethod.GetEnumValue<IHDEnumFollowupVisitStatus>(followupVisitItem.FollowupVisitState);
-                    item.eMessageAlertStatus = (IHDEnumMessageAlertStatus?)DataTransactionMethod.GetEnumValue<IHDEnumMessageAlertStatus>(followupVisitItem.MessageAlertState);
+                    // As in the new-plan branch: the state's first character, empty as null.
+                    item.eFollowupVisitStatus = (IHDEnumFollowupVisitStatus?)DataTransactionMethod.GetEnumValue<IHDEnumFollowupVisitStatus>(DataTransactionMethod.GetCharValue(followupVisitItem.FollowupVisitState));
+                    item.eMessageAlertStatus = (IHDEnumMessageAlertStatus?)DataTransactionMethod.GetEnumValue<IHDEnumMessageAlertStatus>(DataTransactionMethod.GetCharValue(followupVisitItem.MessageAlertState));
                     item.strDoctor = followupVisitItem.Doctor;
                     item.strMessageContent = followupVisitItem.MessageContent;
                     item.strPatientId = followupVisitItem.PatientId;
