@@ -4,6 +4,10 @@ using System.Linq;
 using DataDeal.IHDDiagInfo;
 using DataDeal.IHDDiagTreatAdmin;
 using DataDeal.LANNEVELDiagTreatAdmin;
+using DataDeal.IHDOutDocOperation;
+using DataDeal.LANNEVELOutDocOperation;
+using DataDeal.IHDTemplet;
+using DataDeal.LANNEVELTemplet;
 using EMRS.DataModel;
 using NHibernate;
 using Xunit;
@@ -82,9 +86,18 @@ namespace DataDeal.Tests
         }
 
         [Fact]
-        public void IHDPatDiagnosisListRules_GetPatDiagCompList_names_a_visits_comparisons()
+        public void IHDPatDiagnosisListRules_lists_diagnoses_of_patients_in_and_out_of_hospital_and_their_comparisons()
         {
-            Db.Exec("delete from DIAG_COMPARING", "delete from DIAG_COMP_GROUP_DICT", "delete from DIAG_CORR_DICT",
+            Db.Exec("delete from PAT_VISIT", "delete from DIAGNOSIS", "delete from DIAGNOSIS_TYPE_DICT", "delete from PATS_IN_HOSPITAL", "delete from MR_ON_LINE",
+                "delete from DIAG_COMPARING", "delete from DIAG_COMP_GROUP_DICT", "delete from DIAG_CORR_DICT",
+                "insert into DIAGNOSIS_TYPE_DICT values ('1', '门诊诊断')",
+                "insert into PAT_VISIT values ('P1', 1, '2026-01-01', '李医生')",
+                "insert into PAT_VISIT values ('P2', 1, '2026-01-02', '王医生')",
+                "insert into DIAGNOSIS (PATIENT_ID, VISIT_ID, DIAGNOSIS_TYPE, DIAGNOSIS_NO, DIAGNOSIS_DESC) values ('P1', 1, '1', 1, '肺炎')",
+                "insert into DIAGNOSIS (PATIENT_ID, VISIT_ID, DIAGNOSIS_TYPE, DIAGNOSIS_NO, DIAGNOSIS_DESC) values ('P1', 1, '9', 1, '高血压')",
+                "insert into DIAGNOSIS (PATIENT_ID, VISIT_ID, DIAGNOSIS_TYPE, DIAGNOSIS_NO, DIAGNOSIS_DESC) values ('P2', 1, '1', 1, '骨折')",
+                "insert into PATS_IN_HOSPITAL values ('P1', 1, 'D1', 'W1')",
+                "insert into MR_ON_LINE values ('P2', 1, '0', 'R1')",
                 "insert into DIAG_COMP_GROUP_DICT values ('G1', '入出院诊断')",
                 "insert into DIAG_CORR_DICT values ('C1', '符合')",
                 "insert into DIAG_COMPARING values ('P1', 1, 'G1', 'C1')",
@@ -93,10 +106,20 @@ namespace DataDeal.Tests
             {
                 IHDPatDiagnosisListRules rules = new IHDPatDiagnosisListRules(new IHDPatDiagnosisListDAO(session));
                 rules.SetValidate(new IHDPatDiagnosisListValidate());
-                IHDPatDiagCompList lst = new IHDPatDiagCompList();
-                Assert.Equal(1, rules.GetPatDiagCompList("P1", 1, ref lst));
-                Assert.Equal("入出院诊断/G1/符合/C1/P1/1", string.Join("/", lst[0].strDiagCompGroupName, lst[0].strDiagCompGroupCode,
-                    lst[0].strDiagCorrName, lst[0].strDiagCorrCode, lst[0].strPatientID, lst[0].nVisitID));
+                IHDPatDiagnosisList lst = new IHDPatDiagnosisList();
+                Assert.Equal(2, rules.GetPatDiagnosis(new IHDPatDiagnosisQry { strPatientID = "P1" }, ref lst));
+                Assert.Equal("肺炎/门诊诊断/李医生,高血压//李医生", string.Join(",", lst.Select(x => x.strDiagDesc + "/" + x.strDiagnosisType + "/" + x.strConsultingDoctor)));
+                Assert.Equal(Main, lst[0].eDiagnosisType);
+                lst = new IHDPatDiagnosisList();
+                Assert.Equal(1, rules.GetInHospitalPatDiagnosis(new IHDPatDiagnosisQry { strDeptCode = "D1", eDiagnosisType = Main }, ref lst));
+                Assert.Equal("P1", lst[0].strPatientID);
+                lst = new IHDPatDiagnosisList();
+                Assert.Equal(1, rules.GetOutHospitalPatDiagnosis(new IHDPatDiagnosisQry { strRequestDoctorId = "R1" }, ref lst));
+                Assert.Equal("骨折", lst[0].strDiagDesc);
+                IHDPatDiagCompList lstComp = new IHDPatDiagCompList();
+                Assert.Equal(1, rules.GetPatDiagCompList("P1", 1, ref lstComp));
+                Assert.Equal("入出院诊断/G1/符合/C1/P1/1", string.Join("/", lstComp[0].strDiagCompGroupName, lstComp[0].strDiagCompGroupCode,
+                    lstComp[0].strDiagCorrName, lstComp[0].strDiagCorrCode, lstComp[0].strPatientID, lstComp[0].nVisitID));
             }
         }
 
@@ -359,6 +382,115 @@ namespace DataDeal.Tests
                 int nID = 0;
                 Assert.Equal(1, dao.FetchNewID("select max(VISIT_NO) + 1 from OUTP_ORDERS", ref nID));
                 Assert.Equal(6, nID);
+            }
+        }
+
+        [Fact]
+        public void IHDOutpPrescStorageRules_finds_the_dispensaries_of_a_charge_type()
+        {
+            Db.Exec("delete from DRUG_STORAGE_DEPT", "delete from CHARGE_TYPE_DICT",
+                "insert into CHARGE_TYPE_DICT values ('1', '自费', 'M')",
+                "insert into DRUG_STORAGE_DEPT (STORAGE_CODE, STORAGE_NAME, STORAGE_TYPE) values ('Y2', '中药房', 'M')",
+                "insert into DRUG_STORAGE_DEPT (STORAGE_CODE, STORAGE_NAME, STORAGE_TYPE) values ('Y1', '西药房', 'M')",
+                "insert into DRUG_STORAGE_DEPT (STORAGE_CODE, STORAGE_NAME, STORAGE_TYPE) values ('Y3', '急诊药房', 'E')");
+            using (ISession session = Db.Open())
+            {
+                IHDOutpPrescStorageRules rules = new IHDOutpPrescStorageRules(new IHDOutpPrescStorageDAO(session));
+                rules.SetValidate(new IHDOutpPrescStorageValidate());
+                IHDOutpPrescStorageList lst = null;
+                Assert.Equal(2, rules.SearchOutpPrescStorage("自费", ref lst));
+                Assert.Equal("Y1/西药房/M,Y2/中药房/M", string.Join(",", lst.Select(x => x.strStorageCode + "/" + x.strStorageName + "/" + x.strStorageType)));
+            }
+        }
+
+        private static OutPatMedrecRules Medrec(ISession session)
+        {
+            OutPatMedrecRules rules = new OutPatMedrecRules(new OutPatMedrecDAO(session));
+            rules.SetValidate(new OutPatMedrecValidate());
+            return rules;
+        }
+
+        [Fact]
+        public void OutPatMedrecRules_keeps_records_and_templates()
+        {
+            Db.Exec("delete from OUTP_MEDREC", "delete from DISEASE_DICT");
+            IHDOutpMedrec rec = new IHDOutpMedrec { strPatientId = "P1", nOutpId = 7, dtVisitDate = new DateTime(2026, 3, 2), strSymptom = "发热", strDoctor = "李医生" };
+            IHDDiseaseDict templet = new IHDDiseaseDict { strDeptCode = "D1", strDisease = "感冒", strSymptom = "发热" };
+            using (ISession session = Db.Open())
+            {
+                Assert.Equal(1, Medrec(session).SavePatMedrec(rec));
+                Assert.Equal(1, Medrec(session).SavePatMedrec(new IHDOutpMedrec { strPatientId = "P1", nOutpId = 8 }));
+                Assert.Equal(1, Medrec(session).SaveMedrecTemplet(templet));
+            }
+            rec.strResult = "退热";
+            using (ISession session = Db.Open())
+                Assert.Equal(1, Medrec(session).UpdatePatMedrec(rec));
+            using (ISession session = Db.Open())
+            {
+                IHDOutpMedrec found = new IHDOutpMedrec();
+                Assert.Equal(1, Medrec(session).GetPatMedrec("P1", 7, ref found));
+                Assert.Equal("发热/退热/李医生", found.strSymptom + "/" + found.strResult + "/" + found.strDoctor);
+                IHDOutpMedrecList lst = new IHDOutpMedrecList();
+                Assert.Equal(2, Medrec(session).GetPatMedrecList("P1", ref lst));
+                // clsDiseaseDict holds the new symptom, strSymptom the one to replace.
+                Assert.Equal(1, Medrec(session).UpdateMedrecTemplet(new IHDDiseaseDict { strDeptCode = "D1", strDisease = "感冒", strSymptom = "咳嗽" }, "发热"));
+                IHDDiseaseDictList lstTemplet = null;
+                Assert.Equal(1, Medrec(session).GetMedrecTemplets("D1", ref lstTemplet));
+                Assert.Equal("咳嗽", lstTemplet[0].strSymptom);
+                Assert.Equal(1, Medrec(session).DeleteMedrecTemplet(lstTemplet[0]));
+            }
+            Assert.Equal(0L, Convert.ToInt64(One("select count(*) from DISEASE_DICT")));
+        }
+
+        [Fact]
+        public void OutpPrescClassRules_lists_the_prescription_classes()
+        {
+            Db.Exec("delete from OUTP_PRESC_CLASS", "insert into OUTP_PRESC_CLASS values ('1', '普通处方', '普', null)",
+                "insert into OUTP_PRESC_CLASS values ('2', '急诊处方', '急', '红色')");
+            using (ISession session = Db.Open())
+            {
+                OutpPrescClassRules rules = new OutpPrescClassRules(new OutpPrescClassDAO(session));
+                rules.SetValidate(new OutpPrescClassValidate());
+                IHDOutpPrescClassList lst = new IHDOutpPrescClassList();
+                Assert.Equal(2, rules.GetOutpPrescClass(ref lst));
+                IHDOutpPrescClass cls = lst.Single(x => x.strPrescClass == "2");
+                Assert.Equal("急诊处方/急/红色", cls.strPrescName + "/" + cls.strPrescAlias + "/" + cls.strMemo);
+            }
+        }
+
+        [Fact]
+        public void OutpOrderDescRules_saves_and_finds_a_visits_order_description()
+        {
+            Db.Exec("delete from OUTP_ORDER_DESC");
+            DateTime dtVisit = new DateTime(2026, 3, 2, 9, 5, 3);
+            using (ISession session = Db.Open())
+            {
+                OutpOrderDescRules rules = new OutpOrderDescRules(new OutpOrderDescDAO(session));
+                rules.SetValidate(new OutpOrderDescValidate());
+                Assert.Equal(1, rules.InsertOutpOrderDesc(new IHDTBDOutpOrderDesc { dtVisitDate = dtVisit, nVisitNO = 5, strPatientID = "P1",
+                    strOrderedByDoctor = "李医生", nPrescIndicator = 1, strWFlag = "0" }));
+                IHDTBDOutpOrderDesc desc = null;
+                Assert.Equal(1, rules.GetOutpOrderDesc(dtVisit, 5, ref desc));
+                Assert.Equal("P1/李医生/1/0", string.Join("/", desc.strPatientID, desc.strOrderedByDoctor, desc.nPrescIndicator, desc.strWFlag));
+            }
+        }
+
+        [Fact]
+        public void OutpDoctorPrescItemsDAO_saves_and_loads_prescription_items()
+        {
+            Db.Exec("delete from OUTP_DOCTOR_PRESC_ITEMS");
+            using (ISession session = Db.Open())
+            {
+                OutpDoctorPrescItemsDAO dao = new OutpDoctorPrescItemsDAO(session);
+                Assert.Equal(1, dao.SaveList(new IHDTBDOutpDoctorPrescItemsList { new IHDTBDOutpDoctorPrescItems { dtVisitDate = new DateTime(2026, 3, 2),
+                    nVisitNO = 5, nItemNO = 1, nItemSubNO = 1, strPhamName = "阿莫西林", dPerAmount = 0.5, strPUnit = "g", nDays = 3, nAmount = 2, strNUnit = "盒", dCosts = 24.8 } }));
+            }
+            using (ISession session = Db.Open())
+            {
+                IHDTBDOutpDoctorPrescItemsList lst = null;
+                Assert.Equal(1, new OutpDoctorPrescItemsDAO(session).Load("from OutpDoctorPrescItems t where t.Id.VisitNo = 5", ref lst));
+                Assert.Equal("阿莫西林/0.5/g/3/2/盒/24.8", string.Join("/", lst[0].strPhamName, lst[0].dPerAmount, lst[0].strPUnit, lst[0].nDays,
+                    lst[0].nAmount, lst[0].strNUnit, lst[0].dCosts));
             }
         }
     }
