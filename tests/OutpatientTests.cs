@@ -493,5 +493,86 @@ namespace DataDeal.Tests
                     lst[0].nAmount, lst[0].strNUnit, lst[0].dCosts));
             }
         }
+
+        [Fact]
+        public void OutpToRegisterRules_reads_registrations_prices_and_insurance_and_marks_a_visit_seen()
+        {
+            string strToday = DateTime.Today.ToString("yyyy-MM-dd");
+            Db.Exec("delete from CLINIC_MASTER", "delete from PAT_MASTER_INDEX", "delete from CLINIC_TYPE_DICT", "delete from OUTP_PREPAY_RCPT",
+                "delete from OUTP_ORDER_DESC", "delete from OUTP_BILL_ITEMS", "delete from CLINIC_PRICE", "delete from DEPT_CLINIC_PRICE",
+                "delete from SPECIAL_REGIST_PRICE", "delete from INSURANCE_ACCOUNTS",
+                "insert into CLINIC_MASTER (PATIENT_ID, VISIT_DATE, VISIT_NO, NAME, SEX, AGE, VISIT_DEPT, OUTP_ID, PAY_WAY, REGISTRATION_STATUS, CLINIC_FEE)"
+                + " values ('P1', '" + strToday + "', 5, '张三', '男', 40, 'D1', 12, '1', 1, 5)",
+                "insert into CLINIC_MASTER (PATIENT_ID, VISIT_DATE, VISIT_NO, VISIT_DEPT, OUTP_ID) values ('P1', '2026-01-02', 2, 'D2', 9)",
+                "insert into PAT_MASTER_INDEX (PATIENT_ID, BIRTH_PLACE, DATE_OF_BIRTH, CHARGE_TYPE, INP_NO, CARD_STATUS, RUNDCODE)"
+                + " values ('P1', '北京', '1986-05-01', '自费', 'I9', '1', 'R7')",
+                "insert into CLINIC_TYPE_DICT (CLINIC_TYPE, SERIAL_NO, PRICE, CLINIC_PRICE, REG_CLASS, REG_RCPT_CLASS, REG_CODE, CLINIC_SPEC, REG_SPEC, ADDFEE_FLAG)"
+                + " values ('普通门诊', 1, 5, 10, '1', '2', 'G01', '主任', '次', 'Y')",
+                "insert into OUTP_PREPAY_RCPT values ('R1', 'P1', 100, '交款')",
+                "insert into OUTP_PREPAY_RCPT values ('R2', 'P1', 30, '作废')",
+                "insert into OUTP_ORDER_DESC (VISIT_DATE, VISIT_NO, PATIENT_ID) values ('2026-01-02', 2, 'P1')",
+                "insert into OUTP_BILL_ITEMS (VISIT_DATE, VISIT_NO, ITEM_NO, CHARGES) values ('2026-01-02', 2, 1, 12.5)",
+                "insert into OUTP_BILL_ITEMS (VISIT_DATE, VISIT_NO, ITEM_NO, CHARGES) values ('2026-01-02', 2, 2, 7.5)",
+                "insert into CLINIC_PRICE values ('自费', 3)",
+                "insert into DEPT_CLINIC_PRICE values ('D1', '自费', 4)",
+                "insert into SPECIAL_REGIST_PRICE values ('普通门诊', '军人', 10, 2)",
+                "insert into INSURANCE_ACCOUNTS values ('I1', 'P1', '医保')");
+            using (ISession session = Db.Open())
+            {
+                OutpToRegisterRules rules = new OutpToRegisterRules(new OutpToRegisterDAO(session));
+                rules.SetValidate(new OutpToRegisterValidate());
+                IHDClinicMaster visit = new IHDClinicMaster { strPatientID = "P1", dtVisitDate = DateTime.Today, nVisitNO = 5, strVisitDept = "D1" };
+                IHDPatAndClinicMaster pat = null;
+                Assert.Equal(1, rules.GetClinicMasterState(visit, new IHDPatMasterIndex { strPatientID = "P1" }, ref pat));
+                Assert.Equal("张三/40/北京/自费/I9", string.Join("/", pat.strName, pat.nAge, pat.strBitrhPlace, pat.strChargeType, pat.strInpuNO));
+                IHDClinicMasterList lstVisit = new IHDClinicMasterList();
+                Assert.Equal(1, rules.GetClinicMasterInfoList("D1", ref lstVisit));
+                Assert.Equal("男/12/1/5", string.Join("/", lstVisit[0].strSex, lstVisit[0].nOutpId, lstVisit[0].chPayWay, lstVisit[0].dClinicFee));
+                int n = 0;
+                Assert.Equal(1, rules.GetMaxOutPatientCode("P1", ref n));
+                Assert.Equal(12, n);
+                Assert.Equal(1, rules.IsFirstSeeDoctor("P1", ref n));
+                Assert.Equal(1, n);
+                string strStatus = null, strRuncode = null;
+                Assert.Equal(1, rules.GetPatCardStatus("P1", ref strStatus, ref strRuncode));
+                Assert.Equal("1/R7", strStatus + "/" + strRuncode);
+                double d = 0, d2 = 0;
+                Assert.Equal(1, rules.GetOutpPrepayRcpt("P1", ref d));
+                Assert.Equal(100, d);
+                Assert.Equal(1, rules.GetOutpBillCharge("P1", ref d));
+                Assert.Equal(20, d);
+                Assert.Equal(1, rules.GetIndagationPrice("普通门诊", ref d));
+                Assert.Equal(10, d);
+                Assert.Equal(1, rules.GetOutpatientPrice("自费", ref d));
+                Assert.Equal(3, d);
+                Assert.Equal(1, rules.GetSpecialDepthPrice("D1", "自费", ref d));
+                Assert.Equal(4, d);
+                Assert.Equal(1, rules.GetArmyHealthCareReformPrice("普通门诊", "军人", ref d, ref d2));
+                Assert.Equal("10/2", d + "/" + d2);
+                char ch = ' ';
+                Assert.Equal(1, rules.GetExtraCharge("普通门诊", ref ch));
+                Assert.Equal('Y', ch);
+                IHDTBClinicTypeDict typeDict = new IHDTBClinicTypeDict();
+                Assert.Equal(1, rules.GetClinicPriceInfo("普通门诊", ref typeDict));
+                Assert.Equal("10/1/2/G01/次", string.Join("/", typeDict.dClinicPrice, typeDict.strRegClass, typeDict.strRegRcptClass, typeDict.strRegCode, typeDict.strRegSpec));
+                IHDRegisterInfo info = new IHDRegisterInfo();
+                Assert.Equal(1, rules.GetRegisterInfo("普通门诊", ref info));
+                Assert.Equal("5/1/2/主任", string.Join("/", info.dPrice, info.chRegClass, info.chRegRpiClass, info.strClinicSpec));
+                IHDTBClinicTypeDictList lstType = new IHDTBClinicTypeDictList();
+                Assert.Equal(1, rules.GetClinicTypeDict(ref lstType));
+                Assert.Equal("1/普通门诊/5", string.Join("/", lstType[0].nSerialNO, lstType[0].strClinicType, lstType[0].dPrice));
+                IHDInsuranceAccountsList lstIns = new IHDInsuranceAccountsList();
+                Assert.Equal(1, rules.GetInsuranceInfoList("P1", ref lstIns));
+                Assert.Equal("I1/医保", lstIns[0].InsuranceNo + "/" + lstIns[0].InsuranceType);
+            }
+            using (ISession session = Db.Open())
+            {
+                OutpToRegisterRules rules = new OutpToRegisterRules(new OutpToRegisterDAO(session));
+                rules.SetValidate(new OutpToRegisterValidate());
+                IHDClinicMaster visit = new IHDClinicMaster { strPatientID = "P1", dtVisitDate = DateTime.Today, nVisitNO = 5 };
+                Assert.Equal(1, rules.UpdateClinicMasterState("王医生", visit));
+            }
+            Assert.Equal("3/王医生", One("select concat(REGISTRATION_STATUS, '/', DOCTOR) from CLINIC_MASTER where VISIT_NO = 5"));
+        }
     }
 }

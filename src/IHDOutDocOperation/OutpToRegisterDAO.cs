@@ -172,7 +172,7 @@ namespace DataDeal.IHDOutDocOperation
             object o = session.CreateQuery(strHql).UniqueResult();
             if (o != null)
             {
-                dT = (double)o;
+                dT = Convert.ToDouble(o);
                 nReturn++;
             }
             return nReturn;

@@ -86,8 +86,8 @@ namespace DataDeal.IHDOutDocOperation   //门诊转挂号业务规则层
 
             try
             {
-                String strHql = "from {0} where {1}={2}";
-                strHql = IHDFormatSQL.FormatSQL(strHql, "ClinicTypeDict t", "t.ClinicType", strClinicType);
+                String strHql = "from {0} where {1}='{2}'";
+                strHql = IHDFormatSQL.FormatSQL(strHql, "ClinicTypeDict t", "t.ClinicType", EscapeHql(strClinicType));
 
                 rows = clsDAO.Load(strHql, ref clsClinicTypeDict);
             }
@@ -150,8 +150,8 @@ namespace DataDeal.IHDOutDocOperation   //门诊转挂号业务规则层
             int rows = 0;
             try
             {
-                string strHql = "Select max({0}) FROM {1} where {2} = {3}";
-                strHql = IHDFormatSQL.FormatSQL(strHql, "t.OutpId", "ClinicMaster t", "t.Id.PatientId", strPatCode);
+                string strHql = "Select max({0}) FROM {1} where {2} = '{3}'";
+                strHql = IHDFormatSQL.FormatSQL(strHql, "t.OutpId", "ClinicMaster t", "t.Id.PatientId", EscapeHql(strPatCode));
                 rows = clsDAO.GetMaxOutPatientCode(strHql, ref nMaxOutPatientCode);
             }
             catch (Exception e)
@@ -176,8 +176,8 @@ namespace DataDeal.IHDOutDocOperation   //门诊转挂号业务规则层
             int rows = 0;
             try
             {
-                string strHql = "Select count({0}) FROM {1} where {2} = {3} and {4} is not null";
-                strHql = IHDFormatSQL.FormatSQL(strHql, "t.Id.PatientId", "ClinicMaster t", "t.Id.PatientId", strPatCode, "t.PayWay");
+                string strHql = "Select count({0}) FROM {1} where {2} = '{3}' and {4} is not null";
+                strHql = IHDFormatSQL.FormatSQL(strHql, "t.Id.PatientId", "ClinicMaster t", "t.Id.PatientId", EscapeHql(strPatCode), "t.PayWay");
                 rows = clsDAO.IsFirstSeeDoctor(strHql, ref nCount);
             }
             catch (Exception e)
@@ -204,8 +204,8 @@ namespace DataDeal.IHDOutDocOperation   //门诊转挂号业务规则层
 
             try
             {
-                String strHql = " from {0} where {1}={2} ";
-                strHql = IHDFormatSQL.FormatSQL(strHql, "PatMasterIndex T1", "T1.PatientId", strPatCode);
+                String strHql = " from {0} where {1}='{2}' ";
+                strHql = IHDFormatSQL.FormatSQL(strHql, "PatMasterIndex T1", "T1.PatientId", EscapeHql(strPatCode));
 
                 rows = clsDAO.Load(strHql, ref strPatCardStatus, ref strPatCardRuncode);
             }
@@ -234,8 +234,8 @@ namespace DataDeal.IHDOutDocOperation   //门诊转挂号业务规则层
 
             try
             {
-                String strHql = " select Sum({0}) from {1} where {2}={3} and {4}<>{5}";
-                strHql = IHDFormatSQL.FormatSQL(strHql, "T1.Amount", "OutpPrepayRcpt T1", "T1.PatientId", strPatientID, "T1.TransactType", "作废");
+                String strHql = " select Sum({0}) from {1} where {2}='{3}' and {4}<>'{5}'";
+                strHql = IHDFormatSQL.FormatSQL(strHql, "T1.Amount", "OutpPrepayRcpt T1", "T1.PatientId", EscapeHql(strPatientID), "T1.TransactType", "作废");
 
                 rows = clsDAO.load(strHql, ref dTotalPayment);
             }
@@ -264,8 +264,8 @@ namespace DataDeal.IHDOutDocOperation   //门诊转挂号业务规则层
 
             try
             {
-                String strHql = " select Sum({0}) from {1},{2} where {3}={4} and {5}={6} and {7}={8} and {9} is null";
-                strHql = IHDFormatSQL.FormatSQL(strHql, "T2.Charges", "OutpOrderDesc T1", "OutpBillItems T2", "T1.Id.VisitDate", "T2.Id.VisitDate", "T1.Id.VisitNo", "T2.Id.VisitNo", "T1.PatientId", strPatientID, "T1.RcptNo");
+                String strHql = " select Sum({0}) from {1},{2} where {3}={4} and {5}={6} and {7}='{8}' and {9} is null";
+                strHql = IHDFormatSQL.FormatSQL(strHql, "T2.Charges", "OutpOrderDesc T1", "OutpBillItems T2", "T1.Id.VisitDate", "T2.Id.VisitDate", "T1.Id.VisitNo", "T2.Id.VisitNo", "T1.PatientId", EscapeHql(strPatientID), "T1.RcptNo");
 
                 rows = clsDAO.load(strHql, ref dTotalCharge);
             }
@@ -293,8 +293,8 @@ namespace DataDeal.IHDOutDocOperation   //门诊转挂号业务规则层
 
             try
             {
-                String strHql = " select {0} from {1} where {2}={3} ";
-                strHql = IHDFormatSQL.FormatSQL(strHql, "T1.ClinicPrice", "ClinicTypeDict T1", "T1.ClinicType", strClinicType);
+                String strHql = " select {0} from {1} where {2}='{3}' ";
+                strHql = IHDFormatSQL.FormatSQL(strHql, "T1.ClinicPrice", "ClinicTypeDict T1", "T1.ClinicType", EscapeHql(strClinicType));
 
                 rows = clsDAO.load(strHql, ref dIndagationPrice);
             }
@@ -322,8 +322,8 @@ namespace DataDeal.IHDOutDocOperation   //门诊转挂号业务规则层
 
             try
             {
-                String strHql = " select {0} from {1} where {2}={3} ";
-                strHql = IHDFormatSQL.FormatSQL(strHql, "T1.Price", "ClinicPrice T1", "T1.ChargeType", strChargeType);
+                String strHql = " select {0} from {1} where {2}='{3}' ";
+                strHql = IHDFormatSQL.FormatSQL(strHql, "T1.Price", "ClinicPrice T1", "T1.ChargeType", EscapeHql(strChargeType));
 
                 rows = clsDAO.load(strHql, ref dOutpatientPrice);
             }
@@ -355,8 +355,8 @@ namespace DataDeal.IHDOutDocOperation   //门诊转挂号业务规则层
 
             try
             {
-                String strHql = " select {0} from {1} where {2}={3} and {4}={5} ";
-                strHql = IHDFormatSQL.FormatSQL(strHql, "T1.Price", "DeptClinicPrice T1", "T1.Id.DeptCode", strDeptCode, "T1.Id.ChargeType", strChargeType);
+                String strHql = " select {0} from {1} where {2}='{3}' and {4}='{5}' ";
+                strHql = IHDFormatSQL.FormatSQL(strHql, "T1.Price", "DeptClinicPrice T1", "T1.Id.DeptCode", EscapeHql(strDeptCode), "T1.Id.ChargeType", EscapeHql(strChargeType));
 
                 rows = clsDAO.load(strHql, ref dSpecialDepthPrice);
             }
@@ -389,8 +389,8 @@ namespace DataDeal.IHDOutDocOperation   //门诊转挂号业务规则层
 
             try
             {
-                String strHql = " from {0} where {1}={2} and {3}={4} ";
-                strHql = IHDFormatSQL.FormatSQL(strHql, "SpecialRegistPrice T1", "T1.Id.ClinicType", strClinicCode, "T1.Id.ChargeType", strChargeType);
+                String strHql = " from {0} where {1}='{2}' and {3}='{4}' ";
+                strHql = IHDFormatSQL.FormatSQL(strHql, "SpecialRegistPrice T1", "T1.Id.ClinicType", EscapeHql(strClinicCode), "T1.Id.ChargeType", EscapeHql(strChargeType));
 
                 rows = clsDAO.load(strHql, ref dClinicPrice, ref dChargePrice);
             }
@@ -418,8 +418,8 @@ namespace DataDeal.IHDOutDocOperation   //门诊转挂号业务规则层
 
             try
             {
-                String strHql = " select {0} from {1} where {2}={3} ";
-                strHql = IHDFormatSQL.FormatSQL(strHql, "T1.AddfeeFlag", "ClinicTypeDict T1", "T1.ClinicType", strClinicType);
+                String strHql = " select {0} from {1} where {2}='{3}' ";
+                strHql = IHDFormatSQL.FormatSQL(strHql, "T1.AddfeeFlag", "ClinicTypeDict T1", "T1.ClinicType", EscapeHql(strClinicType));
 
                 rows = clsDAO.load(strHql, ref chExtraCharge);
             }
@@ -448,8 +448,8 @@ namespace DataDeal.IHDOutDocOperation   //门诊转挂号业务规则层
 
             try
             {
-                String strHql = " from {0} where {1}={2} ";
-                strHql = IHDFormatSQL.FormatSQL(strHql, "ClinicTypeDict T1", "T1.ClinicType", strClinicType);
+                String strHql = " from {0} where {1}='{2}' ";
+                strHql = IHDFormatSQL.FormatSQL(strHql, "ClinicTypeDict T1", "T1.ClinicType", EscapeHql(strClinicType));
 
                 rows = clsDAO.GetRegisterInfo(strHql, ref clsRegisterInfo);
             }
@@ -505,7 +505,7 @@ namespace DataDeal.IHDOutDocOperation   //门诊转挂号业务规则层
 
             try
             {
-                string strHql = "select t.InsuranceNo,t.PatientId,t.InsuranceType from InsuranceAccounts t where t.PatientId='" + EscapeHql(strPatCode) + "'";
+                string strHql = "from InsuranceAccounts t where t.PatientId='" + EscapeHql(strPatCode) + "'";
                
                 rows = clsDAO.Get(strHql, ref clsInsuranceAccountsList);
             }
@@ -530,7 +530,7 @@ namespace DataDeal.IHDOutDocOperation   //门诊转挂号业务规则层
 
             try
             {
-                string strHql = "select t.SerialNo,t.PatientId,t.Id.ClinicType,t.Price from  ClinicTypeDict t";
+                string strHql = "from  ClinicTypeDict t";
 
                 rows = clsDAO.GetClinicTypeDict(strHql, ref clsIHDTBClinicTypeDictList);
             }
