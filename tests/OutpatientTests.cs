@@ -574,5 +574,48 @@ namespace DataDeal.Tests
             }
             Assert.Equal("3/王医生", One("select concat(REGISTRATION_STATUS, '/', DOCTOR) from CLINIC_MASTER where VISIT_NO = 5"));
         }
+
+        [Fact]
+        public void OutpBillItemDAO_keeps_bill_items_order_descriptions_and_the_doctors_assistant_rows()
+        {
+            Db.Exec("delete from OUTP_BILL_ITEMS", "delete from OUTP_ORDER_DESC", "delete from OUTP_DOCTOR_ASSISTANT", "delete from OUTP_PRICE_INFO",
+                "insert into OUTP_PRICE_INFO values ('C', 'X01', '次', '次', 6.5, 'D1', 'J')");
+            DateTime dt = new DateTime(2026, 3, 2);
+            IHDTBDOutpBillItems item = new IHDTBDOutpBillItems { dtVisitDate = dt, nVisitNO = 5, nItemNO = 1, strItemName = "血常规", dAmount = 1, dCharge = 20, strRcptNo = "R1" };
+            using (ISession session = Db.Open())
+            {
+                OutpBillItemDAO dao = new OutpBillItemDAO(session);
+                Assert.Equal(2, dao.SaveList(new IHDTBDOutpBillItemsList { item, new IHDTBDOutpBillItems { dtVisitDate = dt, nVisitNO = 5, nItemNO = 2, dCharge = 5 } }));
+                Assert.Equal(1, dao.SaveOutpBillItemsTemp(new IHDTBDOutpBillItemsList { new IHDTBDOutpBillItems { dtVisitDate = dt, nVisitNO = 6, nItemNO = 1, strItemName = "挂号", dCharge = 3 } }));
+                Assert.Equal(1, dao.SaveClinicOrderInfo(new IHDTBDOutpOrderDescList { new IHDTBDOutpOrderDesc { dtVisitDate = dt, nVisitNO = 5, strPatientID = "P1", strRcptNo = "R1" } }));
+                Assert.Equal(1, dao.SaveOutpOrderDescTemp(new ModelMapping.OutpOrderDesc { Id = new ModelMapping.OutpOrderDescId { VisitDate = dt, VisitNo = 6 }, PatientId = "P1" }));
+                Assert.Equal(1, dao.SaveOutpDoctorAssistant(new ModelMapping.OutpDoctorAssistant { IdX = new ModelMapping.OutpDoctorAssistantId { PatientId = "P1" }, VisitNo = 6, VisitDate = dt }));
+            }
+            item.dCharge = 18;
+            using (ISession session = Db.Open())
+                Assert.Equal(1, new OutpBillItemDAO(session).Update(item));
+            using (ISession session = Db.Open())
+            {
+                OutpBillItemDAO dao = new OutpBillItemDAO(session);
+                IHDTBDOutpBillItemsList lst = null;
+                Assert.Equal(2, dao.Load("from OutpBillItems t where t.Id.VisitNo = 5 order by t.Id.ItemNo", ref lst));
+                Assert.Equal("血常规/18/R1", string.Join("/", lst[0].strItemName, lst[0].dCharge, lst[0].strRcptNo));
+                Assert.Equal(1, dao.GetOutBillItemsTemp("from OutpBillItems t where t.Id.VisitNo = 6", ref lst));
+                Assert.Equal("挂号/3", lst[0].strItemName + "/" + lst[0].dCharge);
+                Assert.Equal(1, dao.Del("from OutpBillItems t where t.Id.VisitNo = 6"));
+                IHDTBDOutpPriceInfoList lstPrice = null;
+                Assert.Equal(1, dao.GetItemCosts("from OutpPriceInfo t where t.Id.ItemCode = 'X01'", ref lstPrice));
+                Assert.Equal("C/6.5/J", lstPrice[0].chItemClass + "/" + lstPrice[0].dPrice + "/" + lstPrice[0].chClassOnOutpRcpt);
+                int nMax = 0;
+                Assert.Equal(1, dao.GetMaxItemCode("select max(t.VisitNo) from OutpDoctorAssistant t where t.IdX.PatientId = 'P1'", ref nMax));
+                Assert.Equal(6, nMax);
+                int nVisitNo = 0;
+                DateTime dtVisit = DateTime.MinValue;
+                Assert.Equal(1, dao.GetClinicIndexAndTime("from OutpDoctorAssistant t where t.IdX.PatientId = 'P1'", ref nVisitNo, ref dtVisit));
+                Assert.Equal(6, nVisitNo);
+                Assert.Equal(dt, dtVisit);
+            }
+            Assert.Equal(2L, Convert.ToInt64(One("select count(*) from OUTP_ORDER_DESC where PATIENT_ID = 'P1'")));
+        }
     }
 }

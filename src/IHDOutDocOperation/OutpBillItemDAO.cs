@@ -208,7 +208,7 @@ namespace DataDeal.IHDOutDocOperation
 			IQuery query = session.CreateQuery(strHql);
 			// The query runs once as a list only to test for rows, then runs again as a single
 			// result, so the query must select exactly one value that can be cast to int.
-			IList<OutpDoctorAssistant> colletc = query.List<OutpDoctorAssistant>();
+			System.Collections.IList colletc = query.List();
 			if (colletc.Count == 0)
 			{
 				return nResult;
