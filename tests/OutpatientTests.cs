@@ -132,12 +132,12 @@ namespace DataDeal.Tests
                 ClinicMasterRules rules = new ClinicMasterRules(new ClinicMasterDAO(session));
                 rules.SetValidate(new ClinicMasterValidate());
                 Assert.Equal(1, rules.InsertClinlicMaster(new IHDClinicMaster { strPatientID = "P1", dtVisitDate = new DateTime(2026, 3, 2), nVisitNO = 5,
-                    strName = "张三", nAge = 40, chPayWay = '1', dClinicCharge = 12.5, strVisitDept = "D1", nRegisterationStatus = 1 }));
+                    strName = "张三", nAge = 40, chPayWay = '1', dClinicFee = 5, dClinicCharge = 12.5, strVisitDept = "D1", nRegisterationStatus = 1 }));
                 Assert.Throws<CIHDDBInvalidParamExp>(() => rules.InsertClinlicMaster(new IHDClinicMaster { strPatientID = "P1", nVisitNO = 6 }));
                 IList<ModelMapping.ClinicMaster> lst = null;
                 Assert.Equal(1, rules.GetClinicMaterInfo("P1", new DateTime(2026, 3, 2, 10, 0, 0), ref lst));
                 Assert.Equal(5m, lst[0].Id.VisitNo);
-                Assert.Equal(12.5m, lst[0].ClinicFee);
+                Assert.Equal("5/12.5", lst[0].ClinicFee + "/" + lst[0].ClinicCharge);
                 Assert.Equal("1", lst[0].PayWay);
                 Assert.Equal(0, rules.GetClinicMaterInfo("P1", new DateTime(2026, 3, 3), ref lst));
             }
@@ -196,6 +196,8 @@ namespace DataDeal.Tests
                 Assert.Equal(1, rules.UpdateFollowupVisitPlanItem(new IHDFollowupVisitPlanItem { strPlanNo = "F1", nPlanItemNo = 1,
                     eFollowupVisitStatus = (IHDEnumFollowupVisitStatus)'1', nVisitNo = 4, dtVisitDateTime = new DateTime(2026, 4, 1, 9, 30, 0) }));
                 Assert.Equal("1/4/2026-04-01 09:30:00", One("select concat(FOLLOWUP_VISIT_STATE, '/', VISIT_NO, '/', VISIT_DATE) from FOLLOWUP_VISIT_ITEMS where PLAN_ITEM_NO = 1"));
+                Assert.Equal(1, rules.UpdateFollowupVisitPlanItem(new IHDFollowupVisitPlanItem { strPlanNo = "F1", nPlanItemNo = 2, nVisitNo = 5 }));
+                Assert.Equal("0/5/", One("select concat(MESSAGE_ALERT, '/', VISIT_NO, '/', VISIT_DATE) from FOLLOWUP_VISIT_ITEMS where PLAN_ITEM_NO = 2"));
                 Assert.Equal(2, rules.DeleteFollowupVisitPlanItem("F1"));
             }
             Assert.Equal(0L, Convert.ToInt64(One("select count(*) from FOLLOWUP_VISIT_ITEMS")));

@@ -38,8 +38,7 @@ namespace DataDeal.IHDDiagTreatAdmin
 
             ClinicMasterOfDAO.ClinicCharge = (decimal?)clsClinicMaster.dClinicCharge;
 
-            // ClinicFee and ClinicCharge are both filled from dClinicCharge.
-            ClinicMasterOfDAO.ClinicFee = (decimal?)clsClinicMaster.dClinicCharge;
+            ClinicMasterOfDAO.ClinicFee = (decimal?)clsClinicMaster.dClinicFee;
 
             ClinicMasterOfDAO.ClinicLabel =  clsClinicMaster.strClinicLabel;
 

@@ -82,7 +82,7 @@ namespace DataDeal.IHDDiagTreatAdmin
                         strSetSql += IHDFormatSQL.FormatSQL(@" {0}='" + (char?)clsFollowupVisitPlanItem.eFollowupVisitStatus + @"'" , new object[] { "FOLLOWUP_VISIT_ITEMS.FOLLOWUP_VISIT_STATE"});//随访状态-门诊随访情况,
                     if (clsFollowupVisitPlanItem.nVisitNo != (int?)null)
                     {
-                        strSetSql += IHDFormatSQL.FormatSQL(@", {0}='" + (int?)clsFollowupVisitPlanItem.nVisitNo + @"',", new object[] { "FOLLOWUP_VISIT_ITEMS.VISIT_NO" });//随访次数
+                        strSetSql += (strSetSql.Length > 0 ? "," : "") + IHDFormatSQL.FormatSQL(@" {0}='" + (int?)clsFollowupVisitPlanItem.nVisitNo + @"',", new object[] { "FOLLOWUP_VISIT_ITEMS.VISIT_NO" });//随访次数
                         if (clsFollowupVisitPlanItem.dtVisitDateTime != (DateTime?)null)
                         {
                             strDatetime = clsFollowupVisitPlanItem.dtVisitDateTime.Value.ToString(DATE_TIME_FORMAT);

@@ -12,7 +12,9 @@ namespace OracleStandIn
     /// - outer joins written with (+) in the where clause become LEFT JOINs whose ON holds the
     ///   conditions that carry the (+) of that table;
     /// - date arithmetic: date +/- days gives a date, date - date gives days (with the fraction);
-    /// - to_char goes to the stored function ora_to_char, which also formats numbers.
+    /// - to_char goes to the stored function ora_to_char, which also formats numbers;
+    /// - delete from t a where ... takes its alias as delete a from t a where ...;
+    /// - the empty text '' is null.
     /// A date is sysdate, to_date(...), a date parameter, trunc/decode/nvl of a date, or a column
     /// of a derived table that is one of these.
     /// </summary>
@@ -65,6 +67,7 @@ namespace OracleStandIn
                 return sql;
             Statement(tokens);
             DeleteAlias(tokens);
+            EmptyStrings(tokens);
             StringBuilder text = new StringBuilder();
             Render(tokens, text);
             return text.ToString();
@@ -351,6 +354,20 @@ namespace OracleStandIn
         {
             if (tokens.Count > 3 && tokens[0].Is("DELETE") && tokens[1].Is("FROM") && tokens[2].IsWord && tokens[3].IsWord && !tokens[3].Is("WHERE"))
                 tokens.Insert(1, Raw(tokens[3].Text, false));
+        }
+
+        /// <summary>
+        /// The empty text '' is null, as in Oracle.
+        /// </summary>
+        private static void EmptyStrings(List<Tok> tokens)
+        {
+            foreach (Tok tok in tokens)
+            {
+                if (tok.Group != null)
+                    EmptyStrings(tok.Group);
+                else if (tok.Text == "''")
+                    tok.Text = "NULL";
+            }
         }
 
         /// <summary>
