@@ -34,6 +34,33 @@ namespace ModelMapping
             mapper.BeforeMapProperty += (inspector, member, map) => map.Column(ToDbName(member.LocalMember.Name));
 
             mapper.Class<SystemPolicy>(c => c.Id(x => x.PolicyId));
+            mapper.Class<BedRec>(c => c.ComponentAsId(x => x.Id));
+            mapper.Class<ClinicItemNameDict>(c => c.ComponentAsId(x => x.Id));
+            mapper.Class<ClinicVsCharge>(c => c.ComponentAsId(x => x.Id));
+            mapper.Class<DeptDict>(c => c.Id(x => x.DeptCode));
+            mapper.Class<DocOrderTemp>(c => c.ComponentAsId(x => x.Id));
+            mapper.Class<DoctDrugPrescDetail>(c => c.ComponentAsId(x => x.Id));
+            mapper.Class<DoctDrugPrescMaster>(c => c.Id(x => x.PrescNo));
+            mapper.Class<DoctorOrders>(c => c.ComponentAsId(x => x.Id));
+            mapper.Class<DrugDict>(c => c.ComponentAsId(x => x.Id));
+            mapper.Class<DrugPrescDetailTemp>(c => c.ComponentAsId(x => x.Id));
+            mapper.Class<DrugPrescMasterTemp>(c => c.ComponentAsId(x => x.Id));
+            mapper.Class<DrugPriceList>(c => c.ComponentAsId(x => x.Id));
+            mapper.Class<DrugStock>(c => c.ComponentAsId(x => x.Id));
+            mapper.Class<GroupOrderItems>(c => c.ComponentAsId(x => x.Id));
+            mapper.Class<GroupOrderMaster>(c => c.Id(x => x.GroupOrderId));
+            mapper.Class<HuanyaoRec>(c => c.ComponentAsId(x => x.Id));
+            mapper.Class<InpPresc>(c => c.ComponentAsId(x => x.Id));
+            mapper.Class<Orders>(c => c.ComponentAsId(x => x.Id));
+            mapper.Class<OrdersCosts>(c => c.ComponentAsId(x => x.Id));
+            mapper.Class<OrdersSheetImage>(c => c.ComponentAsId(x => x.Id));
+            mapper.Class<PatMasterIndex>(c => c.Id(x => x.PatientId));
+            mapper.Class<PatReminderRec>(c => c.ComponentAsId(x => x.Id));
+            mapper.Class<PatVisit>(c => c.ComponentAsId(x => x.Id));
+            mapper.Class<PatsInHospital>(c => c.Id(x => x.PatientId));
+            mapper.Class<PerformDefaultSchedule>(c => c.Id(x => x.SerialNo));
+            mapper.Class<PriceItemNameDict>(c => c.ComponentAsId(x => x.Id));
+            mapper.Class<UserOrderMaster>(c => c.Id(x => x.GroupOrderId));
 
             HbmMapping mapping = mapper.CompileMappingFor(typeof(Mappings).Assembly.GetExportedTypes().Where(IsEntity));
             // A single-column key is named by the convention too.

@@ -13,7 +13,7 @@ namespace DataDeal.IHDDoctorOrderPrice
     /// Data access for order pricing rows, working through the NHibernate session passed in by the
     /// caller.
     /// </summary>
-    public class OrdersCostsDAO:BaseDAO
+    public class OrdersCostsDAO:BaseDAO, DataDeal.DoctorOrderPrice.IOrdersCostsDAO<OrdersCosts>
     {
         public OrdersCostsDAO(ISession session):base(session) 
         {
@@ -56,7 +56,7 @@ namespace DataDeal.IHDDoctorOrderPrice
             // Enlisting puts the command inside the session's open transaction; without it, the
             // command could run outside that transaction.
             if (session.Transaction != null && session.Transaction.IsActive)
-                session.Transaction.Enlist(cmd);
+                session.Transaction.Enlist((System.Data.Common.DbCommand)cmd);
 
 
             cmd.CommandText = strProcName;

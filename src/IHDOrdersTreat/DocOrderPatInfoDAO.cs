@@ -1,5 +1,6 @@
 using System.Collections;
 using System.Collections.Generic;
+using ModelMapping;
 using EMRS.DataModel;
 using NHibernate;
 

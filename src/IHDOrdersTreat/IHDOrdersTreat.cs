@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using EMRS.DataModel;
 using ModelMapping;
 using NHibernate;
-using NHibernate.Expression;
 using NHibernate.Criterion;
 
 namespace DataDeal.IHDOrdersTreat

@@ -1,5 +1,4 @@
 using EMRS.DataModel;
-using DataDeal.IHDCommon;
 
 namespace DataDeal.IHDOrdersTreat
 {

@@ -3,7 +3,6 @@ using System.Linq;
 using EMRS.DataModel;
 using NHibernate;
 using Iesi.Collections;
-using NHibernate.Expression;
 using DataDeal;
 using ModelMapping;
 

@@ -1,5 +1,6 @@
 using System;
 using System.Linq;
+using ModelMapping;
 using EMRS.DataModel;
 
 namespace DataDeal.IHDOrdersTreat

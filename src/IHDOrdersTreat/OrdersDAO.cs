@@ -175,7 +175,7 @@ namespace DataDeal.IHDOrdersTreat
 
             //将操作加入事务
             if (session.Transaction != null && session.Transaction.IsActive)
-                session.Transaction.Enlist(dbCommand);
+                session.Transaction.Enlist((System.Data.Common.DbCommand)dbCommand);
 
             dbCommand.CommandText = strProcName;
 

@@ -1,7 +1,6 @@
 using System;
 using ModelMapping;
 using DataDeal;
-using DataDeal.Transaction;
 using EMRS.DataModel;
 
 namespace DataDeal.IHDOrdersTreat

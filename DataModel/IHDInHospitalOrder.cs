@@ -1,0 +1,50 @@
+using System;
+
+namespace EMRS.DataModel
+{
+    /// <summary>
+    /// 在院病人医嘱（含姓名、床位）
+    /// </summary>
+    public class IHDInHospitalOrder
+    {
+        public string strPatientID { get; set; }
+        public int? nVisitID { get; set; }
+        public string strName { get; set; }
+        public string strSex { get; set; }
+        public string strWardCode { get; set; }
+        public int? nBedNo { get; set; }
+        public string strBedLabel { get; set; }
+        public int? nOrderNo { get; set; }
+        public int? nOrderSubNo { get; set; }
+        public IHDEnumOrderRepeatIndicator? eRepeatIndicator { get; set; }
+        public IHDEnumOrderClass? eOrderClass { get; set; }
+        public string strOrderText { get; set; }
+        public string strOrderCode { get; set; }
+        public double? dDosage { get; set; }
+        public string strDosageUnits { get; set; }
+        public string strAdministration { get; set; }
+        public DateTime? dtStartDateTime { get; set; }
+        public DateTime? dtStopDateTime { get; set; }
+        public int? nDuration { get; set; }
+        public string strDurationUnits { get; set; }
+        public string strFrequency { get; set; }
+        public int? nFreqCounter { get; set; }
+        public int? nFreqinterval { get; set; }
+        public string strFreqintervalUnit { get; set; }
+        public string strFreqDetail { get; set; }
+        public string strPerformSchedule { get; set; }
+        public string strPerformResult { get; set; }
+        public string strOrderingDept { get; set; }
+        public string strDoctor { get; set; }
+        public string stStoprDoctor { get; set; }
+        public string strNurse { get; set; }
+        public string strStopNurse { get; set; }
+        public DateTime? dtEnterDateTime { get; set; }
+        public DateTime? dtStopOrderDateTime { get; set; }
+        public IHDEnumOrderStatus? eOrderStatus { get; set; }
+        public int? nDrugBillingAttr { get; set; }
+        public int? nBillingAttr { get; set; }
+        public DateTime? dtLastFerformDateTime { get; set; }
+        public DateTime? dtLastAcctingDateTime { get; set; }
+    }
+}
