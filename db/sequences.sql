@@ -1,1 +1,4 @@
 -- The sequences that the code reads with X_SEQ.nextval, one a line.
+CREATE SEQUENCE DRUG_PRESC_N0_SEQ;
+CREATE SEQUENCE GROUP_ORDER_ID_SEQ;
+CREATE SEQUENCE ORDERS_SERIAL_SEQ;

@@ -80,7 +80,7 @@ namespace DataDeal.IHDInHosPrescInfo
                 }
                 string strHql = "from  {0} where 1=1 ";
                 strHql = IHDFormatSQL.FormatSQL(strHql, new string[] { "DoctDrugPrescDetail" });
-                strHql += IHDFormatSQL.FormatListSQL("DoctDrugPrescDetail.PrescNo", strListPrescNo);
+                strHql += IHDFormatSQL.FormatListSQL("Id.PrescNo", strListPrescNo);
                 nRtValue = clsDAO.Delete(strHql);
             }
             catch (Exception ex)

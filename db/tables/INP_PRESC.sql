@@ -1,0 +1,28 @@
+-- Columns in the order that InpPrescDAO.GetInpPresc reads them by position (select *).
+CREATE TABLE INP_PRESC (
+  PATIENT_ID         VARCHAR2(10) NOT NULL,
+  VISIT_ID           NUMBER(2) NOT NULL,
+  PRESC_NO           NUMBER(6),
+  PRESC_ID           VARCHAR2(20),
+  ITEM_NO            NUMBER(3) NOT NULL,
+  ITEM_CLASS         VARCHAR2(1),
+  DRUG_CODE          VARCHAR2(20),
+  DRUG_NAME          VARCHAR2(80),
+  DRUG_SPEC          VARCHAR2(20),
+  FIRM_ID            VARCHAR2(10),
+  UNITS              VARCHAR2(8),
+  REPETITION         NUMBER(2),
+  AMOUNT             NUMBER(8,2),
+  DOSAGE             NUMBER(8,3),
+  DOSAGE_UNITS       VARCHAR2(8),
+  ADMINISTRATION     VARCHAR2(16),
+  FREQUENCY          VARCHAR2(16),
+  PROVIDED_INDICATOR NUMBER(1),
+  COSTS              NUMBER(10,2),
+  CHARGES            NUMBER(10,2),
+  CHARGE_INDICATOR   NUMBER(1),
+  DISPENSARY         VARCHAR2(8),
+  PRESC_CLASS        VARCHAR2(10),
+  MENO               VARCHAR2(100),
+  PRIMARY KEY (PATIENT_ID, VISIT_ID, ITEM_NO)
+);
