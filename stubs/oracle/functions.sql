@@ -55,32 +55,3 @@ END;
 //
 
 DELIMITER ;
-
-DELIMITER //
-
--- number_to_char(n, format): Oracle's to_char of a whole number by a format of 0s and 9s, with
--- an optional FM: zeros pad up to the first 0 of the format ('FM0009': 7 gives '0007'); without
--- FM the text is padded with spaces to the format's width plus one for the sign ('0009': ' 0007');
--- a number longer than the format gives '#'s.
-CREATE OR REPLACE FUNCTION number_to_char(p_value NUMBER, p_format VARCHAR2) RETURN VARCHAR2
-AS
-  v_fm     BOOLEAN := UPPER(LEFT(p_format, 2)) = 'FM';
-  v_digits VARCHAR2(100) := CASE WHEN UPPER(LEFT(p_format, 2)) = 'FM' THEN SUBSTR(p_format, 3) ELSE p_format END;
-  v_text   VARCHAR2(100) := CAST(ABS(ROUND(p_value)) AS CHAR);
-  v_sign   VARCHAR2(1) := CASE WHEN p_value < 0 THEN '-' ELSE '' END;
-BEGIN
-  IF p_value IS NULL THEN
-    RETURN NULL;
-  ELSIF LENGTH(v_text) > LENGTH(v_digits) THEN
-    RETURN CONCAT(CASE WHEN v_fm THEN '' ELSE ' ' END, REPEAT('#', LENGTH(v_digits)));
-  ELSIF INSTR(v_digits, '0') > 0 THEN
-    v_text := LPAD(v_text, GREATEST(LENGTH(v_text), LENGTH(v_digits) - INSTR(v_digits, '0') + 1), '0');
-  END IF;
-  IF v_fm THEN
-    RETURN CONCAT(v_sign, v_text);
-  END IF;
-  RETURN LPAD(CONCAT(v_sign, v_text), LENGTH(v_digits) + 1, ' ');
-END;
-//
-
-DELIMITER ;
