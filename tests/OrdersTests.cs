@@ -219,5 +219,234 @@ namespace DataDeal.Tests
                 Assert.Equal(0, rules.SearchPatsInfoByInpNo(1002, ref clsInfo));
             }
         }
+
+        private static IHDGroupOrderItem GroupItem(string strGroupOrderID, int nItemNo)
+        {
+            return new IHDGroupOrderItem { strGroupOrderID = strGroupOrderID, nItemNo = nItemNo, nItemSubNo = 1, eOrderClass = (IHDEnumOrderClass)'A',
+                eRepeatIndicator = (IHDEnumOrderRepeatIndicator)1, strOrderText = "青霉素", dDosage = 0.5, strDosageUnits = "g", strFrequency = "一日两次" };
+        }
+
+        [Fact]
+        public void GroupOrderItemsRules_saves_items_and_deletes_those_of_a_group()
+        {
+            Db.Exec("delete from GROUP_ORDER_ITEMS");
+            using (ISession session = Db.Open())
+            {
+                GroupOrderItemsRules rules = Rules(new GroupOrderItemsRules(new GroupOrderItemsDAO(session)), new GroupOrderItemsValidate());
+                Assert.Equal(1, rules.Save(GroupItem("G1", 1)));
+                Assert.Equal(1, rules.Save(GroupItem("G1", 2)));
+                Assert.Equal(1, rules.Save(GroupItem("G2", 1)));
+                Assert.Equal(1, rules.DeleteGroupOrderItem("G1"));
+                Assert.Throws<CIHDDBException>(() => rules.Save(GroupItem("", 3)));
+            }
+            Assert.Equal("G2 1 1 A 1 青霉素 0.5000 一日两次", Scalar("select GROUP_ORDER_ID||' '||ITEM_NO||' '||ITEM_SUB_NO||' '||ORDER_CLASS||' '||REPEAT_INDICATOR||' '||ORDER_TEXT||' '||DOSAGE||' '||FREQUENCY from GROUP_ORDER_ITEMS"));
+        }
+
+        [Fact]
+        public void HuanyaoRecRules_saves_counts_updates_and_deletes_dressing_records()
+        {
+            Db.Exec("delete from HUANYAO_REC");
+            using (ISession session = Db.Open())
+            {
+                HuanyaoRecRules rules = Rules(new HuanyaoRecRules(new HuanyaoRecDAO(session)), new HuanyaoRecValidate());
+                foreach (int nDay in new[] { 0, 1, 2 })
+                    rules.Save(new IHDHuanyaoRec { strPatientId = "P1", nVisitId = 1, dtHuanyaoDate = Day.AddDays(nDay), strName = "张三", nBedNo = 5, strDFL = "纱布", nDFLAmount = 2 });
+                IHDHuanyaoRecQry qry = new IHDHuanyaoRecQry { strPatientId = "P1", nVisitId = 1, dtHuanyaoDateStart = Day.Date, dtHuanyaoDateEnd = Day.Date.AddDays(2) };
+                int nCount = 0;
+                Assert.Equal(2, rules.GetHuanyaoRecCount(qry, ref nCount));
+                Assert.Equal(2, nCount);
+                IHDHuanyaoRecList lst = new IHDHuanyaoRecList();
+                Assert.Equal(2, rules.GetHuanyaoRecCount(qry, ref lst));
+                Assert.Equal("张三 5 纱布 2", string.Join(" ", lst[0].strName, lst[0].nBedNo, lst[0].strDFL, lst[0].nDFLAmount));
+                Assert.Throws<CIHDDBException>(() => rules.Save(new IHDHuanyaoRec { strPatientId = "P1", dtHuanyaoDate = Day }));
+            }
+            using (ISession session = Db.Open())
+            {
+                HuanyaoRecRules rules = Rules(new HuanyaoRecRules(new HuanyaoRecDAO(session)), new HuanyaoRecValidate());
+                rules.Update(new ModelMapping.HuanyaoRec { Id = new ModelMapping.HuanyaoRecId { PatientId = "P1", VisitId = 1, HuanyaoDate = Day }, Name = "李四" });
+                rules.Del(new ModelMapping.HuanyaoRec { Id = new ModelMapping.HuanyaoRecId { PatientId = "P1", VisitId = 1, HuanyaoDate = Day.AddDays(1) } });
+                Assert.Equal(1, rules.DeleteHuanyaoRec(new IHDHuanyaoRecQry { strPatientId = "P1", dtHuanyaoDateStart = Day.Date.AddDays(2) }));
+            }
+            Assert.Equal("李四", Scalar("select NAME from HUANYAO_REC"));
+        }
+
+        private static IHDInpPresc InpPresc(int nItemNo, string strDispensary)
+        {
+            return new IHDInpPresc { strPatientId = "P1", nVisitId = 1, nItemNo = nItemNo, nPrescNo = 7, eChargeItemClass = (IHDEnumChargeItemClass)'A',
+                strDrugCode = "D" + nItemNo, strDrugNmae = "药" + nItemNo, dAmount = 2, dCosts = 3.5, dCharges = 3.5,
+                eChargeIndicator = (IHDEnumChargeIndicator)1, strDispensary = strDispensary, strMemo = "饭后" };
+        }
+
+        [Fact]
+        public void InpPrescRules_saves_reads_with_the_dispensary_name_updates_and_deletes_prescriptions()
+        {
+            Db.Exec("delete from INP_PRESC", "delete from DRUG_STORAGE_DEPT", "insert into DRUG_STORAGE_DEPT values ('S1', '中心药房')");
+            using (ISession session = Db.Open())
+            {
+                InpPrescRules rules = Rules(new InpPrescRules(new InpPrescDAO(session)), new InpPrescValidate());
+                rules.Save(InpPresc(1, "S1"));
+                rules.Save(InpPresc(2, "S9"));
+                session.Flush();
+                IHDInpPrescList lst = new IHDInpPrescList();
+                Assert.Equal(2, rules.GetInpPresc("P1", 1, ref lst));
+                Assert.Equal("1 药1 A 2 1 中心药房 饭后|2 药2 A 2 1  饭后", string.Join("|", lst.Select(x => string.Join(" ", x.nItemNo, x.strDrugNmae,
+                    (char)x.eChargeItemClass, x.dAmount, (int)x.eChargeIndicator, x.strDispensaryName, x.strMemo))));
+                Assert.Throws<CIHDDBException>(() => rules.Save(InpPresc(0, "S1")));
+            }
+            using (ISession session = Db.Open())
+            {
+                InpPrescRules rules = Rules(new InpPrescRules(new InpPrescDAO(session)), new InpPrescValidate());
+                IHDInpPresc clsChanged = InpPresc(1, "S1");
+                clsChanged.dAmount = 5;
+                rules.Update(clsChanged);
+                Assert.Equal(1, rules.DeleteInpPresc("P1", 1, 2));
+                session.Flush();
+                Assert.Equal("1 5.00", Scalar("select ITEM_NO||' '||AMOUNT from INP_PRESC"));
+                rules.Del(session.Get<ModelMapping.InpPresc>(new ModelMapping.InpPrescId { PatientId = "P1", VisitId = 1, ItemNo = 1 }));
+                session.Flush();
+            }
+            Assert.Equal(0, Count("INP_PRESC"));
+        }
+
+        private static IHDOrderSheetImage SheetLine(int nPageNo, int nLineNo, int nOrderNo)
+        {
+            return new IHDOrderSheetImage { strPatientId = "P1", nVisitID = 1, eOrderSheetType = (IHDEnumOrderSheetType)1, nPageNo = nPageNo, nLineNo = nLineNo,
+                nOrderNo = nOrderNo, nOrderSubNo = 1, strDescription = "行" + nPageNo + "-" + nLineNo, nStartPageNO = 1, nStartLineNO = 1 };
+        }
+
+        [Fact]
+        public void OrderSheetImageRules_writes_finds_and_deletes_sheet_lines_and_reads_them_with_their_orders()
+        {
+            Db.Exec("delete from ORDERS_SHEET_IMAGE", "delete from ORDERS",
+                "insert into ORDERS (PATIENT_ID, VISIT_ID, ORDER_NO, ORDER_SUB_NO, REPEAT_INDICATOR, ORDER_CLASS, ORDER_TEXT, ORDER_STATUS, DOSAGE) values ('P1', 1, 3, 1, 1, 'A', '青霉素', '2', 0.5)");
+            using (ISession session = Db.Open())
+            {
+                OrderSheetImageRules rules = Rules(new OrderSheetImageRules(new OrderSheetImageDAO(session)), new OrderSheetImageValidate());
+                Assert.Equal(1, rules.InsertOrderSheetImage(SheetLine(1, 1, 3)));
+                Assert.Equal(1, rules.InsertOrderSheetImage(SheetLine(1, 2, 4)));
+                Assert.Equal(1, rules.InsertOrderSheetImage(SheetLine(2, 1, 5)));
+                Assert.Throws<CIHDDBException>(() => rules.InsertOrderSheetImage(new IHDOrderSheetImage { strPatientId = "P1", nVisitID = 1 }));
+                IHDOrderSheetImageQry qry = new IHDOrderSheetImageQry { strPatientId = "P1", nVisitID = 1, eOrderSheetType = (IHDEnumOrderSheetType)1 };
+                IHDOrderSheetImageList lst = new IHDOrderSheetImageList();
+                Assert.Equal(3, rules.SearchOrderSheetImage(qry, ref lst));
+                Assert.Equal("行2-1 5|行1-2 4|行1-1 3", string.Join("|", lst.Select(x => x.strDescription + " " + x.nOrderNo)));
+                IHDOrderSheetImageDataList lstData = new IHDOrderSheetImageDataList();
+                Assert.Equal(1, rules.SearchOrderSheetImageData(new IHDOrderSheetImageDataQry { strPatientId = "P1", nVisitID = 1,
+                    eOrderSheetType = (IHDEnumOrderSheetType)1, nListPageNo = new List<int> { 1 } }, ref lstData));
+                Assert.Equal("行1-1 青霉素 A 2 0.5", string.Join(" ", lstData[0].clsOrderSheetImage.strDescription, lstData[0].clsOrder.strOrderText,
+                    (char)lstData[0].clsOrder.eOrderClass, (char)lstData[0].clsOrder.eOrderStatus, lstData[0].clsOrder.dDosage));
+                qry.nPageNo = 1;
+                qry.nLineNo = 1;
+                Assert.Equal(2, rules.DeleteOrdersSheetImage(qry));
+            }
+            Assert.Equal("行1-1", Scalar("select DESCRIPTION from ORDERS_SHEET_IMAGE"));
+        }
+
+        [Fact]
+        public void PatReminderRecRules_saves_merges_finds_updates_and_deletes_reminders()
+        {
+            Db.Exec("delete from PAT_REMINDER_REC");
+            using (ISession session = Db.Open())
+            {
+                PatReminderRecRules rules = Rules(new PatReminderRecRules(new PatReminderRecDAO(session)), new PatReminderRecValidate());
+                rules.Save(new IHDReminderRec { strPatientID = "P1", nVisitID = 1, nItemNo = 1, dtEnterDateTime = Day, strContext = "测体温" });
+                rules.Save(new IHDReminderRec { strPatientID = "P1", nVisitID = 1, nItemNo = 1, dtEnterDateTime = Day, dtReminderDate = Day.AddDays(1), strContext = "测血压", strOperator = "王护士" });
+                rules.Save(new IHDReminderRec { strPatientID = "P1", nVisitID = 1, nItemNo = 2, dtEnterDateTime = Day, strContext = "换药" });
+                IHDReminderRecList lst = new IHDReminderRecList();
+                Assert.Equal(2, rules.SearchReminderRec("P1", 1, ref lst));
+                Assert.Equal("1 测血压 王护士 2021/3/3 10:30:00", string.Join(" ", lst[0].nItemNo, lst[0].strContext, lst[0].strOperator, lst[0].dtReminderDate));
+                ModelMapping.PatReminderRec rec = rules.Load(new ModelMapping.PatReminderRecId { PatientId = "P1", VisitId = 1, ItemNo = 2 });
+                rec.Context = "拆线";
+                rules.Update(rec);
+                Assert.Equal("拆线", Scalar("select CONTEXT from PAT_REMINDER_REC where ITEM_NO = 2"));
+                rules.Del(rec);
+                Assert.Equal(1, Count("PAT_REMINDER_REC"));
+                Assert.Equal(0, rules.DeleteReminderRec("P1", 1));
+                Assert.Throws<CIHDDBException>(() => rules.SearchReminderRec("P1", null, ref lst));
+            }
+            Assert.Equal(0, Count("PAT_REMINDER_REC"));
+        }
+
+        [Fact]
+        public void InHospitalOrderDAO_loads_the_orders_of_inpatients_with_their_names_and_beds()
+        {
+            Db.Exec("delete from PAT_MASTER_INDEX", "delete from PATS_IN_HOSPITAL", "delete from BED_REC", "delete from ORDERS",
+                "insert into PAT_MASTER_INDEX values ('P1', '1001', '张三', '男', '自费')",
+                "insert into PATS_IN_HOSPITAL values ('P1', 1, 'W1', 'D1', 5, 1000)",
+                "insert into BED_REC values ('W1', 5, '5床')",
+                "insert into ORDERS (PATIENT_ID, VISIT_ID, ORDER_NO, ORDER_SUB_NO, REPEAT_INDICATOR, ORDER_CLASS, ORDER_TEXT, ORDER_STATUS, START_DATE_TIME) values ('P1', 1, 3, 1, 1, 'A', '青霉素', '1', sysdate)");
+            using (ISession session = Db.Open())
+            {
+                IHDInHospitalOrderList lst = new IHDInHospitalOrderList();
+                Assert.Equal(1, new InHospitalOrderDAO(session).Load("select p, h, b, o from PatMasterIndex p, PatsInHospital h, BedRec b, Orders o"
+                    + " where h.PatientId = p.PatientId and b.Id.WardCode = h.WardCode and b.Id.BedNo = h.BedNo and o.Id.PatientId = h.PatientId and o.Id.VisitId = h.VisitId", ref lst));
+                Assert.Equal("张三 男 W1 5 5床 P1 1 3 1 A 青霉素 New", string.Join(" ", lst[0].strName, lst[0].strSex, lst[0].strWardCode, lst[0].nBedNo,
+                    lst[0].strBedLabel, lst[0].strPatientID, lst[0].nVisitID, lst[0].nOrderNo, (int)lst[0].eRepeatIndicator, (char)lst[0].eOrderClass, lst[0].strOrderText, lst[0].eOrderStatus));
+            }
+        }
+
+        [Fact]
+        public void DocOrderPatInfoDAO_reads_beds_orders_and_patients_by_column_position()
+        {
+            Db.Exec("delete from PAT_MASTER_INDEX", "delete from BED_REC", "delete from ORDERS",
+                "insert into PAT_MASTER_INDEX values ('P1', '1001', '张三', '男', '自费')",
+                "insert into BED_REC values ('W1', 5, '5床')",
+                "insert into ORDERS (PATIENT_ID, VISIT_ID, ORDER_NO, ORDER_SUB_NO, REPEAT_INDICATOR, ORDER_CLASS, ORDER_TEXT, ORDER_STATUS, ORDER_TYPE_NAME) values ('P1', 1, 3, 1, 0, 'E', '换药', '1', '处置')");
+            string[] cols = Enumerable.Repeat("cast(null as char(1))", 62).ToArray();
+            cols[3] = "b.BED_NO"; cols[5] = "b.BED_LABEL"; cols[8] = "b.WARD_CODE";
+            cols[9] = "o.ORDER_NO"; cols[10] = "o.ORDER_SUB_NO"; cols[13] = "o.REPEAT_INDICATOR"; cols[14] = "o.ORDER_CLASS"; cols[15] = "o.ORDER_TEXT";
+            cols[30] = "o.ORDER_STATUS"; cols[38] = "o.PATIENT_ID"; cols[39] = "o.VISIT_ID"; cols[45] = "p.INP_NO"; cols[47] = "p.NAME";
+            cols[53] = "p.PATIENT_ID"; cols[54] = "p.SEX"; cols[61] = "o.ORDER_TYPE_NAME";
+            using (ISession session = Db.Open())
+            {
+                IHDDocOrderPatInfoList lst = new IHDDocOrderPatInfoList();
+                Assert.Equal(1, new DocOrderPatInfoDAO(session).SearchInHospitalDoctorOrderList("select " + string.Join(", ", cols.Select((c, i) => c + " c" + i))
+                    + " from BED_REC b, ORDERS o, PAT_MASTER_INDEX p where p.PATIENT_ID = o.PATIENT_ID", ref lst));
+                IHDDocOrderPatInfo info = lst[0];
+                Assert.Equal("5 5床 W1 3 1 0 E 换药 New P1 1 1001 张三 P1 男 处置", string.Join(" ", info.clsBedInfo.nBedNo, info.clsBedInfo.strBedLabel, info.clsBedInfo.strWardCode,
+                    info.clsDocOrder.nOrderNo, info.clsDocOrder.nOrderSubNo, (int)info.clsDocOrder.eRepeatIndicator, (char)info.clsDocOrder.eOrderClass, info.clsDocOrder.strOrderText,
+                    info.clsDocOrder.eOrderStatus, info.clsDocOrder.strPatientID, info.clsDocOrder.nVisitID, info.clsPatBasicInfo.strInpNo, info.clsPatBasicInfo.strName,
+                    info.clsPatBasicInfo.strPatientID, info.clsPatBasicInfo.strSex, info.clsDocOrder.strOrderTypeName));
+            }
+        }
+
+        [Fact]
+        public void GroupOrderMasterDAO_keeps_ward_and_personal_order_groups()
+        {
+            Db.Exec("delete from GROUP_ORDER_MASTER", "delete from GROUP_ORDER_ITEMS", "delete from USER_ORDER_MASTER");
+            using (ISession session = Db.Open())
+            {
+                GroupOrderMasterDAO dao = new GroupOrderMasterDAO(session);
+                string strID = null, strFound = null;
+                Assert.Equal(1, dao.FetchNewGroupOrderID(ref strID));
+                dao.Save(new ModelMapping.GroupOrderMaster { GroupOrderId = strID });
+                session.Flush();
+                Assert.Equal(1, dao.UpdateGroupOrderTitle("update GROUP_ORDER_MASTER set TITLE = '术后', DEPT_CODE = 'D1' where GROUP_ORDER_ID = '" + strID + "'"));
+                Assert.Equal(1, dao.GetGroupOrderID("select GROUP_ORDER_ID from GROUP_ORDER_MASTER where TITLE = '术后'", ref strFound));
+                Assert.Equal(strID, strFound);
+                IHDGroupOrderList lstGroup = new IHDGroupOrderList();
+                Assert.Equal(1, dao.GetGroupOrderList("select GROUP_ORDER_ID, DEPT_CODE, TITLE from GROUP_ORDER_MASTER", ref lstGroup));
+                Assert.Equal(strID + " D1 术后", string.Join(" ", lstGroup[0].strGroupOrderID, lstGroup[0].strDeptCode, lstGroup[0].strTitle));
+                Assert.Equal(1, dao.GetUserGroupOrderList("select GROUP_ORDER_ID, TITLE, DEPT_CODE from GROUP_ORDER_MASTER", ref lstGroup));
+                Assert.Equal("D1 术后", lstGroup[0].strDeptCode + " " + lstGroup[0].strTitle);
+                Assert.Equal(1, dao.InsertGroupOrderItem("insert into GROUP_ORDER_ITEMS (GROUP_ORDER_ID, ITEM_NO, ITEM_SUB_NO, ORDER_CLASS, REPEAT_INDICATOR, ORDER_TEXT) values ('" + strID + "', 1, 1, 'E', 0, '换药')"));
+                IHDGroupOrderItemList lstItem = new IHDGroupOrderItemList();
+                Assert.Equal(1, dao.GetGroupOrderItemList("from GroupOrderItems a where a.Id.GroupOrderId = '" + strID + "'", ref lstItem));
+                Assert.Equal("1 E 0 换药", string.Join(" ", lstItem[0].nItemNo, (char)lstItem[0].eOrderClass, (int)lstItem[0].eRepeatIndicator, lstItem[0].strOrderText));
+                Assert.Equal(1, dao.DeleteGroupOrder("delete from GROUP_ORDER_MASTER where GROUP_ORDER_ID = '" + strID + "'"));
+
+                Assert.Equal(1, dao.InsertUserOrderMaster("insert into USER_ORDER_MASTER values ('U1', '常用', 'DOC1')"));
+                Assert.Equal(1, dao.AddUserGroupOrder("insert into USER_ORDER_MASTER values ('U2', '其他', 'DOC1')"));
+                Assert.Equal(1, dao.UpdateUserOrderTitle("update USER_ORDER_MASTER set TITLE = '术后常用' where GROUP_ORDER_ID = 'U1'"));
+                Assert.Equal(1, dao.GetPersonalGroupOrderID("select GROUP_ORDER_ID from USER_ORDER_MASTER where TITLE = '其他'", ref strFound));
+                Assert.Equal("U2", strFound);
+                Assert.Equal(1, dao.DeleteUserGroupOrder("delete from USER_ORDER_MASTER where GROUP_ORDER_ID = 'U2'"));
+                IHDUserOrderList lstUser = new IHDUserOrderList();
+                Assert.Equal(1, dao.GetUserOrderList("from UserOrderMaster a where a.DbUser = 'DOC1'", ref lstUser));
+                Assert.Equal("U1 术后常用 DOC1", string.Join(" ", lstUser[0].strGroupOrderID, lstUser[0].strTitle, lstUser[0].strDBUser));
+                Assert.Equal(1, dao.DeleteUserOrderMaster("from UserOrderMaster a where a.GroupOrderId = 'U1'"));
+            }
+            Assert.Equal(0, Count("USER_ORDER_MASTER") + Count("GROUP_ORDER_MASTER"));
+        }
     }
 }

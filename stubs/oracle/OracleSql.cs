@@ -12,7 +12,8 @@ namespace OracleStandIn
     /// - outer joins written with (+) in the where clause become LEFT JOINs whose ON holds the
     ///   conditions that carry the (+) of that table;
     /// - date arithmetic: date +/- days gives a date, date - date gives days (with the fraction);
-    /// - to_char goes to the stored function ora_to_char, which also formats numbers.
+    /// - to_char goes to the stored function ora_to_char, which also formats numbers;
+/// - the alias of an insert's table is dropped; a one-table delete with an alias names it.
     /// A date is sysdate, to_date(...), a date parameter, trunc/decode/nvl of a date, or a column
     /// of a derived table that is one of these.
     /// </summary>
@@ -63,6 +64,7 @@ namespace OracleStandIn
             List<Tok> tokens = Parse(sql, ref pos, isDateParameter);
             if (pos < sql.Length)
                 return sql;
+            InsertAlias(tokens);
             Statement(tokens);
             StringBuilder text = new StringBuilder();
             Render(tokens, text);
@@ -340,6 +342,36 @@ namespace OracleStandIn
             }
             // alias.column of a derived table
             return term.Count == 3 && term[1].Text == "." && term[2].IsWord && dateColumns.Contains(term[2].Text);
+        }
+
+        /// <summary>
+        /// insert into t a (a.x, a.y) values ... becomes insert into t (x, y) values ..., and
+        /// delete from t a where ... becomes delete a from t a where ...: MariaDB takes no alias
+        /// for the table of an insert or of a one-table delete.
+        /// </summary>
+        private static void InsertAlias(List<Tok> tokens)
+        {
+            if (tokens.Count > 4 && tokens[0].Is("DELETE") && tokens[1].Is("FROM") && tokens[2].IsWord && tokens[3].IsWord
+                && !tokens[3].Is("WHERE") && (tokens[4].Is("WHERE") || tokens[4].Text == ";"))
+            {
+                tokens.Insert(1, Raw(tokens[3].Text, false));
+                return;
+            }
+            int table = 2;
+            while (table + 2 < tokens.Count && tokens[table + 1].Text == "." && tokens[table + 2].IsWord)
+                table += 2;
+            if (tokens.Count < table + 3 || !tokens[0].Is("INSERT") || !tokens[1].Is("INTO") || !tokens[table].IsWord
+                || !tokens[table + 1].IsWord || tokens[table + 1].Is("VALUES") || tokens[table + 1].Is("SELECT") || tokens[table + 2].Group == null)
+                return;
+            string alias = tokens[table + 1].Text;
+            tokens.RemoveAt(table + 1);
+            List<Tok> columns = tokens[table + 1].Group;
+            for (int i = columns.Count - 2; i >= 0; i--)
+                if (columns[i].Text.Equals(alias, StringComparison.OrdinalIgnoreCase) && columns[i + 1].Text == ".")
+                {
+                    columns[i + 2].Space = columns[i].Space;
+                    columns.RemoveRange(i, 2);
+                }
         }
 
         /// <summary>
