@@ -448,5 +448,88 @@ namespace DataDeal.Tests
             }
             Assert.Equal(0, Count("USER_ORDER_MASTER") + Count("GROUP_ORDER_MASTER"));
         }
+
+        [Fact]
+        public void OrdersDAO_saves_counts_updates_searches_and_numbers_orders()
+        {
+            Db.Exec("delete from ORDERS", "delete from PAT_MASTER_INDEX", "delete from PATS_IN_HOSPITAL", "delete from BED_REC", "delete from PERFORM_DEFAULT_SCHEDULE",
+                "insert into PAT_MASTER_INDEX values ('P1', '1001', '张三', '男', '自费')",
+                "insert into PATS_IN_HOSPITAL values ('P1', 1, 'W1', 'D1', 5, 1000)",
+                "insert into BED_REC values ('W1', 5, '5床')",
+                "insert into PERFORM_DEFAULT_SCHEDULE values (1, '一日两次', '口服', '08,16')");
+            using (ISession session = Db.Open())
+            {
+                OrdersDAO dao = new OrdersDAO(session);
+                foreach (int nOrderNo in new[] { 3, 4 })
+                    dao.Save(new ModelMapping.Orders { Id = new ModelMapping.OrdersId { PatientId = "P1", VisitId = 1, OrderNo = nOrderNo, OrderSubNo = 1 },
+                        RepeatIndicator = 1, OrderClass = "A", OrderText = "青霉素" + nOrderNo, OrderStatus = "2", Frequency = "一日两次", EnterDateTime = Day });
+                Assert.Equal(2L, dao.CountWithCriteria(new Dictionary<string, object> { { "patientid", "P1" }, { "visitid", 1 }, { "ordersstatus", "2" } }));
+                Assert.Equal(1, dao.UpdateOrder("update Orders o set o.OrderStatus = '3' where o.Id.OrderNo = 4"));
+                Assert.Equal(1, dao.GetPatOrderCount("select count(*) from ORDERS where ORDER_STATUS = '3'"));
+                int nMax = 0;
+                dao.GetPatMaxOrderNo("select max(ORDER_NO) from ORDERS where PATIENT_ID = 'P1'", ref nMax);
+                Assert.Equal(4, nMax);
+                long lSerial = 0;
+                dao.FetchNewOrderSerialNo(ref lSerial);
+                Assert.True(lSerial > 0);
+                IHDPerfromDefautScheduleList lstSchedule = new IHDPerfromDefautScheduleList();
+                Assert.Equal(1, dao.GetDefautSchedule(ref lstSchedule));
+                string strSchedule = null;
+                dao.GetDefautSchedule("select DEFAULT_SCHEDULE from PERFORM_DEFAULT_SCHEDULE where ADMINISTRATION = '口服'", ref strSchedule);
+                Assert.Equal("1 一日两次 口服 08,16", string.Join(" ", lstSchedule[0].nSerialNo, lstSchedule[0].strFreqDesc, lstSchedule[0].strAdministration, strSchedule));
+                Assert.Equal(1, dao.DeleteOrder("delete from ORDERS where ORDER_NO = 4"));
+            }
+            using (ISession session = Db.Open())
+            {
+                OrdersDAO dao = new OrdersDAO(session);
+                IHDOrderList lst = new IHDOrderList();
+                Assert.Equal(1, dao.SearchOrderList("from Orders o where o.Id.PatientId = 'P1'", ref lst));
+                Assert.Equal("3 1 A 青霉素3 2", string.Join(" ", lst[0].nOrderNo, (int)lst[0].eRepeatIndicator, (char)lst[0].eOrderClass, lst[0].strOrderText, (char)lst[0].eOrderStatus));
+                IHDExecuteOrderList lstExecute = new IHDExecuteOrderList();
+                Assert.Equal(1, dao.SearchExecuteOrderList("select o, p.Name, b.BedLabel, o.EnterDateTime from Orders o, PatMasterIndex p, PatsInHospital h, BedRec b"
+                    + " where p.PatientId = o.Id.PatientId and h.PatientId = o.Id.PatientId and b.Id.WardCode = h.WardCode and b.Id.BedNo = h.BedNo", ref lstExecute));
+                Assert.Equal("张三 5床 青霉素3 2021/3/2 10:30:00", string.Join(" ", lstExecute[0].strName, lstExecute[0].strBedLabel, lstExecute[0].strOrderText, lstExecute[0].dtBillingDateTime));
+                ModelMapping.Orders order = dao.Load(new ModelMapping.OrdersId { PatientId = "P1", VisitId = 1, OrderNo = 3, OrderSubNo = 1 });
+                order.Nurse = "王护士";
+                dao.Update(order);
+                dao.Del(order);
+            }
+            Assert.Equal(0, Count("ORDERS"));
+        }
+
+        [Fact]
+        public void DoctorOrdersDAO_and_GroupMasterDAO_keep_doctor_orders_and_order_groups()
+        {
+            Db.Exec("delete from DOCTOR_ORDERS", "delete from GROUP_ORDER_MASTER");
+            using (ISession session = Db.Open())
+            {
+                DoctorOrdersDAO dao = new DoctorOrdersDAO(session);
+                for (int nOrderNo = 1; nOrderNo <= 3; nOrderNo++)
+                    dao.Save(new ModelMapping.DoctorOrders { Id = new ModelMapping.DoctorOrdersId { PatientId = "P1", VisitId = 1, OrderNo = nOrderNo, OrderSubNo = 1 } });
+                Assert.Equal(3L, dao.CountWithCriteria(new Dictionary<string, object> { { "patientid", "P1" }, { "visitid", 1 } }));
+                int nCount = 0, nMax = 0;
+                dao.GetHuanyaoCount("select count(*) from DOCTOR_ORDERS where ORDER_NO > 1", ref nCount);
+                dao.GetPatMaxDocOrderNo("select max(ORDER_NO) from DOCTOR_ORDERS where PATIENT_ID = 'P1'", ref nMax);
+                Assert.Equal("2 3", nCount + " " + nMax);
+                long lSerial = 0;
+                dao.FetchNewDocOrderSerialNo(ref lSerial);
+                Assert.True(lSerial > 0);
+                bool bExists = false;
+                dao.ExistDocOrder("select 1 from DOCTOR_ORDERS where ORDER_NO = 2", ref bExists);
+                Assert.True(bExists);
+                Assert.Equal(1, dao.DeleteDoctorOrder("delete from DOCTOR_ORDERS where ORDER_NO = 2"));
+                dao.ExistDocOrder("select 1 from DOCTOR_ORDERS where ORDER_NO = 2", ref bExists);
+                Assert.False(bExists);
+                ModelMapping.DoctorOrders order = session.Get<ModelMapping.DoctorOrders>(new ModelMapping.DoctorOrdersId { PatientId = "P1", VisitId = 1, OrderNo = 3, OrderSubNo = 1 });
+                dao.Del(dao.Update(order));
+                Assert.Equal(1L, dao.CountWithCriteria(new Dictionary<string, object>()));
+
+                GroupMasterDAO master = new GroupMasterDAO(session);
+                master.Save(new ModelMapping.GroupOrderMaster { GroupOrderId = "G1" });
+                Assert.Equal(1L, master.CountWithCriteria(new Dictionary<string, object> { { "grouporderid", "G1" } }));
+                master.Del(session.Get<ModelMapping.GroupOrderMaster>("G1"));
+                Assert.Equal(0L, master.CountWithCriteria(new Dictionary<string, object>()));
+            }
+        }
     }
 }

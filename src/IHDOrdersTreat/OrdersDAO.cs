@@ -121,11 +121,11 @@ namespace DataDeal.IHDOrdersTreat
             }
             if (hqlCriteria.ContainsKey("ordersstatus"))
             {
-                sb.Append(sb.Length > 0 ? " and m.Id.OrderStatus=:ordersstatus " : "  m.Id.OrderStatus=:ordersstatus ");
+                sb.Append(sb.Length > 0 ? " and m.OrderStatus=:ordersstatus " : "  m.OrderStatus=:ordersstatus ");
             }
 
             //拼接hql
-            string strHql = "from ORDERS m " + (sb.Length > 0 ? " where " + sb.ToString() : "");
+            string strHql = "select count(*) from Orders m " + (sb.Length > 0 ? " where " + sb.ToString() : "");
 
             //创建IQuery接口
             IQuery IQuery = session.CreateQuery(strHql);
