@@ -16,5 +16,9 @@ namespace ModelMapping
         public virtual decimal? BedNo { get; set; }
 
         public virtual decimal? Prepayments { get; set; }
+
+        public virtual string Diagnosis { get; set; }
+
+        public virtual string NursingClass { get; set; }
     }
 }

@@ -40,16 +40,16 @@ namespace DataDeal.Tests
         {
             Db.Exec("delete from CLINIC_ITEM_NAME_DICT", "delete from CLINIC_VS_CHARGE", "delete from PRICE_ITEM_NAME_DICT",
                 "delete from DOC_ORDER_TEMP", "delete from DRUG_DICT", "delete from DRUG_PRICE_LIST", "delete from DRUG_STOCK",
-                "insert into CLINIC_ITEM_NAME_DICT values ('A', '阿莫西林', 'D1')",
-                "insert into CLINIC_ITEM_NAME_DICT values ('E', '静滴', 'E1')",
-                "insert into CLINIC_VS_CHARGE values ('A', 'D1', 'A', 'D1', '0.25g', '盒', 2)",
-                "insert into CLINIC_VS_CHARGE values ('E', 'E1', 'I', 'E1', null, '次', 1)",
-                "insert into PRICE_ITEM_NAME_DICT values ('A', '阿莫西林胶囊', 'D1', 1)",
-                "insert into PRICE_ITEM_NAME_DICT values ('I', '静脉输液', 'E1', 1)",
-                "insert into DOC_ORDER_TEMP values ('P1', 1, 3, 1, 'A', '阿莫西林', '静滴')",
-                "insert into DRUG_DICT values ('D1', '0.25g', '盒', 'g', 0.25)",
-                "insert into DRUG_PRICE_LIST values ('D1', 'F1')",
-                "insert into DRUG_STOCK values ('S1', 'D1', '0.25g', 'F1')");
+                "insert into CLINIC_ITEM_NAME_DICT (ITEM_CLASS, ITEM_NAME, ITEM_CODE) values ('A', '阿莫西林', 'D1')",
+                "insert into CLINIC_ITEM_NAME_DICT (ITEM_CLASS, ITEM_NAME, ITEM_CODE) values ('E', '静滴', 'E1')",
+                "insert into CLINIC_VS_CHARGE (CLINIC_ITEM_CLASS, CLINIC_ITEM_CODE, CHARGE_ITEM_CLASS, CHARGE_ITEM_CODE, CHARGE_ITEM_SPEC, UNITS, AMOUNT) values ('A', 'D1', 'A', 'D1', '0.25g', '盒', 2)",
+                "insert into CLINIC_VS_CHARGE (CLINIC_ITEM_CLASS, CLINIC_ITEM_CODE, CHARGE_ITEM_CLASS, CHARGE_ITEM_CODE, CHARGE_ITEM_SPEC, UNITS, AMOUNT) values ('E', 'E1', 'I', 'E1', null, '次', 1)",
+                "insert into PRICE_ITEM_NAME_DICT (ITEM_CLASS, ITEM_NAME, ITEM_CODE, STD_INDICATOR) values ('A', '阿莫西林胶囊', 'D1', 1)",
+                "insert into PRICE_ITEM_NAME_DICT (ITEM_CLASS, ITEM_NAME, ITEM_CODE, STD_INDICATOR) values ('I', '静脉输液', 'E1', 1)",
+                "insert into DOC_ORDER_TEMP (PATIENT_ID, VISIT_ID, ORDER_NO, ORDER_SUB_NO, ORDER_CLASS, ORDER_TEXT, ADMINISTRATOR) values ('P1', 1, 3, 1, 'A', '阿莫西林', '静滴')",
+                "insert into DRUG_DICT (DRUG_CODE, DRUG_SPEC, UNITS, DOSE_UNITS, DOSE_PER_UNIT) values ('D1', '0.25g', '盒', 'g', 0.25)",
+                "insert into DRUG_PRICE_LIST (DRUG_CODE, FIRM_ID) values ('D1', 'F1')",
+                "insert into DRUG_STOCK (STORAGE, DRUG_CODE, DRUG_SPEC, FIRM_ID) values ('S1', 'D1', '0.25g', 'F1')");
             using (ISession session = Db.Open())
             {
                 SearchListRules rules = Rules(new SearchListRules(new SearchListDAO(session)), new SearchListValidate());
@@ -144,10 +144,10 @@ namespace DataDeal.Tests
         public void IHDInHosPrescListDAO_reads_prescriptions_with_their_items()
         {
             Db.Exec("delete from DOCT_DRUG_PRESC_MASTER", "delete from DOCT_DRUG_PRESC_DETAIL", "delete from DRUG_STORAGE_DEPT",
-                "insert into DOCT_DRUG_PRESC_MASTER values ('S1', null, 'O1', 'P1', null, to_date('2021-03-02', 'yyyy-mm-dd'), 'R1', 1, 1, 'D1', '李医生', 2, '0', 1)",
-                "insert into DOCT_DRUG_PRESC_DETAIL values ('口服', 'g', 0.5, 'D1', '药1', '0.25g', 'F1', '一日三次', null, '盒', 2, 1, 'R1')",
-                "insert into DOCT_DRUG_PRESC_DETAIL values ('口服', 'g', 1, 'D2', '药2', '0.5g', 'F1', '一日一次', null, '盒', 1, 2, 'R1')",
-                "insert into DRUG_STORAGE_DEPT values ('S1', '中心药房')");
+                "insert into DOCT_DRUG_PRESC_MASTER (DISPENSARY, MEMO, ORDER_NO, PATIENT_ID, PRESC_ATTR, PRESC_DATE, PRESC_NO, PRESC_SOURCE, PRESC_TYPE, PRESCRIBED_BY_DEPT, PRESCRIBED_BY_DOCT, REPETITION, STATUS, VISIT_ID) values ('S1', null, 'O1', 'P1', null, to_date('2021-03-02', 'yyyy-mm-dd'), 'R1', 1, 1, 'D1', '李医生', 2, '0', 1)",
+                "insert into DOCT_DRUG_PRESC_DETAIL (ADMINISTRATION, DOSAGE_UNITS, DOSAGE, DRUG_CODE, DRUG_NAME, DRUG_SPEC, FIRM_ID, FREQUENCY, PACKAGE_SPEC, PACKAGE_UNITS, QUANTITY, ITEM_NO, PRESC_NO) values ('口服', 'g', 0.5, 'D1', '药1', '0.25g', 'F1', '一日三次', null, '盒', 2, 1, 'R1')",
+                "insert into DOCT_DRUG_PRESC_DETAIL (ADMINISTRATION, DOSAGE_UNITS, DOSAGE, DRUG_CODE, DRUG_NAME, DRUG_SPEC, FIRM_ID, FREQUENCY, PACKAGE_SPEC, PACKAGE_UNITS, QUANTITY, ITEM_NO, PRESC_NO) values ('口服', 'g', 1, 'D2', '药2', '0.5g', 'F1', '一日一次', null, '盒', 1, 2, 'R1')",
+                "insert into DRUG_STORAGE_DEPT (STORAGE_CODE, STORAGE_NAME) values ('S1', '中心药房')");
             using (ISession session = Db.Open())
             {
                 IHDInHosPrescList lst = new IHDInHosPrescList();
@@ -202,10 +202,10 @@ namespace DataDeal.Tests
         public void IHDInpPatInfoRules_finds_an_inpatient_by_patient_id_and_by_inpatient_number()
         {
             Db.Exec("delete from PAT_MASTER_INDEX", "delete from PAT_VISIT", "delete from PATS_IN_HOSPITAL", "delete from DEPT_DICT",
-                "insert into PAT_MASTER_INDEX values ('P1', '1001', '张三', '男', '自费')",
-                "insert into PAT_VISIT values ('P1', 1)",
-                "insert into PATS_IN_HOSPITAL values ('P1', 1, 'W1', 'D1', 5, 1000.5)",
-                "insert into DEPT_DICT values ('D1', '内科')");
+                "insert into PAT_MASTER_INDEX (PATIENT_ID, INP_NO, NAME, SEX, CHARGE_TYPE) values ('P1', '1001', '张三', '男', '自费')",
+                "insert into PAT_VISIT (PATIENT_ID, VISIT_ID) values ('P1', 1)",
+                "insert into PATS_IN_HOSPITAL (PATIENT_ID, VISIT_ID, WARD_CODE, DEPT_CODE, BED_NO, PREPAYMENTS) values ('P1', 1, 'W1', 'D1', 5, 1000.5)",
+                "insert into DEPT_DICT (DEPT_CODE, DEPT_NAME) values ('D1', '内科')");
             using (ISession session = Db.Open())
             {
                 IHDInpPatInfoRules rules = Rules(new IHDInpPatInfoRules(new IHDInpPatInfoDAO(session)), new IHDInpPatInfoValidate());
@@ -280,7 +280,7 @@ namespace DataDeal.Tests
         [Fact]
         public void InpPrescRules_saves_reads_with_the_dispensary_name_updates_and_deletes_prescriptions()
         {
-            Db.Exec("delete from INP_PRESC", "delete from DRUG_STORAGE_DEPT", "insert into DRUG_STORAGE_DEPT values ('S1', '中心药房')");
+            Db.Exec("delete from INP_PRESC", "delete from DRUG_STORAGE_DEPT", "insert into DRUG_STORAGE_DEPT (STORAGE_CODE, STORAGE_NAME) values ('S1', '中心药房')");
             using (ISession session = Db.Open())
             {
                 InpPrescRules rules = Rules(new InpPrescRules(new InpPrescDAO(session)), new InpPrescValidate());
@@ -371,9 +371,9 @@ namespace DataDeal.Tests
         public void InHospitalOrderDAO_loads_the_orders_of_inpatients_with_their_names_and_beds()
         {
             Db.Exec("delete from PAT_MASTER_INDEX", "delete from PATS_IN_HOSPITAL", "delete from BED_REC", "delete from ORDERS",
-                "insert into PAT_MASTER_INDEX values ('P1', '1001', '张三', '男', '自费')",
-                "insert into PATS_IN_HOSPITAL values ('P1', 1, 'W1', 'D1', 5, 1000)",
-                "insert into BED_REC values ('W1', 5, '5床')",
+                "insert into PAT_MASTER_INDEX (PATIENT_ID, INP_NO, NAME, SEX, CHARGE_TYPE) values ('P1', '1001', '张三', '男', '自费')",
+                "insert into PATS_IN_HOSPITAL (PATIENT_ID, VISIT_ID, WARD_CODE, DEPT_CODE, BED_NO) values ('P1', 1, 'W1', 'D1', 5)",
+                "insert into BED_REC (WARD_CODE, BED_NO, BED_LABEL) values ('W1', 5, '5床')",
                 "insert into ORDERS (PATIENT_ID, VISIT_ID, ORDER_NO, ORDER_SUB_NO, REPEAT_INDICATOR, ORDER_CLASS, ORDER_TEXT, ORDER_STATUS, START_DATE_TIME) values ('P1', 1, 3, 1, 1, 'A', '青霉素', '1', sysdate)");
             using (ISession session = Db.Open())
             {
@@ -389,8 +389,8 @@ namespace DataDeal.Tests
         public void DocOrderPatInfoDAO_reads_beds_orders_and_patients_by_column_position()
         {
             Db.Exec("delete from PAT_MASTER_INDEX", "delete from BED_REC", "delete from ORDERS",
-                "insert into PAT_MASTER_INDEX values ('P1', '1001', '张三', '男', '自费')",
-                "insert into BED_REC values ('W1', 5, '5床')",
+                "insert into PAT_MASTER_INDEX (PATIENT_ID, INP_NO, NAME, SEX, CHARGE_TYPE) values ('P1', '1001', '张三', '男', '自费')",
+                "insert into BED_REC (WARD_CODE, BED_NO, BED_LABEL) values ('W1', 5, '5床')",
                 "insert into ORDERS (PATIENT_ID, VISIT_ID, ORDER_NO, ORDER_SUB_NO, REPEAT_INDICATOR, ORDER_CLASS, ORDER_TEXT, ORDER_STATUS, ORDER_TYPE_NAME) values ('P1', 1, 3, 1, 0, 'E', '换药', '1', '处置')");
             string[] cols = Enumerable.Repeat("cast(null as char(1))", 62).ToArray();
             cols[3] = "b.BED_NO"; cols[5] = "b.BED_LABEL"; cols[8] = "b.WARD_CODE";
@@ -435,8 +435,8 @@ namespace DataDeal.Tests
                 Assert.Equal("1 E 0 换药", string.Join(" ", lstItem[0].nItemNo, (char)lstItem[0].eOrderClass, (int)lstItem[0].eRepeatIndicator, lstItem[0].strOrderText));
                 Assert.Equal(1, dao.DeleteGroupOrder("delete from GROUP_ORDER_MASTER where GROUP_ORDER_ID = '" + strID + "'"));
 
-                Assert.Equal(1, dao.InsertUserOrderMaster("insert into USER_ORDER_MASTER values ('U1', '常用', 'DOC1')"));
-                Assert.Equal(1, dao.AddUserGroupOrder("insert into USER_ORDER_MASTER values ('U2', '其他', 'DOC1')"));
+                Assert.Equal(1, dao.InsertUserOrderMaster("insert into USER_ORDER_MASTER (GROUP_ORDER_ID, TITLE, DB_USER) values ('U1', '常用', 'DOC1')"));
+                Assert.Equal(1, dao.AddUserGroupOrder("insert into USER_ORDER_MASTER (GROUP_ORDER_ID, TITLE, DB_USER) values ('U2', '其他', 'DOC1')"));
                 Assert.Equal(1, dao.UpdateUserOrderTitle("update USER_ORDER_MASTER set TITLE = '术后常用' where GROUP_ORDER_ID = 'U1'"));
                 Assert.Equal(1, dao.GetPersonalGroupOrderID("select GROUP_ORDER_ID from USER_ORDER_MASTER where TITLE = '其他'", ref strFound));
                 Assert.Equal("U2", strFound);
@@ -453,10 +453,10 @@ namespace DataDeal.Tests
         public void OrdersDAO_saves_counts_updates_searches_and_numbers_orders()
         {
             Db.Exec("delete from ORDERS", "delete from PAT_MASTER_INDEX", "delete from PATS_IN_HOSPITAL", "delete from BED_REC", "delete from PERFORM_DEFAULT_SCHEDULE",
-                "insert into PAT_MASTER_INDEX values ('P1', '1001', '张三', '男', '自费')",
-                "insert into PATS_IN_HOSPITAL values ('P1', 1, 'W1', 'D1', 5, 1000)",
-                "insert into BED_REC values ('W1', 5, '5床')",
-                "insert into PERFORM_DEFAULT_SCHEDULE values (1, '一日两次', '口服', '08,16')");
+                "insert into PAT_MASTER_INDEX (PATIENT_ID, INP_NO, NAME, SEX, CHARGE_TYPE) values ('P1', '1001', '张三', '男', '自费')",
+                "insert into PATS_IN_HOSPITAL (PATIENT_ID, VISIT_ID, WARD_CODE, DEPT_CODE, BED_NO) values ('P1', 1, 'W1', 'D1', 5)",
+                "insert into BED_REC (WARD_CODE, BED_NO, BED_LABEL) values ('W1', 5, '5床')",
+                "insert into PERFORM_DEFAULT_SCHEDULE (SERIAL_NO, FREQ_DESC, ADMINISTRATION, DEFAULT_SCHEDULE) values (1, '一日两次', '口服', '08,16')");
             using (ISession session = Db.Open())
             {
                 OrdersDAO dao = new OrdersDAO(session);
@@ -500,7 +500,11 @@ namespace DataDeal.Tests
         [Fact]
         public void DoctorOrdersDAO_and_GroupMasterDAO_keep_doctor_orders_and_order_groups()
         {
-            Db.Exec("delete from DOCTOR_ORDERS", "delete from GROUP_ORDER_MASTER");
+            Db.Exec("delete from DOCTOR_ORDERS", "delete from GROUP_ORDER_MASTER", "delete from ORDERS", "delete from PAT_MASTER_INDEX", "delete from PATS_IN_HOSPITAL", "delete from DEPT_DICT",
+                "insert into PAT_MASTER_INDEX (PATIENT_ID, INP_NO, NAME, SEX, CHARGE_TYPE) values ('P1', '1001', '张三', '男', '自费')",
+                "insert into PATS_IN_HOSPITAL (PATIENT_ID, VISIT_ID, WARD_CODE, DEPT_CODE, BED_NO, PREPAYMENTS, DIAGNOSIS, NURSING_CLASS) values ('P1', 1, 'W1', 'D1', 5, 1000, '肺炎', '1')",
+                "insert into DEPT_DICT (DEPT_CODE, DEPT_NAME) values ('D1', '内科')",
+                "insert into ORDERS (PATIENT_ID, VISIT_ID, ORDER_NO, ORDER_SUB_NO, REPEAT_INDICATOR, ORDER_CLASS, ORDER_TEXT, ORDER_STATUS, FREQ_COUNTER, FREQ_INTERVAL) values ('P1', 1, 3, 1, 1, 'A', '青霉素', '2', 2, 1)");
             using (ISession session = Db.Open())
             {
                 DoctorOrdersDAO dao = new DoctorOrdersDAO(session);
@@ -523,6 +527,12 @@ namespace DataDeal.Tests
                 ModelMapping.DoctorOrders order = session.Get<ModelMapping.DoctorOrders>(new ModelMapping.DoctorOrdersId { PatientId = "P1", VisitId = 1, OrderNo = 3, OrderSubNo = 1 });
                 dao.Del(dao.Update(order));
                 Assert.Equal(1L, dao.CountWithCriteria(new Dictionary<string, object>()));
+
+                IHDOrderLabelInfoList lstLabel = new IHDOrderLabelInfoList();
+                Assert.Equal(1, dao.SearchPatrolCardList("select o, p.Name, h.BedNo, d.DeptName, h.Diagnosis, h.NursingClass from Orders o, PatMasterIndex p, PatsInHospital h, DeptDict d"
+                    + " where p.PatientId = o.Id.PatientId and h.PatientId = o.Id.PatientId and d.DeptCode = h.DeptCode", ref lstLabel));
+                Assert.Equal("张三 5 内科 肺炎 1 1 青霉素 2", string.Join(" ", lstLabel[0].strPatientName, lstLabel[0].nBedNo, lstLabel[0].strDeptName, lstLabel[0].strDiagnosis,
+                    (char)lstLabel[0].eNursingClass, (int)lstLabel[0].eOrderRepeatIndicator, lstLabel[0].strOrderText, (char)lstLabel[0].eOrderStatus));
 
                 GroupMasterDAO master = new GroupMasterDAO(session);
                 master.Save(new ModelMapping.GroupOrderMaster { GroupOrderId = "G1" });

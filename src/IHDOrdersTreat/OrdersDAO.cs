@@ -590,7 +590,7 @@ namespace DataDeal.IHDOrdersTreat
                 clsOrderLabelInfo.nOrderSubNo = Convert.ToInt32(clsTempOrder.Id.OrderSubNo);
                 clsOrderLabelInfo.dtStartDate = clsTempOrder.StartDateTime;
                 clsOrderLabelInfo.eOrderRepeatIndicator = (IHDEnumOrderRepeatIndicator?)DataTransactionMethod.GetEnumValue<IHDEnumOrderRepeatIndicator>(
-                    DataTransactionMethod.GetCharValue(clsTempOrder.RepeatIndicator));
+                    DataTransactionMethod.GetIntValue(clsTempOrder.RepeatIndicator));
                 clsOrderLabelInfo.strOrderText = clsTempOrder.OrderText;
                 clsOrderLabelInfo.dDosage = DataTransactionMethod.GetDoubleValue(clsTempOrder.Dosage);
                 clsOrderLabelInfo.strDosageUnits = clsTempOrder.DosageUnits;
