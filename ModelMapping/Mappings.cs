@@ -34,6 +34,22 @@ namespace ModelMapping
             mapper.BeforeMapProperty += (inspector, member, map) => map.Column(ToDbName(member.LocalMember.Name));
 
             mapper.Class<SystemPolicy>(c => c.Id(x => x.PolicyId));
+            mapper.Class<ExamMaster>(c => c.Id(x => x.ExamNo));
+            mapper.Class<ExamAppoints>(c => c.Id(x => x.ExamNo));
+            mapper.Class<EcgExamData>(c => c.Id(x => x.ExamNo));
+            mapper.Class<EcgPathData>(c => c.ComponentAsId(x => x.Id));
+            mapper.Class<ExamApplyAssist>(c => c.Id(x => x.SerialNo));
+            mapper.Class<ExamBillItems>(c => c.ComponentAsId(x => x.Id));
+            mapper.Class<ExamItems>(c => c.ComponentAsId(x => x.Id));
+            mapper.Class<ExamMasterItemData>(c => c.Id(x => x.SerialNo));
+            mapper.Class<ExamMasterItemReport>(c => c.Id(x => x.ReportNo));
+            mapper.Class<ExamMasterItems>(c => c.Id(x => x.SerialNo));
+            mapper.Class<ExamTemplateItems>(c => c.ComponentAsId(x => x.Id));
+            mapper.Class<ExamTemplateMaster>(c => c.Id(x => x.ExamTemplateId));
+            mapper.Class<ExamImageIndex>(c => c.Id(x => x.ExamNo));
+            mapper.Class<DicomSettingInfo>(c => c.Id(x => x.IpAddress));
+            mapper.Class<SexDict>(c => c.Id(x => x.SerialNo));
+            mapper.Class<DeptDict>(c => c.Id(x => x.DeptCode));
 
             HbmMapping mapping = mapper.CompileMappingFor(typeof(Mappings).Assembly.GetExportedTypes().Where(IsEntity));
             // A single-column key is named by the convention too.

@@ -43,6 +43,39 @@ namespace DataDeal.IHDDataView
             return nTotalCount;
             
         }
+
+        /// <summary>
+        /// 保存病人检查项目关联存储数据
+        /// </summary>
+        /// <param name="item"></param>
+        public void Save(ModelMapping.ExamMasterItemData item)
+        {
+            session.Save(item);
+            session.Flush();
+        }
+
+        /// <summary>
+        /// 分配检查条目数据序列号
+        /// </summary>
+        /// <param name="strSQL">序列查询语句</param>
+        /// <returns>序列号</returns>
+        public long FetchNewExamItemDataSerialNo(string strSQL)
+        {
+            object obj = session.CreateSQLQuery(strSQL).UniqueResult();
+            return ModelMapping.DataTransactionMethod.TakeUniqueResultTransfer<long>(obj);
+        }
+
+        /// <summary>
+        /// 删除HQL查询到的病人检查数据关联项
+        /// </summary>
+        /// <param name="strHql">hql语句</param>
+        /// <returns>删除的记录数</returns>
+        public int DeleteExamMasterItemData(string strHql)
+        {
+            int count = session.Delete(strHql);
+            session.Flush();
+            return count;
+        }
    
     }
 }

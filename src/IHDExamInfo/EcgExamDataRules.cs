@@ -1,7 +1,6 @@
 using ModelMapping;
 using EMRS.DataModel;
 using System;
-using DataDeal.IHDEcgInfo;
 namespace DataDeal.IHDExamInfo
 {
     /// <summary>

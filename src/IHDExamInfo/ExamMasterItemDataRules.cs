@@ -1,4 +1,5 @@
 using ModelMapping;
+using DataDeal.IHDDataView;
 using EMRS.DataModel;
 using System;
 namespace DataDeal.IHDExamInfo

@@ -1,6 +1,7 @@
 using DataDeal;
 using EMRS.DataModel;
 using ModelMapping;
+using DataDeal.IHDDataView;
 using System;
 using System.Collections.Generic;
 

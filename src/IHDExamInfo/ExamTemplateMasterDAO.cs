@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using System.Collections;
 using NHibernate;
+using ModelMapping;
 
 namespace DataDeal.IHDExamInfo
 {
@@ -66,8 +67,8 @@ namespace DataDeal.IHDExamInfo
             foreach (ModelMapping.ExamTemplateItems item in lstUInfo)
             {
                 examTemplateItem = new EMRS.DataModel.IHDExamTemplateItem();
-                examTemplateItem.nExamItemNo = item.Id.ExamItemNo;
-                examTemplateItem.lExamTemplateID = item.Id.ExamTemplateId;
+                examTemplateItem.nExamItemNo = (int?)item.Id.ExamItemNo;
+                examTemplateItem.lExamTemplateID = (long?)item.Id.ExamTemplateId;
                 examTemplateItem.strExamItemCode = item.ExamItemCode;
                 examTemplateItem.strExamItemName = item.ExamItemName;
                 examTemplateItem.strExamSubclassName = item.ExamSubclassName;

@@ -5,8 +5,6 @@ using EMRS.DataModel;
 using ModelMapping;
 using Iesi.Collections;
 using Iesi.Collections.Generic;
-using NHibernate.Expression;
-using DataDeal.IHDNurseTreat;
 
 namespace DataDeal.IHDExamInfo
 {

@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using System.Collections;
 using System.Data;
 using NHibernate;
+using ModelMapping;
 using EMRS.DataModel;
 
 namespace DataDeal.IHDExamInfo
@@ -75,7 +76,7 @@ namespace DataDeal.IHDExamInfo
             // transaction unless enlisted, so without this the procedure would run outside an open
             // transaction.
             if (session.Transaction != null && session.Transaction.IsActive)
-                session.Transaction.Enlist(cmd);
+                session.Transaction.Enlist((System.Data.Common.DbCommand)cmd);
             cmd.CommandText = strProcName;
             cmd.CommandType = System.Data.CommandType.StoredProcedure;
             IDbDataParameter iddp = null;

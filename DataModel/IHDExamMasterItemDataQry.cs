@@ -1,0 +1,9 @@
+namespace EMRS.DataModel
+{
+    public class IHDExamMasterItemDataQry
+    {
+        public string strExamNo { get; set; }
+
+        public string strPatientLocalID { get; set; }
+    }
+}

@@ -1,0 +1,11 @@
+namespace EMRS.DataModel
+{
+    public class IHDExamMasterItemQry
+    {
+        public string strExamNo { get; set; }
+
+        public string strItemID { get; set; }
+
+        public string strPatientLocalID { get; set; }
+    }
+}

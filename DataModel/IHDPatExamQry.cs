@@ -1,0 +1,8 @@
+using System;
+
+namespace EMRS.DataModel
+{
+    public class IHDPatExamQry
+    {
+    }
+}

@@ -1,0 +1,12 @@
+namespace ModelMapping
+{
+    /// <summary>
+    /// 检查影像索引 EXAM_IMAGE_INDEX
+    /// </summary>
+    public class ExamImageIndex
+    {
+        public virtual string ExamNo { get; set; }
+
+        public virtual string ImageType { get; set; }
+    }
+}
