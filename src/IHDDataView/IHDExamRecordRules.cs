@@ -49,7 +49,7 @@ namespace DataDeal.IHDDataView
                 string strSQLFormat = @"select {0},{1},{2},{3},{4} from {5},{6},{7} where {8} = {9} and {10} = {11} ";
                 stbSQL.Append(IHDFormatSQL.FormatSQL(strSQLFormat, "T1.PatientLocalId", "T1.ExamClass", "T1.ExamDateTime"
                                                                  , "T2.ExamItem", "T3.ImageType", "ExamMaster T1", "ExamItems T2"
-                                                                 , "ExamImageIndex T3", "T1.ExamNo", "T2.ExamNo", "T1.ExamNo", "T3.ExamNo"));
+                                                                 , "ExamImageIndex T3", "T1.ExamNo", "T2.Id.ExamNo", "T1.ExamNo", "T3.ExamNo"));
 
                 //添加病人ID条件
                 if (clsExamQry.strPatientID != null && clsExamQry.strPatientID != string.Empty)

@@ -26,8 +26,8 @@ namespace DataDeal.IHDExamInfo
     //删除
     public void Delete(ModelMapping.ExamAppoints item)
     {
-      session.Flush();
       session.Delete(item);
+      session.Flush();
     }
 
     //获取检查预约信息

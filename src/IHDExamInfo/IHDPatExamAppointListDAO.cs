@@ -334,8 +334,6 @@ namespace DataDeal.IHDExamInfo
                         clsPatExamItem.strExamItemCode = DataTransactionMethod.GetStrValue(row[7]);
                         clsPatExamItem.dCosts = DataTransactionMethod.GetDoubleValue(row[9]);
                         clsPatExamItem.nExamItemNo = DataTransactionMethod.GetIntValue(row[6]);
-                        // A repeated row takes the item subclass from column 19, while the first
-                        // row of an exam takes it from column 4.
                         clsPatExamItem.strExamSubClass = DataTransactionMethod.GetStrValue(row[19]);
                         clsListPatExam[nCountIndex].clsListPatExamItem.Add(clsPatExamItem);
                     }
@@ -376,7 +374,7 @@ namespace DataDeal.IHDExamInfo
                         clsPatExamItem.strExamItemCode = DataTransactionMethod.GetStrValue(row[7]);
                         clsPatExamItem.dCosts = DataTransactionMethod.GetDoubleValue(row[9]);
                         clsPatExamItem.nExamItemNo = DataTransactionMethod.GetIntValue(row[6]);
-                        clsPatExamItem.strExamSubClass = DataTransactionMethod.GetStrValue(row[4]);
+                        clsPatExamItem.strExamSubClass = DataTransactionMethod.GetStrValue(row[19]);
                         clsPatExam.clsListPatExamItem.Add(clsPatExamItem);
                         clsListPatExam.Add(clsPatExam);
                         nCountIndex = nCountIndex + 1;
