@@ -113,6 +113,175 @@ namespace DataDeal.Tests
         }
 
         [Fact]
+        public void ExamMasterRules_inserts_reads_and_updates_an_exam()
+        {
+            Db.Exec("delete from EXAM_MASTER", "delete from SEX_DICT", "insert into SEX_DICT values (1, '1', '男')");
+            IHDPatExamMaster m = new IHDPatExamMaster { strExamNo = "E1", strPatientID = "P1", nVisitID = 2, chLocalIDClass = 'I',
+                ePriorityIndicator = (IHDEnumPatExamAppoPriIndi)1, eExamMode = (IHDEnumExamMode)'A', eResultStatus = IHDEnumResultStatus.Nonperform,
+                strExamClass = "CT", dCosts = 80.5, dtReqDateTime = new DateTime(2026, 3, 1, 8, 0, 0) };
+            m.clsPatBasicInfo.strName = "张三";
+            m.clsPatBasicInfo.strSex = "男";
+            using (ISession s = Db.Open())
+            {
+                ExamMasterRules rules = Make(new ExamMasterRules(new ExamMasterDAO(s)), new ExamMasterValidate());
+                Assert.Equal(1, rules.InsertPatExamMaster(m));
+                Assert.Equal(1, rules.InsertPatExamMaster(new ModelMapping.ExamMaster { ExamNo = "E2", ResultStatus = "C" }));
+                IHDPatExamMaster back = null;
+                Assert.Equal(1, rules.GetPatExamMaster("E1", ref back));
+                Assert.Equal(new object[] { "P1", 2, 'I', 1, 'A', IHDEnumResultStatus.Nonperform, "CT", 80.5, "张三", '1' },
+                    new object[] { back.strPatientID, back.nVisitID, back.chLocalIDClass, (int)back.ePriorityIndicator, (char)back.eExamMode, back.eResultStatus,
+                        back.strExamClass, back.dCosts, back.clsPatBasicInfo.strName, back.clsPatBasicInfo.chSexCode });
+            }
+            using (ISession s = Db.Open())
+            {
+                ExamMasterRules rules = Make(new ExamMasterRules(new ExamMasterDAO(s)), new ExamMasterValidate());
+                m.strExamClass = "MR";
+                m.dCosts = 0;
+                rules.UpdatePatExamMaster(m);
+                Assert.Equal(1, rules.UpdatePatExamMaster("E1", "空腹", "C", "2026-03-02 10:00:00"));
+                Assert.Equal(1, rules.UpdateExamOrderStatusByExamNo("E1", IHDEnumResultStatus.Nonperform));
+                Assert.Equal(1, rules.UpdateExamMasterByExamNo("E1", "李四", "2026-03-03 11:00:00", "C"));
+                Assert.Equal(1, rules.UpdateStudyUIDByExamNo("E1"));
+                Assert.Equal(0, rules.UpdateStudyUIDByExamNo("E9"));
+                IHDExamResultStatusInfoList lst = new IHDExamResultStatusInfoList();
+                Assert.Equal(2, rules.GetExamResultStatusList(new IHDExamNoList { "E1", "E2", "E3" }, ref lst));
+                Assert.All(lst, x => Assert.Equal(IHDEnumResultStatus.OrderStatus_Execute_Canceled2, x.eResultStatus));
+                Assert.Throws<CIHDDBException>(() => rules.GetExamResultStatusList(new IHDExamNoList(), ref lst));
+            }
+            Assert.Equal("MR||空腹|2026-03-02 10:00:00|C|李四|2026-03-03 11:00:00|1", Scalar("select EXAM_CLASS||'|'||COSTS||'|'||NOTICE||'|'||"
+                + "to_char(SCHEDULED_DATE_TIME, 'yyyy-mm-dd hh24:mi:ss')||'|'||RESULT_STATUS||'|'||REPORTER||'|'||"
+                + "to_char(REPORT_DATE_TIME, 'yyyy-mm-dd hh24:mi:ss')||'|'||STUDY_UID from EXAM_MASTER where EXAM_NO = 'E1'"));
+        }
+
+        [Fact]
+        public void EcgExamDataRules_inserts_updates_and_hands_out_a_pending_exam()
+        {
+            Db.Exec("delete from ECG_EXAM_DATA");
+            using (ISession s = Db.Open())
+            {
+                EcgExamDataRules rules = Make(new EcgExamDataRules(new EcgExamDataDAO(s)), new EcgExamDataValidate());
+                rules.InsertEcgExamData("E1");
+                rules.InsertEcgExamData("E2");
+                Assert.Equal(1, rules.UpdateEcgExamData("E1", 1));
+                Assert.Equal(0, rules.UpdateEcgExamData("E9", 1));
+                string strExamNo = null;
+                Assert.Equal(1, rules.GetEcgExamData(ref strExamNo));
+                Assert.Equal("E2", strExamNo);
+                rules.UpdateEcgExamData("E2", 2);
+                Assert.Equal(0, rules.GetEcgExamData(ref strExamNo));
+                Assert.Null(strExamNo);
+            }
+            Assert.Equal(2L, Convert.ToInt64(Scalar("select count(*) from ECG_EXAM_DATA")));
+        }
+
+        [Fact]
+        public void EcgPathDataRules_stores_and_lists_the_paths_of_an_exam()
+        {
+            Db.Exec("delete from ECG_PATH_DATA");
+            using (ISession s = Db.Open())
+            {
+                EcgPathDataRules rules = Make(new EcgPathDataRules(new EcgPathDataDAO(s)), new EcgPathDataValidate());
+                Assert.Equal(1, rules.InsertEcgPathInfo("E1", "PDF", "/ecg/E1.pdf"));
+                rules.InsertEcgPathInfo("E1", "XML", "/ecg/E1.xml");
+                rules.InsertEcgPathInfo("E2", "PDF", "/ecg/E2.pdf");
+                IHDExamEcgPathList lst = new IHDExamEcgPathList();
+                Assert.Equal(2, rules.GetEcgPathData("E1", ref lst));
+                Assert.Equal(new[] { "E1 PDF /ecg/E1.pdf", "E1 XML /ecg/E1.xml" },
+                    lst.Select(x => x.strExamNo + " " + x.strMedia + " " + x.strPath).OrderBy(x => x));
+            }
+        }
+
+        [Fact]
+        public void GetExamApplyAssist_reads_the_assist_of_a_class_and_subclass()
+        {
+            Db.Exec("delete from EXAM_APPLY_ASSIST",
+                "insert into EXAM_APPLY_ASSIST values (1, 'CT', '胸部', '空腹', '血常规')",
+                "insert into EXAM_APPLY_ASSIST values (2, 'MR', '头颅', '去除金属物品', null)");
+            using (ISession s = Db.Open())
+            {
+                ExamApplyAssistRules rules = Make(new ExamApplyAssistRules(new ExamApplyAssistDAO(s)), new ExamApplyAssistValidate());
+                IHDExamApplyAssist a = null;
+                Assert.Equal(1, rules.GetExamApplyAssist(new IHDExamApplyAssistQry { strExamClass = "CT", strExamSubClass = "胸部" }, ref a));
+                Assert.Equal(new object[] { 1L, "CT", "胸部", "空腹", "血常规" },
+                    new object[] { a.lSerialNo, a.strExamClass, a.strExamSubClass, a.strExamRemind, a.strRelevantLabTest });
+                Assert.Equal(0, rules.GetExamApplyAssist(new IHDExamApplyAssistQry { strExamClass = "CT", strExamSubClass = "头颅" }, ref a));
+            }
+        }
+
+        [Fact]
+        public void ExamAppointsRules_stores_finds_updates_and_deletes_appointments()
+        {
+            Db.Exec("delete from EXAM_APPOINTS");
+            IHDPatExamMaster m = new IHDPatExamMaster { strExamNo = "E1", strPatientID = "P1", nVisitID = 1, strExamClass = "CT",
+                strReqPhysician = "王医生", ePatientSource = (IHDEnumPatientSource)'O', dtReqDateTime = new DateTime(2026, 3, 1, 8, 0, 0),
+                dtScheduledDate = new DateTime(2026, 3, 2, 9, 0, 0), dCosts = 100 };
+            m.clsPatBasicInfo.strName = "张三";
+            m.clsPatBasicInfo.strPhoneNumberHome = "010-1234";
+            using (ISession s = Db.Open())
+            {
+                ExamAppointsRules rules = Make(new ExamAppointsRules(new ExamAppointsDAO(s)), new ExamAppointsValidate());
+                Assert.Equal(1, rules.InsertPatExamAppoints(m));
+                m.strExamNo = "E2";
+                m.dtScheduledDate = null;
+                rules.InsertPatExamAppoints(m);
+                Assert.Equal(1, rules.ExistExamAppoint("E1"));
+                Assert.Equal(0, rules.ExistExamAppoint("E9"));
+                IHDPatExamOrder o = new IHDPatExamOrder();
+                Assert.Equal(1, rules.GetAppointInfoByExamNo("E1", ref o));
+                Assert.Equal(new object[] { "张三", "010-1234", 'O', 100.0, new DateTime(2026, 3, 2, 9, 0, 0) },
+                    new object[] { o.strName, o.strPhoneNumber, (char)o.ePatientSource, o.dCosts, o.dtScheduledDate });
+                Assert.Equal(1, rules.UpdateExamAppointsStatus("E1", "3"));
+            }
+            using (ISession s = Db.Open())
+            {
+                ExamAppointsRules rules = Make(new ExamAppointsRules(new ExamAppointsDAO(s)), new ExamAppointsValidate());
+                IHDMessageInfoList msgs = null;
+                Assert.Equal(1, rules.SearchDoctorMessageInfoList(new IHDMessageQry { dtStartDate = new DateTime(2026, 3, 1),
+                    dtEndDate = new DateTime(2026, 3, 2), strstrDoctorName = "王医生", strPatientSource = "O" }, ref msgs));
+                Assert.Equal(new object[] { "E1", "P1", "张三", "3" },
+                    new object[] { msgs[0].strExamNo, msgs[0].strPatientId, msgs[0].strPatientName, msgs[0].strStatus });
+                IHDExamResultStatusInfoList st = new IHDExamResultStatusInfoList();
+                Assert.Equal(2, rules.GetExamAppointStatusList(new IHDExamNoList { "E1", "E2", "E3" }, ref st));
+                Assert.Equal(1, rules.DeletePatExamAppoint("E1"));
+            }
+            Assert.Equal("E2", Scalar("select EXAM_NO from EXAM_APPOINTS"));
+        }
+
+        [Fact]
+        public void InsertExamBillItems_stores_a_charge_of_an_exam_item()
+        {
+            Db.Exec("delete from EXAM_BILL_ITEMS");
+            using (ISession s = Db.Open())
+            {
+                ExamBillItemsRules rules = Make(new ExamBillItemsRules(new ExamBillItemsDAO(s)), new ExamBillItemsValidate());
+                Assert.Equal(1, rules.InsertExamBillItems(new IHDExamBillItems { strExamNo = "E1", nExamItemNo = 1, nChargeItemNo = 2,
+                    strPatientID = "P1", chItemClass = 'D', strItemName = "CT检查费", dAmount = 1, dCosts = 200, dCharges = 180,
+                    dtBillDateTime = new DateTime(2026, 3, 1, 8, 0, 0) }));
+            }
+            Assert.Equal("P1|D|CT检查费|1.00|200.00|180.00|2026-03-01", Scalar("select PATIENT_ID||'|'||ITEM_CLASS||'|'||ITEM_NAME||'|'||AMOUNT||'|'||COSTS||'|'||"
+                + "CHARGES||'|'||to_char(BILLING_DATE_TIME, 'yyyy-mm-dd') from EXAM_BILL_ITEMS where EXAM_NO = 'E1' and EXAM_ITEM_NO = 1 and CHARGE_ITEM_NO = 2"));
+        }
+
+        [Fact]
+        public void ExamItemsRules_stores_and_lists_the_items_of_an_exam()
+        {
+            Db.Exec("delete from EXAM_ITEMS");
+            using (ISession s = Db.Open())
+            {
+                ExamItemsRules rules = Make(new ExamItemsRules(new ExamItemsDAO(s)), new ExamItemsValidate());
+                Assert.Equal(1, rules.InsertPatExamItem(new IHDPatExamItem { strExamNo = "E1", nExamItemNo = 1, strExamItem = "胸部CT",
+                    strExamItemCode = "C01", dCosts = 120.5, strExamSubClass = "胸部" }));
+                rules.InsertPatExamItem(new IHDPatExamItem { strExamNo = "E1", nExamItemNo = 2, strExamItem = "腹部CT" });
+                rules.InsertPatExamItem(new IHDPatExamItem { strExamNo = "E2", nExamItemNo = 1, strExamItem = "头颅MR" });
+                IHDPatExamItemList lst = null;
+                Assert.Equal(2, rules.GetPatExamItems("E1", ref lst));
+                IHDPatExamItem i = lst.OrderBy(x => x.nExamItemNo).First();
+                Assert.Equal(new object[] { "E1", 1, "胸部CT", "C01", 120.5, "胸部" },
+                    new object[] { i.strExamNo, i.nExamItemNo, i.strExamItem, i.strExamItemCode, i.dCosts, i.strExamSubClass });
+            }
+        }
+
+        [Fact]
         public void FetchNewMediaArchiveNo_draws_the_next_number()
         {
             using (ISession s = Db.Open())
