@@ -25,11 +25,12 @@ namespace DataDeal.Tests
         }
 
         /// <summary>
-        /// A native select over dual of n columns, null but for the (index, literal) pairs given.
+        /// A native select over dual of n columns, null but for the (index, literal) pairs given
+        /// (a typed null: a column of bare nulls has no type that NHibernate can read).
         /// </summary>
         private static string Row(int n, params object[] pairs)
         {
-            string[] cols = Enumerable.Repeat("null", n).ToArray();
+            string[] cols = Enumerable.Repeat("cast(null as char(1))", n).ToArray();
             for (int i = 0; i < pairs.Length; i += 2)
                 cols[(int)pairs[i]] = (string)pairs[i + 1];
             return "select " + string.Join(",", cols.Select((c, i) => c + " c" + i)) + " from dual";
@@ -125,7 +126,7 @@ namespace DataDeal.Tests
             {
                 ExamMasterRules rules = Make(new ExamMasterRules(new ExamMasterDAO(s)), new ExamMasterValidate());
                 Assert.Equal(1, rules.InsertPatExamMaster(m));
-                Assert.Equal(1, rules.InsertPatExamMaster(new ModelMapping.ExamMaster { ExamNo = "E2", ResultStatus = "C" }));
+                Assert.Equal(1, rules.InsertPatExamMaster(new ModelMapping.ExamMaster { ExamNo = "E2", ResultStatus = "N" }));
                 IHDPatExamMaster back = null;
                 Assert.Equal(1, rules.GetPatExamMaster("E1", ref back));
                 Assert.Equal(new object[] { "P1", 2, 'I', 1, 'A', IHDEnumResultStatus.Nonperform, "CT", 80.5, "张三", '1' },
@@ -145,7 +146,7 @@ namespace DataDeal.Tests
                 Assert.Equal(0, rules.UpdateStudyUIDByExamNo("E9"));
                 IHDExamResultStatusInfoList lst = new IHDExamResultStatusInfoList();
                 Assert.Equal(2, rules.GetExamResultStatusList(new IHDExamNoList { "E1", "E2", "E3" }, ref lst));
-                Assert.All(lst, x => Assert.Equal(IHDEnumResultStatus.OrderStatus_Execute_Canceled2, x.eResultStatus));
+                Assert.Equal(new[] { "E1 OrderStatus_Execute_Canceled2", "E2 Nonperform" }, lst.Select(x => x.strExamNo + " " + x.eResultStatus).OrderBy(x => x));
                 Assert.Throws<CIHDDBException>(() => rules.GetExamResultStatusList(new IHDExamNoList(), ref lst));
             }
             Assert.Equal("MR||空腹|2026-03-02 10:00:00|C|李四|2026-03-03 11:00:00|1", Scalar("select EXAM_CLASS||'|'||COSTS||'|'||NOTICE||'|'||"
@@ -278,6 +279,191 @@ namespace DataDeal.Tests
                 IHDPatExamItem i = lst.OrderBy(x => x.nExamItemNo).First();
                 Assert.Equal(new object[] { "E1", 1, "胸部CT", "C01", 120.5, "胸部" },
                     new object[] { i.strExamNo, i.nExamItemNo, i.strExamItem, i.strExamItemCode, i.dCosts, i.strExamSubClass });
+            }
+        }
+
+        [Fact]
+        public void ExamMasterItemDataRules_numbers_stores_and_deletes_the_data_of_an_exam()
+        {
+            Db.Exec("delete from EXAM_MASTER_ITEM_DATA");
+            using (ISession s = Db.Open())
+            {
+                Info.ExamMasterItemDataRules rules = Make(new Info.ExamMasterItemDataRules(new ExamMasterItemDataDAO(s)), new Info.ExamMasterItemDataValidate());
+                long l1 = 0, l2 = 0;
+                Assert.Equal(1, rules.FetchNewExamItemDataSerialNo(ref l1));
+                rules.FetchNewExamItemDataSerialNo(ref l2);
+                Assert.Equal(l1 + 1, l2);
+                Assert.Equal(1, rules.InsertExamMasterItemData(new IHDExamMasterItemData { lSerialNo = l1, strExamNo = "E1", strPatientLocalID = "L1",
+                    strFirstMediaType = "JPG", strFirstPath = "/a/1.jpg", strDataType = "0" }));
+                Assert.Equal(1, rules.InsertExamMasterItemData(new ModelMapping.ExamMasterItemData { SerialNo = l2, ExamNo = "E1", PatientLocalId = "L2", DataType = "1" }));
+                Assert.Throws<CIHDDBException>(() => rules.InsertExamMasterItemData(new IHDExamMasterItemData { strExamNo = "E1", strDataType = "0" }));
+                rules.DeleteExamMasterItemData(new IHDExamMasterItemDataQry { strExamNo = "E1", strPatientLocalID = "L2" });
+            }
+            Assert.Equal("L1|JPG|/a/1.jpg|0", Scalar("select PATIENT_LOCAL_ID||'|'||FIRST_MEDIA||'|'||FIRST_PATH||'|'||DATA_TYPE from EXAM_MASTER_ITEM_DATA"));
+        }
+
+        [Fact]
+        public void ExamMasterItemsRules_stores_updates_and_deletes_the_items_of_an_exam()
+        {
+            Db.Exec("delete from EXAM_MASTER_ITEMS");
+            IHDExamMasterItems item = new IHDExamMasterItems { lSerialNo = 1, strExamNo = "E1", strExamItem = "胸部CT", strItemID = "I1",
+                strPatientLocalID = "L1", eResultStatus = IHDEnumResultStatus.Nonperform, dCosts = 120 };
+            using (ISession s = Db.Open())
+            {
+                Info.ExamMasterItemsRules rules = Make(new Info.ExamMasterItemsRules(new Info.ExamMasterItemsDAO(s)), new View.ExamMasterItemsValidate());
+                rules.InsertPatExamMasterItems(item);
+                rules.InsertExamMasterItems(new ModelMapping.ExamMasterItems { SerialNo = 2, ExamNo = "E1", ItemId = "I2" });
+                Assert.Throws<CIHDDBException>(() => rules.InsertPatExamMasterItems(new ModelMapping.ExamMasterItems { SerialNo = 3, ExamNo = "E2" }));
+                rules.InsertPatExamMasterItems(new ModelMapping.ExamMasterItems { SerialNo = 3, ExamNo = "E2", ReportNo = 5 });
+            }
+            using (ISession s = Db.Open())
+            {
+                Info.ExamMasterItemsRules rules = Make(new Info.ExamMasterItemsRules(new Info.ExamMasterItemsDAO(s)), new View.ExamMasterItemsValidate());
+                item.strReporter = "李四";
+                item.eResultStatus = IHDEnumResultStatus.OrderStatus_Execute_Canceled2;
+                rules.UpdatePatExamMasterItems(item);
+                Assert.Equal(2, rules.UpdateExamMasterItems("E1", 9));
+                Assert.Equal(1, rules.DeletePatExamMasterItems(new IHDExamMasterItemQry { strExamNo = "E1", strItemID = "I2" }));
+            }
+            Assert.Equal("1|胸部CT|李四|C|9|120.00", Scalar("select SERIAL_NO||'|'||EXAM_ITEM||'|'||REPORTER||'|'||RESULT_STATUS||'|'||REPORT_NO||'|'||COSTS "
+                + "from EXAM_MASTER_ITEMS where EXAM_NO = 'E1'"));
+            Assert.Equal(5m, Convert.ToDecimal(Scalar("select REPORT_NO from EXAM_MASTER_ITEMS where EXAM_NO = 'E2'")));
+        }
+
+        [Fact]
+        public void ExamTemplateItemsRules_stores_merges_lists_and_deletes_template_items()
+        {
+            Db.Exec("delete from EXAM_TEMPLATE_ITEMS");
+            using (ISession s = Db.Open())
+            {
+                ExamTemplateItemsRules rules = Make(new ExamTemplateItemsRules(new ExamTemplateItemsDAO(s)), new ExamTemplateItemsValidate());
+                rules.InsertExamTemplateItem(new IHDExamTemplateItem { lExamTemplateID = 7, nExamItemNo = 2, strExamItemCode = "C02", strExamItemName = "腹部CT", strExamSubclassName = "腹部" });
+                rules.InsertExamTemplateItem(new IHDExamTemplateItem { lExamTemplateID = 8, nExamItemNo = 1, strExamItemCode = "M01", strExamItemName = "头颅MR", strExamSubclassName = "头颅" });
+                rules.MergeExamTemplateItem(new IHDExamTemplateItem { lExamTemplateID = 7, nExamItemNo = 1, strExamItemCode = "C01", strExamItemName = "胸部CT", strExamSubclassName = "胸部" });
+                rules.MergeExamTemplateItem(new IHDExamTemplateItem { lExamTemplateID = 7, nExamItemNo = 2, strExamItemCode = "C03", strExamItemName = "全腹CT", strExamSubclassName = "腹部" });
+                IHDExamTemplateItemList lst = null;
+                Assert.Equal(2, rules.GetExamTemplateItemList(7, ref lst));
+                Assert.Equal(new[] { "7 1 C01 胸部CT 胸部", "7 2 C03 全腹CT 腹部" },
+                    lst.Select(x => x.lExamTemplateID + " " + x.nExamItemNo + " " + x.strExamItemCode + " " + x.strExamItemName + " " + x.strExamSubclassName));
+                Assert.Equal(2, rules.DeleteExamTemplateItem(7));
+            }
+            Assert.Equal("头颅MR", Scalar("select EXAM_ITEM_NAME from EXAM_TEMPLATE_ITEMS"));
+        }
+
+        [Fact]
+        public void GetExamTemplateList_reads_the_templates_of_a_department()
+        {
+            string insert = "insert into EXAM_TEMPLATE_MASTER (EXAM_TEMPLATE_ID, EXAM_TEMPLATE_NAME, EXAM_CLASS_NAME, CREATE_DEPT, CREATE_DOCTOR, "
+                + "CREATE_DATE, RELEVANT_LAB_TAST, URGENCY, PERFROM_DEPT_CODE, PERFROM_DEPT_NAME) values ";
+            Db.Exec("delete from EXAM_TEMPLATE_MASTER", "delete from DEPT_DICT",
+                "insert into DEPT_DICT values ('0101', '内科')", "insert into DEPT_DICT values ('0102', '外科')",
+                insert + "(2, '胸部检查', 'CT', '0101', '王医生', '2026-01-05 00:00:00', '血常规', 1, '0301', '放射科')",
+                insert + "(1, '头颅检查', 'MR', '0101', '王医生', null, null, null, null, null)",
+                insert + "(3, '腹部检查', 'CT', '0102', '赵医生', null, null, null, null, null)");
+            using (ISession s = Db.Open())
+            {
+                IHDExamTemplateListRules rules = Make(new IHDExamTemplateListRules(new IHDExamTemplateListDAO(s)), new IHDExamTemplateListValidate());
+                IHDExamTemplateList lst = null;
+                Assert.Equal(2, rules.GetExamTemplateList("0101", ref lst));
+                IHDExamTemplate t = lst[1];
+                Assert.Equal(new object[] { 1L, 2L, "胸部检查", "CT", "内科", "王医生", new DateTime(2026, 1, 5), "血常规", 1L, "0301", "放射科" },
+                    new object[] { lst[0].lExamTemplateID, t.lExamTemplateID, t.strExamTemplateName, t.strExamClassName, t.strDeptName, t.strCreateDoctor,
+                        t.dtCreateDate, t.strRelavantLabTest, t.lUrgency, t.strPerformDeptCode, t.strPerformDeptName });
+            }
+        }
+
+        [Fact]
+        public void ExamTemplateMasterDAO_numbers_stores_finds_updates_and_deletes_a_template()
+        {
+            Db.Exec("delete from EXAM_TEMPLATE_MASTER", "delete from EXAM_TEMPLATE_ITEMS",
+                "insert into EXAM_TEMPLATE_ITEMS values (5, 1, 'C01', '胸部CT', '胸部')");
+            string exists = "select count(*) from ExamTemplateMaster a where a.CreateDept = '0101'";
+            using (ISession s = Db.Open())
+            {
+                ExamTemplateMasterDAO dao = new ExamTemplateMasterDAO(s);
+                long id = 0;
+                Assert.Equal(1, dao.FetchNewExamTemplateID("select nvl(max(EXAM_TEMPLATE_ID), 4) + 1 from EXAM_TEMPLATE_MASTER", ref id));
+                Assert.Equal(5L, id);
+                dao.Save(new ModelMapping.ExamTemplateMaster { ExamTemplateId = id, ExamTemplateName = "胸部检查", CreateDept = "0101" });
+                bool bExist = false;
+                Assert.Equal(1, dao.ExistsExamTemplate(exists, ref bExist));
+                Assert.True(bExist);
+                Assert.Equal(1, dao.UpdateHQL("update ExamTemplateMaster a set a.CreateDoctor = '王医生' where a.ExamTemplateId = 5"));
+                dao.Update(new ModelMapping.ExamTemplateMaster { ExamTemplateId = 5, ExamTemplateName = "胸部增强", CreateDept = "0101", CreateDoctor = "王医生" });
+                ModelMapping.ExamTemplateMaster t = dao.Load("from ExamTemplateMaster a where a.ExamTemplateId = 5");
+                Assert.Equal("胸部增强|王医生", Scalar("select EXAM_TEMPLATE_NAME||'|'||CREATE_DOCTOR from EXAM_TEMPLATE_MASTER"));
+                IHDExamTemplateItemList items = new IHDExamTemplateItemList();
+                Assert.Equal(1, dao.GetExamTemplateItemList("from ExamTemplateItems a where a.Id.ExamTemplateId = 5", ref items));
+                Assert.Equal("C01 胸部CT", items[0].strExamItemCode + " " + items[0].strExamItemName);
+                dao.Delete(t);
+                Assert.Equal(0, dao.ExistsExamTemplate(exists, ref bExist));
+                Assert.False(bExist);
+                Assert.Null(dao.Load("from ExamTemplateMaster a where a.ExamTemplateId = 5"));
+            }
+        }
+
+        [Fact]
+        public void IHDExamBillItemsListDAO_lists_the_charges_and_sums_the_costs_of_an_item()
+        {
+            string insert = "insert into EXAM_BILL_ITEMS (EXAM_NO, EXAM_ITEM_NO, CHARGE_ITEM_NO, ITEM_CLASS, ITEM_NAME, ITEM_CODE, ITEM_SPEC, AMOUNT, UNITS, COSTS) values ";
+            Db.Exec("delete from EXAM_BILL_ITEMS",
+                insert + "('E1', 1, 1, 'D', 'CT检查费', 'C01', '64排', 1, '次', 200)",
+                insert + "('E1', 1, 2, 'I', '造影剂', 'C02', '100ml', 2, '瓶', 50)",
+                insert + "('E2', 1, 1, 'D', 'CT检查费', 'C01', '64排', 1, '次', 200)");
+            using (ISession s = Db.Open())
+            {
+                IHDExamBillItemsListDAO dao = new IHDExamBillItemsListDAO(s);
+                IHDExamBillItemsList lst = new IHDExamBillItemsList();
+                Assert.Equal(2, dao.SearchPatExamBillItemsByItemCode("select CHARGE_ITEM_NO, ITEM_CLASS, AMOUNT, ITEM_NAME, ITEM_SPEC, UNITS, COSTS, ITEM_CODE "
+                    + "from EXAM_BILL_ITEMS where EXAM_NO = 'E1' order by CHARGE_ITEM_NO", ref lst));
+                IHDExamBillItems b = lst[1];
+                Assert.Equal(new object[] { 2, 'I', 2.0, "造影剂", "100ml", "瓶", 50.0, "C02" },
+                    new object[] { b.nChargeItemNo, b.chItemClass, b.dAmount, b.strItemName, b.strItemSpec, b.strUnits, b.dCosts, b.strItemCode });
+                double? dCosts = null;
+                Assert.Equal(1, dao.GetExamBillItemsCostsByItemCode("select sum(a.Costs) from ExamBillItems a where a.ItemCode = 'C01'", ref dCosts));
+                Assert.Equal(400.0, dCosts);
+                Assert.Equal(0, dao.GetExamBillItemsCostsByItemCode("select sum(a.Costs) from ExamBillItems a where a.ItemCode = 'C09'", ref dCosts));
+                Assert.Equal(400.0, dCosts);
+            }
+        }
+
+        [Fact]
+        public void IHDPatExamAppointListDAO_pages_counts_and_groups_the_appointments()
+        {
+            string insert = "insert into EXAM_APPOINTS (EXAM_NO, PATIENT_ID, NAME, EXAM_CLASS, PATIENT_SOURCE, STATUS) values ";
+            Db.Exec("delete from EXAM_APPOINTS", "delete from SYSTEM_POLICY", "insert into SYSTEM_POLICY values (8, '500')",
+                insert + "('E1', 'P1', '张三', 'CT', 'I', '1')", insert + "('E2', 'P2', '李四', 'MR', 'I', '3')");
+            using (ISession s = Db.Open())
+            {
+                IHDPatExamAppointListDAO dao = new IHDPatExamAppointListDAO(s);
+                string sql = "select EXAM_NO, REQ_DEPT, EXAM_CLASS, EXAM_SUB_CLASS, REQ_DATE_TIME, SCHEDULED_DATE, NOTICE, PATIENT_ID, 0 BED_NO, "
+                    + "DATE_OF_BIRTH, null INP_NO, NAME, SEX, null DEPT_NAME, null BED_LABEL from EXAM_APPOINTS order by EXAM_NO";
+                int nPageCount = 0;
+                Assert.Equal("SELECT * FROM (" + sql + ") WHERE ROWNUM<=500", dao.OpenSQL(1, 10, 2, ref nPageCount, sql));
+                IHDPatExamAppointList lst = new IHDPatExamAppointList();
+                Assert.Equal(1, dao.SearchAppointsByPage(dao.OpenSQL(2, 1, 2, ref nPageCount, sql), ref lst));
+                Assert.Equal(new object[] { 2, "E2", "李四", "MR", "P2" }, new object[] { nPageCount, lst[0].strExamNo, lst[0].strName, lst[0].strExamClass, lst[0].strPatientID });
+                Assert.Equal(2, dao.SearchAppointsCount("select count(*) from EXAM_APPOINTS"));
+                Assert.Equal(1, dao.SearchPatExamAppointCount("select count(*) from EXAM_APPOINTS where STATUS = '3'"));
+                Assert.Equal(1L, dao.GetExamAppointsCount("select count(*) from ExamAppoints a where a.Status = '1'"));
+                Assert.Equal("3", dao.GetExamOrderStatus("select a.Status from ExamAppoints a where a.ExamNo = 'E2'"));
+                IHDMessageInfoList msgs = new IHDMessageInfoList();
+                Assert.Equal(2, dao.SearchNurseMessageInfoList("from ExamAppoints a where a.PatientSource = 'I' order by a.ExamNo", ref msgs));
+                Assert.Equal("E2 P2 李四 MR 3", msgs[1].strExamNo + " " + msgs[1].strPatientId + " " + msgs[1].strPatientName + " " + msgs[1].strExamClass + " " + msgs[1].strStatus);
+
+                // Rows of one exam fold into one appointment with its items.
+                Assert.Equal(2, dao.SearchAppoints(Row(21, 0, "'E1'", 11, "'张三'", 15, "'C01'", 16, "1", 20, "'平扫'")
+                    + " union all " + Row(21, 0, "'E1'", 15, "'C02'", 16, "2", 20, "'增强'") + " union all " + Row(21, 0, "'E2'", 15, "'M01'"), ref lst));
+                Assert.Equal("张三 C01/1/平扫 C02/2/增强", lst[0].strName + string.Concat(lst[0].clsListExamItem.Select(i => " " + i.strExamItemCode + "/" + i.nExamItemNo + "/" + i.strExamSubClass)));
+                Assert.Equal(1, dao.SearchPatExamAppoint(Row(22, 0, "'E1'", 7, "'N'", 16, "'C01'", 21, "'平扫'") + " union all " + Row(22, 0, "'E1'", 16, "'C02'", 21, "'增强'"), ref lst));
+                Assert.Equal("Nonperform C01/平扫 C02/增强", lst[0].eReultStatus + string.Concat(lst[0].clsListExamItem.Select(i => " " + i.strExamItemCode + "/" + i.strExamSubClass)));
+                Assert.Equal(2, dao.SearchPatExamAppointByPage(Row(16, 0, "'E3'", 7, "'C'", 9, "12", 15, "'12床'"), ref lst));
+                Assert.Equal("E3 OrderStatus_Execute_Canceled2 12 12床", lst[1].strExamNo + " " + lst[1].eReultStatus + " " + lst[1].nBedNo + " " + lst[1].strBedLabel);
+                IHDPatExamList exams = new IHDPatExamList();
+                Assert.Equal(1, dao.GetPatExamAppointsList(Row(30, 3, "'E1'", 4, "'胸部'", 7, "'C01'", 18, "1", 19, "'平扫'", 25, "'内科'")
+                    + " union all " + Row(30, 3, "'E1'", 7, "'C02'", 19, "'增强'"), ref exams));
+                Assert.Equal("胸部 1 内科 C01/平扫 C02/增强", exams[0].strExamSubClass + " " + (int)exams[0].ePriorityIndicator + " " + exams[0].strReqDeptName
+                    + string.Concat(exams[0].clsListPatExamItem.Select(i => " " + i.strExamItemCode + "/" + i.strExamSubClass)));
             }
         }
 

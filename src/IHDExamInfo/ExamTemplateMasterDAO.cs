@@ -50,9 +50,10 @@ namespace DataDeal.IHDExamInfo
 
         public void Update(ModelMapping.ExamTemplateMaster item)
         {
-            // Merge copies the item's state onto the session's persistent instance without
-            // flushing; the change is written at the next flush or commit.
+            // Merge copies the item's state onto the session's persistent instance; flushing
+            // writes the change at once, as the other writes here do.
             session.Merge(item);
+            session.Flush();
         }
 
         public int GetExamTemplateItemList(string strHql, ref EMRS.DataModel.IHDExamTemplateItemList clsListExamTemplateItem)
