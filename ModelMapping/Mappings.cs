@@ -48,7 +48,7 @@ namespace ModelMapping
             mapper.Class<ExamTemplateMaster>(c => c.Id(x => x.ExamTemplateId));
             mapper.Class<ExamImageIndex>(c => c.Id(x => x.ExamNo));
             mapper.Class<DicomSettingInfo>(c => c.Id(x => x.IpAddress));
-            mapper.Class<SexDict>(c => c.Id(x => x.SerialNo));
+            mapper.Class<SexDict>(c => c.Id(x => x.SexCode));
             mapper.Class<DeptDict>(c => c.Id(x => x.DeptCode));
 
             HbmMapping mapping = mapper.CompileMappingFor(typeof(Mappings).Assembly.GetExportedTypes().Where(IsEntity));

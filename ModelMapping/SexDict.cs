@@ -1,7 +1,7 @@
 namespace ModelMapping
 {
     /// <summary>
-    /// 性别字典 SEX_DICT
+    /// SEX_DICT
     /// </summary>
     public class SexDict
     {
@@ -10,5 +10,7 @@ namespace ModelMapping
         public virtual string SexCode { get; set; }
 
         public virtual string SexName { get; set; }
+
+        public virtual string InputCode { get; set; }
     }
 }

@@ -116,7 +116,7 @@ namespace DataDeal.Tests
         [Fact]
         public void ExamMasterRules_inserts_reads_and_updates_an_exam()
         {
-            Db.Exec("delete from EXAM_MASTER", "delete from SEX_DICT", "insert into SEX_DICT values (1, '1', '男')");
+            Db.Exec("delete from EXAM_MASTER", "delete from SEX_DICT", "insert into SEX_DICT (SEX_CODE, SEX_NAME) values ('1', '男')");
             IHDPatExamMaster m = new IHDPatExamMaster { strExamNo = "E1", strPatientID = "P1", nVisitID = 2, chLocalIDClass = 'I',
                 ePriorityIndicator = (IHDEnumPatExamAppoPriIndi)1, eExamMode = (IHDEnumExamMode)'A', eResultStatus = IHDEnumResultStatus.Nonperform,
                 strExamClass = "CT", dCosts = 80.5, dtReqDateTime = new DateTime(2026, 3, 1, 8, 0, 0) };
