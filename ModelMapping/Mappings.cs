@@ -34,6 +34,19 @@ namespace ModelMapping
             mapper.BeforeMapProperty += (inspector, member, map) => map.Column(ToDbName(member.LocalMember.Name));
 
             mapper.Class<SystemPolicy>(c => c.Id(x => x.PolicyId));
+            mapper.Class<CriticalNurserecordSheet>(c => c.Id(x => x.SerialNo));
+            mapper.Class<CriticaltendPlanTemplate>(c => c.Id(x => x.SerialNo));
+            mapper.Class<IllpatientNurserecordPlan>(c => c.Id(x => x.SerialNo));
+            mapper.Class<NormalNurserecordSheet>(c => c.Id(x => x.SerialNo));
+            mapper.Class<NormalNurserecordSummary>(c => c.ComponentAsId(x => x.Id));
+            mapper.Class<NurseRecordTemplate>(c => c.Id(x => x.SerialNo));
+            mapper.Class<NurserecordImagesheet>(c => c.ComponentAsId(x => x.Id));
+            mapper.Class<NursingOrderDict>(c => c.Id(x => x.SerialNo));
+            mapper.Class<SpecialNurserecord>(c => c.Id(x => x.SerialNo));
+            mapper.Class<VitalSignsRec>(c => c.ComponentAsId(x => x.Id));
+            mapper.Class<Orders>(c => c.ComponentAsId(x => x.Id));
+            mapper.Class<PatsInHospital>(c => c.Id(x => x.PatientId));
+            mapper.Class<CareReport>(c => c.ComponentAsId(x => x.Id));
 
             HbmMapping mapping = mapper.CompileMappingFor(typeof(Mappings).Assembly.GetExportedTypes().Where(IsEntity));
             // A single-column key is named by the convention too.

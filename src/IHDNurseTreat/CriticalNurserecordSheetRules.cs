@@ -181,7 +181,7 @@ namespace DataDeal.IHDNurseTreat
                 str = IHDFormatSQL.FormatSQL(str, new object[] { "CriticalNurserecordSheet T1" });
                 if ((clsCNRQry.strPatientID != null) && (clsCNRQry.strPatientID != string.Empty))
                 {
-                    str = str + IHDFormatSQL.FormatSQL(" and {0}={1}", new object[] { "T1.PatientId", clsCNRQry.strPatientID });
+                    str = str + IHDFormatSQL.FormatSQL(" and {0}={1}", "T1.PatientId", clsCNRQry.strPatientID);
                 }
                 if (clsCNRQry.nVisitID.HasValue)
                 {

@@ -1,4 +1,5 @@
 using System;
+using ModelMapping;
 
 namespace DataDeal.IHDNurseTreat
 {

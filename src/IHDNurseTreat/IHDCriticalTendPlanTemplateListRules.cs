@@ -1,3 +1,4 @@
+using ModelMapping;
 using System;
 using System.Collections;
 using System.Collections.Generic;

@@ -1,5 +1,4 @@
 using NHibernate;
-using NHibernate.Expression;
 using System.Collections;
 
 using EMRS.DataModel;

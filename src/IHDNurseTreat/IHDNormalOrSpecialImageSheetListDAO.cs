@@ -1,7 +1,6 @@
 using System.Collections;
 
 using NHibernate;
-using NHibernate.Expression;
 
 using EMRS.DataModel;
 

@@ -1,5 +1,5 @@
+using ModelMapping;
 using NHibernate;
-using NHibernate.Expression;
 using System.Collections;
 
 using EMRS.DataModel;

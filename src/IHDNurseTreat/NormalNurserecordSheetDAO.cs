@@ -1,3 +1,4 @@
+using ModelMapping;
 using System.Collections.Generic;
 using NHibernate;
 

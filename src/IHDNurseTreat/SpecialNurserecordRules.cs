@@ -164,9 +164,9 @@ namespace DataDeal.IHDNurseTreat
                 //患者标识
                 if (!clsValidate.NullValueOfValidate(clsSpecialNurseRecordQry.strPatientID))
                 {
-                    // Single quotes are doubled so that a patient id containing an apostrophe
-                    // stays inside the quoted literal.
-                    strHql += IHDFormatSQL.FormatSQL(" and {0}={1}", "T1.PatientId", "'" + clsSpecialNurseRecordQry.strPatientID.Replace("'", "''") + "'");
+                    // FormatSQL quotes the value and doubles its single quotes, so a patient id
+                    // containing an apostrophe stays inside the quoted literal.
+                    strHql += IHDFormatSQL.FormatSQL(" and {0}={1}", "T1.PatientId", clsSpecialNurseRecordQry.strPatientID);
                 }
 
                 //就诊标识

@@ -68,6 +68,14 @@ namespace DataDeal.IHDNurseTreat
         }
 
         /// <summary>
+        /// 拼接语句：参数按原样填入{}，值的引号由调用处给出
+        /// </summary>
+        private static string FormatSQL(string sql, params object[] tblcols)
+        {
+            return IHDFormatSQL.FormatSQL(sql, tblcols);
+        }
+
+        /// <summary>
         /// 转义字符串常量中的单引号
         /// </summary>
         private static string EscapeSQL(string strValue)

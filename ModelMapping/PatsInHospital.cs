@@ -1,0 +1,12 @@
+namespace ModelMapping
+{
+    /// <summary>
+    /// PATS_IN_HOSPITAL: 在院病人
+    /// </summary>
+    public class PatsInHospital
+    {
+        public virtual string PatientId { get; set; }
+
+        public virtual string WardCode { get; set; }
+    }
+}

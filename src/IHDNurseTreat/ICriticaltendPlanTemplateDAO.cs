@@ -1,0 +1,22 @@
+using System.Collections.Generic;
+
+namespace DataDeal.IHDNurseTreat
+{
+    /// <summary>
+    /// 危重病护理计划模板DAO接口
+    /// </summary>
+    public interface ICriticaltendPlanTemplateDAO<T>
+    {
+        T Save(T entity);
+
+        void Merge(T entity);
+
+        int Update(string strHQL);
+
+        int Delete(string strHQL);
+
+        IList<T1> Load<T1>(string strHSql);
+
+        double UniqueData(string strHql);
+    }
+}
