@@ -73,7 +73,7 @@ namespace DataDeal.IHDNurseTreat
                 entCriticalTendPlanTemplate.ModifyTime = clsCriticalTendPlanTemplate.dtModifyTime;
                 entCriticalTendPlanTemplate.SectionName = clsCriticalTendPlanTemplate.strSectionName;
                 entCriticalTendPlanTemplate.SerialNo = clsCriticalTendPlanTemplate.nSerialNo.Value;//这个不能为空
-                entCriticalTendPlanTemplate.ShareLevel = DataTransactionMethod.GetStrValue(clsCriticalTendPlanTemplate.eShareLevel);
+                entCriticalTendPlanTemplate.ShareLevel = DataTransactionMethod.GetStrValue((char?)clsCriticalTendPlanTemplate.eShareLevel);
                 entCriticalTendPlanTemplate.TemplateName = clsCriticalTendPlanTemplate.strTemplateName;
                 entCriticalTendPlanTemplate.TemplateText = clsCriticalTendPlanTemplate.strTemplateText;
                 entCriticalTendPlanTemplate.WardCode = clsCriticalTendPlanTemplate.strWardCode;

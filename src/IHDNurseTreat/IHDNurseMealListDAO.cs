@@ -95,7 +95,7 @@ namespace DataDeal.IHDNurseTreat
 
                     clsCardOrder.nBedNo = DataTransactionMethod.GetIntValue(recNurseCareText[11]);
 
-                    clsCardOrder.eOrderClass = DataTransactionMethod.GetEnumValue<IHDEnumOrderClass>(DataTransactionMethod.GetCharValue(recNurseCareText[11]));
+                    clsCardOrder.eOrderClass = DataTransactionMethod.GetEnumValue<IHDEnumOrderClass>(DataTransactionMethod.GetCharValue(recNurseCareText[12]));
 
                     clsListCardOrderList.Add(clsCardOrder);
                 }

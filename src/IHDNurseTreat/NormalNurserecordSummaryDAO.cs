@@ -71,5 +71,20 @@ namespace DataDeal.IHDNurseTreat
 
             return count;
         }
+
+        /// <summary>
+        /// 按带?参数的HQL批量删除
+        /// </summary>
+        /// <param name="strHQL">HQL语句</param>
+        /// <param name="values">参数值</param>
+        /// <param name="types">参数类型</param>
+        /// <returns>删除的实体数</returns>
+        public int Delete(string strHQL, object[] values, NHibernate.Type.IType[] types)
+        {
+            int count = session.Delete(strHQL, values, types);
+            session.Flush();
+
+            return count;
+        }
     }
 }

@@ -179,7 +179,7 @@ namespace DataDeal.IHDNurseTreat
                 // The delete condition matches on both the patient ID and the visit number.
                 string strHql = "from {0} where {1} =? and {2}=?";
                 strHql = IHDFormatSQL.FormatSQL(strHql, "NormalNurserecordSummary T2", "T2.Id.PatientId", "T2.Id.VisitId");
-                nReturn = clsDAO.Delete(strHql);
+                nReturn = clsDAO.Delete(strHql, new object[] { strPatientId, nVisitId }, new NHibernate.Type.IType[] { NHibernateUtil.String, NHibernateUtil.Int32 });
 
             }
             catch (Exception expTemp)
