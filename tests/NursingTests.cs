@@ -78,6 +78,31 @@ namespace DataDeal.Tests
         }
 
         [Fact]
+        public void IHDCriticalTendPlanTemplateListRules_finds_templates_by_share_level_with_the_ward_name()
+        {
+            Db.Exec("delete from CRITICALTEND_PLAN_TEMPLATE", "delete from DEPT_DICT", "insert into DEPT_DICT values ('W1', '一病区')",
+                "insert into CRITICALTEND_PLAN_TEMPLATE (SERIAL_NO, CREATOR_NAME, SECTION_NAME, SHARE_LEVEL) values (1, 'A', 'S', '1')",
+                "insert into CRITICALTEND_PLAN_TEMPLATE (SERIAL_NO, CREATOR_NAME, SECTION_NAME, SHARE_LEVEL) values (2, 'B', 'S', '1')",
+                "insert into CRITICALTEND_PLAN_TEMPLATE (SERIAL_NO, WARD_CODE, SECTION_NAME, SHARE_LEVEL, TEMPLATE_TEXT) values (3, 'W1', 'S', '2', 'X')",
+                "insert into CRITICALTEND_PLAN_TEMPLATE (SERIAL_NO, WARD_CODE, SECTION_NAME, SHARE_LEVEL) values (4, 'W9', 'S', '3')",
+                "insert into CRITICALTEND_PLAN_TEMPLATE (SERIAL_NO, WARD_CODE, SECTION_NAME, SHARE_LEVEL) values (5, 'W1', 'T', '3')");
+            using (ISession session = Db.Open())
+            {
+                IHDCriticalTendPlanTemplateListRules rules = new IHDCriticalTendPlanTemplateListRules(new IHDCriticalTendPlanTemplateListDAO(session));
+                rules.SetValidate(new IHDCriticalTendPlanTemplateListValidate());
+                IHDCriticalTendPlanTemplateList list = new IHDCriticalTendPlanTemplateList();
+                Assert.Equal(1, rules.GetCriticalTendPlanTemplate(new IHDCriticalTendPlanTemplateQry { eShareLevel = IHDEnumShareLevel.个人, strCreatorName = "A", strSectionName = "S" }, ref list));
+                Assert.Equal(1, list[0].nSerialNo);
+                Assert.Equal(1, rules.GetCriticalTendPlanTemplate(new IHDCriticalTendPlanTemplateQry { eShareLevel = IHDEnumShareLevel.病区, strWardCode = "W1", strSectionName = "S" }, ref list));
+                Assert.Equal("一病区|X", list[0].strWardName + "|" + list[0].strTemplateText);
+                Assert.Equal(IHDEnumShareLevel.病区, list[0].eShareLevel);
+                Assert.Equal(1, rules.GetCriticalTendPlanTemplate(new IHDCriticalTendPlanTemplateQry { eShareLevel = IHDEnumShareLevel.科室, strSectionName = "S" }, ref list));
+                Assert.Equal(4, list[0].nSerialNo);
+                Assert.Null(list[0].strWardName);
+            }
+        }
+
+        [Fact]
         public void IllpatientNurserecordPlanRules_inserts_updates_searches_and_deletes()
         {
             Db.Exec("delete from ILLPATIENT_NURSERECORD_PLAN");
