@@ -1,5 +1,5 @@
+using ModelMapping;
 using NHibernate;
-using NHibernate.Expression;
 using System.Collections;
 
 using EMRS.DataModel;
@@ -95,7 +95,7 @@ namespace DataDeal.IHDNurseTreat
 
                     clsCardOrder.nBedNo = DataTransactionMethod.GetIntValue(recNurseCareText[11]);
 
-                    clsCardOrder.eOrderClass = DataTransactionMethod.GetEnumValue<IHDEnumOrderClass>(DataTransactionMethod.GetCharValue(recNurseCareText[11]));
+                    clsCardOrder.eOrderClass = DataTransactionMethod.GetEnumValue<IHDEnumOrderClass>(DataTransactionMethod.GetCharValue(recNurseCareText[12]));
 
                     clsListCardOrderList.Add(clsCardOrder);
                 }
