@@ -1,5 +1,7 @@
 using System;
 using System.IO;
+using System.Net;
+using System.Net.Sockets;
 using System.ServiceModel;
 using System.Web;
 using NHibernate;
@@ -46,7 +48,10 @@ namespace DataDeal.Tests
         public void ThreadSessionSource_pools_the_session_of_a_WCF_call()
         {
             NetTcpBinding binding = new NetTcpBinding(SecurityMode.None);
-            string address = "net.tcp://127.0.0.1:18765/probe";
+            TcpListener free = new TcpListener(IPAddress.Loopback, 0);
+            free.Start();
+            string address = "net.tcp://127.0.0.1:" + ((IPEndPoint)free.LocalEndpoint).Port + "/probe";
+            free.Stop();
             ServiceHost host = new ServiceHost(typeof(PoolProbe));
             host.AddServiceEndpoint(typeof(IPoolProbe), binding, address);
             host.Open();
