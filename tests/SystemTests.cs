@@ -1,6 +1,5 @@
 using System;
 using System.IO;
-using System.Linq;
 using DataDeal.IHDSystemInfo;
 using DataDeal.IHDSystemPolicy;
 using EMRS.DataModel;
@@ -119,13 +118,15 @@ namespace DataDeal.Tests
         [Fact]
         public void A_rule_error_is_logged_in_the_event_log_and_thrown_as_CIHDDBException()
         {
+            string dir = Path.Combine(System.Environment.GetEnvironmentVariable("MONO_EVENTLOG_TYPE").Substring("local:".Length), "EMRSDataDeal");
+            if (Directory.Exists(dir))
+                foreach (string file in Directory.GetFiles(dir, "*.log"))
+                    File.Delete(file);
             ISession session = Db.Open();
             session.Close();
             int n = 0;
             CIHDDBException ex = Assert.Throws<CIHDDBException>(() => Rules(session).GetMaxSearchRecords(ref n));
-            string dir = Path.Combine(System.Environment.GetEnvironmentVariable("MONO_EVENTLOG_TYPE").Substring("local:".Length), "EMRSDataDeal");
-            string newest = Directory.GetFiles(dir).OrderBy(File.GetLastWriteTimeUtc).Last();
-            Assert.Contains(ex.InnerException.Message, File.ReadAllText(newest));
+            Assert.Contains(Directory.GetFiles(dir, "*.log"), file => File.ReadAllText(file).Contains(ex.InnerException.Message));
         }
     }
 }
