@@ -34,6 +34,16 @@ namespace ModelMapping
             mapper.BeforeMapProperty += (inspector, member, map) => map.Column(ToDbName(member.LocalMember.Name));
 
             mapper.Class<SystemPolicy>(c => c.Id(x => x.PolicyId));
+            mapper.Class<BedRec>(c => c.ComponentAsId(x => x.Id));
+            mapper.Class<ClinicMaster>(c => c.ComponentAsId(x => x.Id));
+            mapper.Class<InsuranceAccounts>(c => c.Id(x => x.InsuranceNo));
+            mapper.Class<MediaLibrary>(c => c.Id(x => x.SerialNo));
+            mapper.Class<OutpWaitQueue>(c => c.ComponentAsId(x => x.Id));
+            mapper.Class<PatAllergicRec>(c => c.ComponentAsId(x => x.Id));
+            mapper.Class<PatientImage>(c => c.Id(x => x.PatientId));
+            mapper.Class<PatMasterIndex>(c => c.Id(x => x.PatientId));
+            mapper.Class<PatsInHospital>(c => c.Id(x => x.PatientId));
+            mapper.Class<PatVisit>(c => c.ComponentAsId(x => x.Id));
 
             HbmMapping mapping = mapper.CompileMappingFor(typeof(Mappings).Assembly.GetExportedTypes().Where(IsEntity));
             // A single-column key is named by the convention too.

@@ -4,7 +4,7 @@ using System.Collections.Generic;
 using System.Configuration;
 
 using NHibernate;
-using NHibernate.Expression;
+using ModelMapping;
 
 using EMRS.DataModel;
 
@@ -336,7 +336,17 @@ namespace DataDeal.IHDPatInfo
              }
              return nRet;
          }
-        
+
+        /// <summary>
+        /// 执行更新门诊就诊记录的sql语句
+        /// </summary>
+        /// <param name="strSQL">sql语句</param>
+        /// <returns>更新的记录数</returns>
+        public int Update(string strSQL)
+        {
+            IQuery query = session.CreateSQLQuery(strSQL);
+            return query.ExecuteUpdate();
+        }
 
 
         #endregion

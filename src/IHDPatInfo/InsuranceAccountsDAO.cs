@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using EMRS.DataModel;
 using ModelMapping;
 using NHibernate;
-using Common;
 
 namespace DataDeal.IHDPatInfo
 {

@@ -13,7 +13,7 @@ namespace DataDeal.IHDPatInfo {
     /// <summary>
     /// 患者主索引主表数据访问实现类
     /// </summary>
-    public class PatMasterIndexDAO : BaseDAO, EMRS.DataModel.IPatMasterIndex<EMRS.DataModel.IHDPatBasicInfo> {
+    public class PatMasterIndexDAO : BaseDAO, IPatMasterIndex<EMRS.DataModel.IHDPatBasicInfo> {
 
         /// <summary>
         /// All queries and updates run on the session passed to the base class. This class never
@@ -1421,7 +1421,7 @@ namespace DataDeal.IHDPatInfo {
             IDbCommand cmd = session.Connection.CreateCommand();//会话管理器管理
 
            //** 开始和事务绑定，这个是最关键处；让当前的 Command 参与当前NHibernate 的事务管理中
-            if (session.Transaction != null && session.Transaction.IsActive) session.Transaction.Enlist(cmd);
+            if (session.Transaction != null && session.Transaction.IsActive) session.Transaction.Enlist((System.Data.Common.DbCommand)cmd);
 
             //设置查询
             cmd.CommandText = strProcName;

@@ -53,7 +53,7 @@ namespace DataDeal.IHDPatInfo
                 // with the column and table names.
                 string strSql = "SELECT MAX({0}) FROM {1} T where {2} = '" + EscapeSql(strPatientId) + "'";
 
-                strSql = IHDFormatSQL.FormatSQL(strSql, new string[] { "T.VisitId", "PatVisit", "T.PatientId" });
+                strSql = IHDFormatSQL.FormatSQL(strSql, new string[] { "T.Id.VisitId", "PatVisit", "T.Id.PatientId" });
 
                 // The result is returned through nVisitId. The int return value is whatever the
                 // DAO reports.

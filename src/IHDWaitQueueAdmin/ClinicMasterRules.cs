@@ -1,6 +1,7 @@
 using EMRS.DataModel;
 using System;
 using ModelMapping;
+using DataDeal.IHDPatInfo;
 
 namespace DataDeal.IHDWaitQueueAdmin
 {

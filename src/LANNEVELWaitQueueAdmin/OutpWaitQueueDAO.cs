@@ -1,7 +1,5 @@
 using System;
-using NHibernate.Expression;
 using ModelMapping;
-using ModelMapping.ExtendClass;
 using System.Windows.Forms;
 using EMRS.DataModel;
 using NHibernate;
@@ -33,9 +31,12 @@ namespace DataDeal.LANNEVELWaitQueueAdmin
             outpWaitQueue.Id.QueueSequence = clsWaitQueueInfo.nQueueSequence.GetValueOrDefault();
             outpWaitQueue.Id.RegisterDept = clsWaitQueueInfo.strRegisterDept;
             outpWaitQueue.Id.QueueName = clsWaitQueueInfo.strQueueName;
-            // Every mapped column is written, so fields not set here are saved with their default
-            // values; the row is found by the four-part key built above.
-            session.Update(outpWaitQueue);
+            // Only the worked indicator, state and doctor of the stored row change; the row is
+            // found by the four-part key built above.
+            OutpWaitQueue storedWaitQueue = session.Get<OutpWaitQueue>(outpWaitQueue.Id);
+            storedWaitQueue.WorkedIndicator = outpWaitQueue.WorkedIndicator;
+            storedWaitQueue.State = outpWaitQueue.State;
+            storedWaitQueue.Doctor = outpWaitQueue.Doctor;
             session.Flush();
             return nResult;
         }
@@ -43,7 +44,7 @@ namespace DataDeal.LANNEVELWaitQueueAdmin
         public int Count(string strHql, ref int nRecNum)
         {
             int nResult = 0;
-            object count = session.CreateSQLQuery(strHql).UniqueResult();
+            object count = session.CreateQuery(strHql).UniqueResult();
             // Always reports 1; the count itself is returned through nRecNum.
             nRecNum =  DataTransactionMethod.TakeUniqueResultTransfer<int>(count);
             nResult = 1;

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using EMRS.DataModel;
-using RealiseDAO;
 
 namespace DataDeal.LANNEVELWaitQueueAdmin
 {
