@@ -12,7 +12,7 @@ namespace EMRS.DataModel
 
         public string strDeptmentName { get; set; }
 
-        public int? nCount { get; set; }
+        public int? nCount { get; set; } = 0;
 
         public string strHospitalID { get; set; }
 
