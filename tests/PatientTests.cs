@@ -326,6 +326,101 @@ namespace DataDeal.Tests
         }
 
         [Fact]
+        public void PatMasterIndexDAO_reads_patients_visits_and_discharge_records()
+        {
+            Db.Exec("delete from PAT_MASTER_INDEX", "delete from PAT_VISIT", "delete from PATS_IN_HOSPITAL", "delete from SYSTEM_POLICY",
+                "insert into PAT_MASTER_INDEX (PATIENT_ID, NAME, SEX, INP_NO, UNIT_IN_CONTRACT) values ('P1', '张三', '男', 'I1', 'U1')",
+                "insert into PAT_MASTER_INDEX (PATIENT_ID, NAME, SEX, INP_NO) values ('P2', '李四', '女', 'I2')",
+                "insert into PAT_MASTER_INDEX (PATIENT_ID, NAME, INP_NO) values ('P3', '王五', 'I3')",
+                "insert into PAT_VISIT (PATIENT_ID, VISIT_ID, DEPT_ADMISSION_TO) values ('P1', 1, 'D1')",
+                "insert into PATS_IN_HOSPITAL (PATIENT_ID, VISIT_ID, BED_NO, DIAGNOSIS) values ('P1', 1, 5, 'diag')",
+                "create or replace procedure i7_pay_way(m_patient_id IN VARCHAR2, m_pay_way OUT VARCHAR2) as begin select UNIT_IN_CONTRACT into m_pay_way from PAT_MASTER_INDEX where PATIENT_ID = m_patient_id; end;");
+            Func<string, string, string, string> outRow = (strPatient, c3, c6) => Row(22, strPatient, "1", "sysdate", c3, "null", "null", c6,
+                "null", "null", "null", "null", "null", "null", "'3'", "null", "null", "null", "null", "null", "null", "'李四'", "'女'");
+            string strOps = outRow("'P1'", "1", "'O1'") + " union all " + outRow("'P1'", "2", "'O2'") + " union all " + outRow("'P2'", "1", "'O3'");
+            string strDiags = (outRow("'P1'", "sysdate", "1") + " union all " + outRow("'P1'", "sysdate", "2") + " union all " + outRow("'P2'", "sysdate", "2")).Replace(" from dual", ", 'D1' c22 from dual");
+            using (ISession session = Db.Open())
+            {
+                PatMasterIndexDAO dao = new PatMasterIndexDAO(session);
+                Assert.Equal("张三", dao.load("P1").Name);
+                Assert.Equal("D1", dao.load("P1", 1).DeptAdmissionTo);
+                int nPageCount = 0, n = 0;
+                IHDPatBasicInfoList lstBasic = new IHDPatBasicInfoList();
+                Assert.Equal(1, dao.GetPatBasicInfo(2, 2, 3, ref nPageCount, Row(26, "null", "null", "null", "null", "INP_NO", "null", "NAME").Replace("from dual", "from PAT_MASTER_INDEX order by PATIENT_ID"), ref lstBasic));
+                Assert.Equal("王五|2", lstBasic[0].strName + "|" + nPageCount);
+                Assert.Equal(1, dao.GetPatBasicInfo(Row(28, "null", "null", "null", "null", "'I1'", "null", "'张三'", "null", "null", "null", "'P1'", "'男'", "null", "null", "null", "null", "null", "null", "null", "null", "null", "null", "null", "null", "'1'", "2", "'CN'", "'U1'"), ref lstBasic));
+                Assert.Equal("P1|1|2|CN|U1", string.Join("|", lstBasic[0].strPatientID, lstBasic[0].chSexCode, (int)lstBasic[0].eSecretLevel, lstBasic[0].strCityzenShip, lstBasic[0].strUnitInContr));
+
+                IHDPatVisitInfoList lstVisit = new IHDPatVisitInfoList();
+                Assert.Equal(1, dao.GetPatVisitInfo(Row(90, "'P1'", "1", "sysdate", "'D1'", "null", "null", "'1'") + " union all " + Row(90, "'P1'", "2").Replace("cast(null as char) c89", "'Dr' c89"), ref lstVisit) - 1);
+                Assert.Equal("P1|1|1|Dr", string.Join("|", lstVisit[0].strPatientID, lstVisit[0].nVisitID, lstVisit[0].chDischargeDisposition, lstVisit[1].strAdmittedBy));
+                Assert.Equal(1, dao.GetPatVisitInfo_forCDR(Row(91, "'P1'", "1").Replace("cast(null as char) c90", "'H1' c90"), ref lstVisit));
+                Assert.Equal("H1", lstVisit[0].strHospitalID);
+                IHDPatVisitInfo clsVisit = new IHDPatVisitInfo();
+                Assert.Equal(1, dao.GetPatVisitLastInfo(Row(80, "'P1'", "3").Replace("cast(null as char) c79", "1 c79"), ref clsVisit));
+                Assert.Equal("3|1", clsVisit.nVisitID + "|" + clsVisit.nTrainingInjuryIndicator);
+                IHDPatVisitRecordList lstRec = new IHDPatVisitRecordList();
+                Assert.Equal(1, dao.GetPatVisitRecords(Row(9, "sysdate", "1", "'内科'", "null", "null", "null", "'住院'", "'P1'"), ref lstRec));
+                Assert.Equal("住院|P1", lstRec[0].stringClinicOrHospitalized + "|" + lstRec[0].strPatientID);
+                Assert.Equal(1, dao.UpdatePatVisitInfo("update PatVisit set DeptAdmissionTo = 'D2' where Id.PatientId = 'P1'"));
+
+                IHDInPatBasicInfo clsInPat = new IHDInPatBasicInfo();
+                Assert.Equal(1, dao.GetInPatBasicInfo(Row(47, "'P1'", "1", "'W1'", "null", "5", "null", "null", "'A'").Replace("cast(null as char) c46", "'普通' c46"), ref clsInPat));
+                Assert.Equal("W1|5|普通", clsInPat.strWardCode + "|" + clsInPat.nBedNo + "|" + clsInPat.strPatientClassName);
+                IHDInPatBasicInfoList lstInPat = new IHDInPatBasicInfoList();
+                Assert.Equal(1, dao.GetInPatBasicInfoList(Row(45, "'P1'", "1").Replace("cast(null as char) c44", "1 c44"), ref lstInPat));
+                Assert.Equal(1, (int)lstInPat[0].eSettledIndicator);
+                string str = null;
+                Assert.Equal(1, dao.GetPatIDByInpNo("select T.PatientId from PatMasterIndex T where T.InpNo = 'I2'", ref str));
+                Assert.Equal("P2", str);
+                Assert.Equal(1, dao.GetPatUnitInContractInfo("select T.UnitInContract from PatMasterIndex T where T.PatientId = 'P1'", ref str));
+                Assert.Equal("U1", str);
+                Assert.Equal(0, dao.GetPatUnitInContractInfo("select T.UnitInContract from PatMasterIndex T where T.PatientId = 'P2'", ref str));
+                Assert.Equal(1, dao.GetPatBasicInfoCount("select count(*) from PatMasterIndex T", ref n));
+                Assert.Equal(3, n);
+                Assert.Equal(0, dao.GetPatOutHospitalCount("select count(*) from PatVisit T where T.DischargeDateTime is not null", ref n));
+
+                IHDPatInHospitalSyntheticInfoList lstSyn = new IHDPatInHospitalSyntheticInfoList();
+                Assert.Equal(1, dao.SearchPatInHospitalInfo(Row(28, "100").Replace("cast(null as char) c27", "1 c27"), ref lstSyn));
+                Assert.Equal("100|1", lstSyn[0].dPrepayments + "|" + lstSyn[0].nVisitId);
+                Assert.Equal(1, dao.SearchPatInHosInfo(Row(26, "100").Replace("cast(null as char) c25", "5 c25"), ref lstSyn));
+                Assert.Equal(5, lstSyn[0].nBedNo);
+                IHDPatInfoForCalculateList lstCalc = new IHDPatInfoForCalculateList();
+                Assert.Equal(1, dao.GetPatInHospitalInfoByDeptCode("select T.PatientId, T.VisitId, T.BedNo, T.Diagnosis, M.Name, M.Sex, M.DateOfBirth, M.UnitInContract, T.BedNo, M.InpNo from PatsInHospital T, PatMasterIndex M where T.PatientId = M.PatientId", ref lstCalc));
+                Assert.Equal("P1|5|张三|I1", string.Join("|", lstCalc[0].strPatientId, lstCalc[0].nBedNo, lstCalc[0].strName, lstCalc[0].strInpNo));
+                IHDInPatInsuranceInfoList lstIns = new IHDInPatInsuranceInfoList();
+                Assert.Equal(1, dao.GetInPatInsuranceInfoByDept(Row(10, "'P1'", "1", "'张三'", "null", "null", "null", "null", "null", "2", "99.5"), ref lstIns));
+                Assert.Equal("2|99.5", lstIns[0].dPayWay + "|" + lstIns[0].dTotalCharges);
+
+                // Rows of one patient and visit make one record; page 2 of size 1 is the second.
+                IHDOutPatInfoList lstOut = new IHDOutPatInfoList();
+                Assert.Equal(2, dao.SearchPatOutHospitalOperation(strOps, ref lstOut));
+                Assert.Equal("O1,O2", string.Join(",", lstOut[0].clsListPatOperationInfo.Select(o => o.strOperationCode)));
+                Assert.Equal(1, dao.SearchPatOutHospitalOperation(2, 1, 2, ref nPageCount, strOps, ref lstOut));
+                Assert.Equal("P2|O3|3|李四|2", string.Join("|", lstOut[0].strPatientId, lstOut[0].clsListPatOperationInfo[0].strOperationCode, (char)lstOut[0].eDischargeDisposition, lstOut[0].strName, nPageCount));
+                Assert.Equal(1, dao.SearchPatDiagnosis(2, 1, 2, ref nPageCount, strDiags, ref lstOut));
+                Assert.Equal("P2|2|女|D1", string.Join("|", lstOut[0].strPatientId, lstOut[0].clsListPatDiagnosis[0].nDiagNo, lstOut[0].strSex, lstOut[0].strAdmissionDept));
+                Assert.Equal(2, dao.SearchPatDiagnosis(strDiags, ref lstOut));
+                Assert.Equal("2|D1", lstOut[0].clsListPatDiagnosis.Count + "|" + lstOut[1].strAdmissionDept);
+                IHDCommunicableDiseaseInfoList lstCom = new IHDCommunicableDiseaseInfoList();
+                Assert.Equal(1, dao.GetCommunicableDiseaseInfo(Row(13, "'P1'").Replace("cast(null as char) c12", "'内科' c12"), ref lstCom));
+                Assert.Equal("内科", lstCom[0].strDeptName);
+                IHDPatBasicInfoForMdeViewerList lstViewer = new IHDPatBasicInfoForMdeViewerList();
+                string strViewer = Row(8, "null", "null", "PATIENT_ID", "NAME").Replace("from dual", "from PAT_MASTER_INDEX order by PATIENT_ID");
+                Assert.Equal(3, dao.GetPatBasicInfoForMedViewer(strViewer, ref lstViewer));
+                Assert.Equal(1, dao.GetPatBasicInfoForMedViewer(2, 2, 3, ref nPageCount, strViewer, ref lstViewer));
+                Assert.Equal("P3", lstViewer[0].strPatientID);
+
+                dao.BeginTrans();
+                Dictionary<string, object> dicOut = new Dictionary<string, object> { { "m_pay_way", "" } };
+                dao.TakeExecProc("i7_pay_way", new Dictionary<string, object> { { "m_patient_id", "P1" } }, ref dicOut);
+                session.Transaction.Commit();
+                Assert.Equal("U1", dicOut["m_pay_way"]);
+            }
+            Assert.Equal("D2", Scalar("select DEPT_ADMISSION_TO from PAT_VISIT"));
+        }
+
+        [Fact]
         public void PatsInHospitalDAO_keeps_and_counts_the_patients_in_hospital()
         {
             Db.Exec("delete from PATS_IN_HOSPITAL",

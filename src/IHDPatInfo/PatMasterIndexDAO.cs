@@ -55,11 +55,10 @@ namespace DataDeal.IHDPatInfo {
             // of 0.
             clsListPatBasicInfo.Clear();
             
-            // OpenSQL receives nRecordCount both by value and by ref, so it may change the record
-            // count.
-            string strSql = IHDFormatSQL.OpenSQL(nPageIndex, nPageSize, nRecordCount, ref nRecordCount, strHql, base.session);
+            // OpenSQL sets nPageCount and returns the statement of the page, which is what runs.
+            string strSql = IHDFormatSQL.OpenSQL(nPageIndex, nPageSize, nRecordCount, ref nPageCount, strHql, base.session);
 
-            IList lst = session.CreateSQLQuery(strHql).List();
+            IList lst = session.CreateSQLQuery(strSql).List();
             if (lst != null) {
                 foreach (IList obj in lst) {
                     IHDPatBasicInfo clsPatBasicInfo = new IHDPatBasicInfo();
@@ -276,7 +275,7 @@ namespace DataDeal.IHDPatInfo {
                     clsPatVisitInfo.strAdmissionClause   = DataTransactionMethod.GetStrValue(obj[46]);
                     clsPatVisitInfo.strDeptAdmissionToName = DataTransactionMethod.GetStrValue(obj[47]);
                     // This column is read directly, and only DBNull is screened before ToString.
-                    if (obj[48] != DBNull.Value)
+                    if (obj[48] != null && obj[48] != DBNull.Value)
                     {
                         clsPatVisitInfo.strDeptDischargeFromName = obj[48].ToString();
                     }         
@@ -799,7 +798,7 @@ namespace DataDeal.IHDPatInfo {
                     if (strPatientID == strPatientNow && nVisitID == nVisitNow) {
                         // A follow-on row is kept only when its group lies inside the page window.
                         // This also keeps nIndex1 pointing at that group's record.
-                        if ((nIndex >= (nPageIndex - 1) * nPageSize - 1) && nIndex <= (nPageIndex * nPageSize - 1)) {
+                        if ((nIndex >= (nPageIndex - 1) * nPageSize) && nIndex <= (nPageIndex * nPageSize - 1)) {
                             IHDPatOperationInfo clsPatOperationInfo = new IHDPatOperationInfo();
                             clsPatOperationInfo.dtOperationDate     = DataTransactionMethod.GetDateTimeValue(obj[2]);
                             clsPatOperationInfo.nOperationNo        = DataTransactionMethod.GetIntValue(obj[3]);
@@ -818,10 +817,10 @@ namespace DataDeal.IHDPatInfo {
                         }
                     }else{
                         nIndex++;
-                        // The window runs from (nPageIndex - 1) * nPageSize - 1 to nPageIndex *
+                        // The window runs from (nPageIndex - 1) * nPageSize to nPageIndex *
                         // nPageSize - 1. For example, page 2 with size 10 accepts groups with
-                        // nIndex 9 through 19.
-                        if (nIndex >= (nPageIndex - 1) * nPageSize - 1 && nIndex <= nPageIndex * nPageSize - 1) {
+                        // nIndex 10 through 19.
+                        if (nIndex >= (nPageIndex - 1) * nPageSize && nIndex <= nPageIndex * nPageSize - 1) {
                             
                             IHDPatOperationInfo clsPatOperationInfo = new IHDPatOperationInfo();
                             IHDOutPatInfo clsOutPatInfo             = new IHDOutPatInfo();
@@ -902,7 +901,7 @@ namespace DataDeal.IHDPatInfo {
                     string strPatientNow = DataTransactionMethod.GetStrValue(obj[0]);
                     int? nVisitNow = DataTransactionMethod.GetIntValue(obj[1]);
                     if (strPatientID == strPatientNow && nVisitID == nVisitNow) {
-                        if ((nIndex >= (nPageIndex - 1) * nPageSize - 1) && nIndex <= (nPageIndex * nPageSize - 1)) {
+                        if ((nIndex >= (nPageIndex - 1) * nPageSize) && nIndex <= (nPageIndex * nPageSize - 1)) {
                             
                             IHDPatDiagnosis clsPatDiagnosis     = new IHDPatDiagnosis();
 
@@ -922,7 +921,7 @@ namespace DataDeal.IHDPatInfo {
                         }
                     } else {
                         nIndex++;
-                        if (nIndex >= (nPageIndex - 1) * nPageSize - 1 && nIndex <= nPageIndex * nPageSize - 1) {
+                        if (nIndex >= (nPageIndex - 1) * nPageSize && nIndex <= nPageIndex * nPageSize - 1) {
 
                             IHDPatDiagnosis clsPatDiagnosis = new IHDPatDiagnosis();
                             IHDOutPatInfo clsOutPatInfo = new IHDOutPatInfo();
@@ -955,7 +954,7 @@ namespace DataDeal.IHDPatInfo {
                             clsOutPatInfo.strName                   = DataTransactionMethod.GetStrValue(obj[20]);
                             clsOutPatInfo.strPatientId              = DataTransactionMethod.GetStrValue(obj[0]);
                             clsOutPatInfo.strSex                    = DataTransactionMethod.GetStrValue(obj[21]);
-                            clsOutPatInfo.strAdmissionDept                    = DataTransactionMethod.GetStrValue(obj[21]);
+                            clsOutPatInfo.strAdmissionDept                    = DataTransactionMethod.GetStrValue(obj[22]);
 
                             clsOutPatInfo.clsListPatDiagnosis.Add(clsPatDiagnosis);
                             clsListOutPatInfo.Add(clsOutPatInfo);
@@ -1060,7 +1059,7 @@ namespace DataDeal.IHDPatInfo {
                     clsPatVisitInfo.ePatientClass        = DataTransactionMethod.GetEnumValue<IHDEnumPatientClass>(DataTransactionMethod.GetCharValue(obj[45]));
                     clsPatVisitInfo.strAdmissionClause   = DataTransactionMethod.GetStrValue(obj[46]);
                     clsPatVisitInfo.strDeptAdmissionToName = DataTransactionMethod.GetStrValue(obj[47]);
-                    if (obj[48] != DBNull.Value)
+                    if (obj[48] != null && obj[48] != DBNull.Value)
                     {
                         clsPatVisitInfo.strDeptDischargeFromName = obj[48].ToString();
                     }         
