@@ -63,7 +63,7 @@ namespace DataDeal.Tests
         public void MediaLibraryRules_inserts_searches_updates_and_deletes_media()
         {
             Db.Exec("delete from MEDIA_LIBRARY", "delete from MEDIA_TYPE_DICT", "delete from CLINIC_ITEM_CLASS_DICT",
-                "insert into MEDIA_TYPE_DICT values (1, '图片')", "insert into CLINIC_ITEM_CLASS_DICT values ('D', '检查')");
+                "insert into MEDIA_TYPE_DICT (MEDIA_CODE, MEDIA_NAME) values (1, '图片')", "insert into CLINIC_ITEM_CLASS_DICT (CLASS_CODE, CLASS_NAME) values ('D', '检查')");
             using (ISession session = Db.Open())
             {
                 MediaLibraryRules rules = new MediaLibraryRules(new MediaLibraryDAO(session));
@@ -96,10 +96,11 @@ namespace DataDeal.Tests
         }
 
         [Fact]
-        public void PatVisitRules_reads_visits_and_their_diagnoses()
+        public void PatVisitRules_reads_visits_their_diagnoses_and_summary()
         {
             Db.Exec("delete from PAT_VISIT", "delete from DIAGNOSIS", "delete from DEPT_DICT", "delete from ACT_INDEX", "delete from HOSPITAL_INDEX",
-                "insert into PAT_VISIT (PATIENT_ID, VISIT_ID, ADMISSION_DATE_TIME, DEPT_ADMISSION_TO) values ('P1', 1, to_date('2025-01-02', 'yyyy-MM-dd'), 'D1')",
+                "delete from ADT_LOG", "delete from ORDERS", "delete from TRANSFER",
+                "insert into PAT_VISIT (PATIENT_ID, VISIT_ID, ADMISSION_DATE_TIME, DEPT_ADMISSION_TO, DISCHARGE_DATE_TIME) values ('P1', 1, to_date('2025-01-02', 'yyyy-MM-dd'), 'D1', to_date('2025-01-20', 'yyyy-MM-dd'))",
                 "insert into PAT_VISIT (PATIENT_ID, VISIT_ID, ADMISSION_DATE_TIME, DEPT_ADMISSION_TO) values ('P1', 2, to_date('2025-03-04', 'yyyy-MM-dd'), 'D9')",
                 "insert into DEPT_DICT (DEPT_CODE, DEPT_NAME) values ('D1', '内科')",
                 "insert into DIAGNOSIS (PATIENT_ID, VISIT_ID, DIAGNOSIS_TYPE, DIAGNOSIS_NO, DIAGNOSIS_DESC) values ('P1', 1, '3', 1, '肺炎')",
@@ -107,7 +108,12 @@ namespace DataDeal.Tests
                 "insert into ACT_INDEX (ACT_ID, OBJECT_ID, VISIT_ID, ACT_CODE, HOSPITAL_CODE) values (1, 'P1', 1, 'A', 'H1')",
                 "insert into ACT_INDEX (ACT_ID, OBJECT_ID, VISIT_ID, ACT_CODE, HOSPITAL_CODE) values (2, 'P1', 1, 'A', 'H1')",
                 "insert into ACT_INDEX (ACT_ID, OBJECT_ID, VISIT_ID, ACT_CODE, HOSPITAL_CODE) values (3, 'P1', 1, 'B', 'H1')",
-                "insert into HOSPITAL_INDEX (HOSPITAL_CODE, HOSPITAL_ALIAS) values ('H1', '总院')");
+                "insert into HOSPITAL_INDEX (HOSPITAL_CODE, HOSPITAL_ALIAS) values ('H1', '总院')",
+                "insert into ADT_LOG (PATIENT_ID, VISIT_ID, ACTION, LOG_DATE_TIME) values ('P1', 1, 'A', to_date('2025-01-01', 'yyyy-MM-dd'))",
+                "insert into ADT_LOG (PATIENT_ID, VISIT_ID, ACTION, LOG_DATE_TIME) values ('P1', 1, 'I', to_date('2025-01-04', 'yyyy-MM-dd'))",
+                "insert into ORDERS (PATIENT_ID, VISIT_ID, ORDER_NO, ORDER_SUB_NO, ORDER_CODE, ORDER_STATUS, START_DATE_TIME, STOP_DATE_TIME) values ('P1', 1, 1, 1, 'H1', '2', to_date('2025-01-02', 'yyyy-MM-dd'), to_date('2025-01-07', 'yyyy-MM-dd'))",
+                "insert into ORDERS (PATIENT_ID, VISIT_ID, ORDER_NO, ORDER_SUB_NO, ORDER_CODE, ORDER_STATUS, START_DATE_TIME) values ('P1', 1, 2, 1, 'H2', '3', to_date('2025-01-10', 'yyyy-MM-dd'))",
+                "insert into TRANSFER (PATIENT_ID, VISIT_ID, DEPT_STAYED, ADMISSION_DATE_TIME, DISCHARGE_DATE_TIME) values ('P1', 1, 'ICU1', to_date('2025-01-03', 'yyyy-MM-dd'), to_date('2025-01-05 12:00:00', 'yyyy-MM-dd hh24:mi:ss'))");
             using (ISession session = Db.Open())
             {
                 PatVisitRules rules = new PatVisitRules(new PatVisitDAO(session));
@@ -137,35 +143,15 @@ namespace DataDeal.Tests
                 Assert.Equal("总院", lst[0].strHospitalName);
                 Assert.Equal(2, lst[0].nCount);
                 Assert.Throws<CIHDDBException>(() => rules.GetPatVisitDiagnosis(new IHDVisitAndDiagnoseQuery { strPatientID = "P1" }, ref lst));
-            }
-        }
 
-        [Fact]
-        public void PatVisitRules_AutoGetSummaryInfo_counts_records_and_days_of_a_visit()
-        {
-            Db.Exec("delete from ADT_LOG", "delete from ORDERS", "delete from TRANSFER", "delete from PAT_VISIT",
-                "insert into PAT_VISIT (PATIENT_ID, VISIT_ID, DISCHARGE_DATE_TIME) values ('P1', 1, to_date('2025-01-20', 'yyyy-MM-dd'))",
-                "insert into ADT_LOG (PATIENT_ID, VISIT_ID, ACTION, LOG_DATE_TIME) values ('P1', 1, 'A', to_date('2025-01-01', 'yyyy-MM-dd'))",
-                "insert into ADT_LOG (PATIENT_ID, VISIT_ID, ACTION, LOG_DATE_TIME) values ('P1', 1, 'I', to_date('2025-01-04', 'yyyy-MM-dd'))",
-                "insert into ORDERS (PATIENT_ID, VISIT_ID, ORDER_NO, ORDER_SUB_NO, ORDER_CODE, ORDER_STATUS, START_DATE_TIME, STOP_DATE_TIME) values ('P1', 1, 1, 1, 'H1', '2', to_date('2025-01-02', 'yyyy-MM-dd'), to_date('2025-01-07', 'yyyy-MM-dd'))",
-                "insert into ORDERS (PATIENT_ID, VISIT_ID, ORDER_NO, ORDER_SUB_NO, ORDER_CODE, ORDER_STATUS, START_DATE_TIME) values ('P1', 1, 2, 1, 'H2', '3', to_date('2025-01-10', 'yyyy-MM-dd'))",
-                "insert into TRANSFER (PATIENT_ID, VISIT_ID, DEPT_STAYED, ADMISSION_DATE_TIME, DISCHARGE_DATE_TIME) values ('P1', 1, 'ICU1', to_date('2025-01-03', 'yyyy-MM-dd'), to_date('2025-01-05 12:00:00', 'yyyy-MM-dd hh24:mi:ss'))");
-            using (ISession session = Db.Open())
-            {
-                PatVisitRules rules = new PatVisitRules(new PatVisitDAO(session));
-                rules.SetValidate(new PatVisitValidate());
-                IHDAutoGetSummaryInfoList lst = new IHDAutoGetSummaryInfoList();
-                IHDAutoGetSummaryInfoQry qry = new IHDAutoGetSummaryInfoQry { strPatientID = "P1", nVisitID = 1, strTJHLOrderCodes = "H1", strYJHLOrderCodes = "'H2'",
+                // Days are Oracle date differences: the critical days from A to I, the nursing days
+                // of the orders (up to the discharge when not stopped), the ICU stay rounded.
+                IHDAutoGetSummaryInfoList lstSummary = new IHDAutoGetSummaryInfoList();
+                IHDAutoGetSummaryInfoQry qrySummary = new IHDAutoGetSummaryInfoQry { strPatientID = "P1", nVisitID = 1, strTJHLOrderCodes = "H1", strYJHLOrderCodes = "'H2'",
                     strEJHLOrderCodes = "X", strSJHLOrderCodes = "X", strICUDeptCodes = "ICU1, ICU2", strCCUDeptCodes = "X" };
-                Assert.Equal(10, rules.AutoGetSummaryInfo(qry, ref lst));
-                Dictionary<string, int?> values = lst.ToDictionary(i => i.strInfoFlag, i => i.nInfoValue);
-                Assert.Equal(2, values["病危记录"]);
-                Assert.Equal(3, values["病危天数"]);
-                Assert.Equal(0, values["病重记录"]);
-                Assert.Equal(5, values["特级护理"]);
-                Assert.Equal(10, values["一级护理"]);
-                Assert.Equal(3, values["ICU"]);
-                Assert.Null(values["CCU"]);
+                Assert.Equal(10, rules.AutoGetSummaryInfo(qrySummary, ref lstSummary));
+                Dictionary<string, int?> values = lstSummary.ToDictionary(i => i.strInfoFlag, i => i.nInfoValue);
+                Assert.Equal("2|3|0|5|10|3|", string.Join("|", values["病危记录"], values["病危天数"], values["病重记录"], values["特级护理"], values["一级护理"], values["ICU"], values["CCU"]));
             }
         }
 
@@ -266,9 +252,8 @@ namespace DataDeal.Tests
         [Fact]
         public void BedRecDAO_keeps_and_reads_the_beds_of_a_ward()
         {
-            Db.Exec("delete from BED_REC",
-                "insert into BED_REC values ('W1', 1, 'R1', 'D1', 'M', 'C1', 'A', '0', '+1')",
-                "insert into BED_REC values ('W1', 2, 'R1', 'D1', 'F', 'C1', 'A', '1', '+2')");
+            string strInsert = "insert into BED_REC (WARD_CODE, BED_NO, ROOM_NO, DEPT_CODE, BED_SEX_TYPE, BED_CLASS, BED_APPROVED_TYPE, BED_STATUS, BED_LABEL) values ";
+            Db.Exec("delete from BED_REC", strInsert + "('W1', 1, 'R1', 'D1', 'M', 'C1', 'A', '0', '+1')", strInsert + "('W1', 2, 'R1', 'D1', 'F', 'C1', 'A', '1', '+2')");
             using (ISession session = Db.Open())
             {
                 BedRecDAO dao = new BedRecDAO(session);

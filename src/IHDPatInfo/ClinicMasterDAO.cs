@@ -336,7 +336,7 @@ namespace DataDeal.IHDPatInfo
              }
              return nRet;
          }
-
+        
         /// <summary>
         /// 执行更新门诊就诊记录的sql语句
         /// </summary>

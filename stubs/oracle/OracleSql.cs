@@ -88,8 +88,10 @@ namespace OracleStandIn
                     tok.Text = "(+)";
                 else if ("@:?".IndexOf(text[0]) >= 0)
                     tok.IsDate = isDateParameter(text);
-                // Oracle reads a number run into a word (visit_id = 1and ...) as two tokens.
-                if (tok.Space.Length == 0 && tok.IsWord && list.Count > 0 && char.IsDigit(list[list.Count - 1].Text[0]))
+                // Oracle reads a number run into a word (visit_id = 1and ...) as two tokens; an
+                // exponent (1e5) stays with its number.
+                if (tok.Space.Length == 0 && tok.IsWord && list.Count > 0 && char.IsDigit(list[list.Count - 1].Text[0])
+                    && !Regex.IsMatch(text, "^[eE][0-9]*$"))
                     tok.Space = " ";
                 list.Add(tok);
             }
