@@ -3,7 +3,7 @@ using System.Collections.Generic;
 namespace DataDeal
 {
     /// <summary>
-    /// ORACLE SQL语句拼接：{0}、{1}...按位置原样填入参数（不加引号，值的引号与转义由调用者负责）
+    /// SQL语句拼接(LANNEVEL各模块): 参数按原样填入{}，值的引号由调用处给出
     /// </summary>
     public static class LANNEVELFormatSQL
     {
@@ -19,7 +19,7 @@ namespace DataDeal
         }
 
         /// <summary>
-        /// 拼接list<string>查询：" and 列名 in ('值1','值2')"，与IHDFormatSQL.FormatListSQL相同
+        /// 拼接list<string>查询
         /// </summary>
         /// <param name="strColumn">列名</param>
         /// <param name="list">拼接的字符串list<string></param>
