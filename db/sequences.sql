@@ -1,4 +1,5 @@
 -- The sequences that the code reads with X_SEQ.nextval, one a line.
+CREATE SEQUENCE MEDIA_LIBRARY_SEQ;
 CREATE SEQUENCE EXAM_ITEM_DATA_SERIAL_SEQ;
 CREATE SEQUENCE MEDIA_ARCHIVE_SEQ;
 CREATE SEQUENCE Critical_Nurserecord_Sheet_Seq;
