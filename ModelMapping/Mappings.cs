@@ -34,6 +34,29 @@ namespace ModelMapping
             mapper.BeforeMapProperty += (inspector, member, map) => map.Column(ToDbName(member.LocalMember.Name));
 
             mapper.Class<SystemPolicy>(c => c.Id(x => x.PolicyId));
+            mapper.Class<ChargePriceSchedule>(c => c.Id(x => x.ChargeType));
+            mapper.Class<ChargeSpecialItemDict>(c => c.ComponentAsId(x => x.Id));
+            mapper.Class<ChargeSpecialExceptDict>(c => c.ComponentAsId(x => x.Id));
+            mapper.Class<ChargeTypeDict>(c => c.Id(x => x.ChargeTypeName));
+            mapper.Class<InsurCodeDict>(c => c.ComponentAsId(x => x.Id));
+            mapper.Class<InpChargeItemTemp>(c => c.Id(x => x.SerialNo));
+            mapper.Class<PrepaymentRcpt>(c => c.Id(x => x.RcptNo));
+            mapper.Class<InpBillDetail>(c => c.ComponentAsId(x => x.Id));
+            mapper.Class<MedicalCosts>(c => c.Id(x => x.PatientId));
+            mapper.Class<TemplateBillMaster>(c => c.Id(x => x.TemplateBillId));
+            mapper.Class<TemplateBillItems>(c => c.ComponentAsId(x => x.Id));
+            mapper.Class<DeliverRankMaster>(c => c.Id(x => x.SerialNo));
+            mapper.Class<DeliverRankItems>(c => c.ComponentAsId(x => x.Id));
+            mapper.Class<DrugDict>(c => c.ComponentAsId(x => x.Id));
+            mapper.Class<DrugDispenseRec>(c => c.ComponentAsId(x => x.Id));
+            mapper.Class<DrugDispenseReq>(c => c.ComponentAsId(x => x.Id));
+            mapper.Class<DrugInfo>(c => c.Id(x => x.DrugCode));
+            mapper.Class<DrugStock>(c => c.ComponentAsId(x => x.Id));
+            mapper.Class<DrugPriceList>(c => c.ComponentAsId(x => x.Id));
+            mapper.Class<QueryDoctorDrug>(c => c.ComponentAsId(x => x.Id));
+            mapper.Class<Users>(c => c.Id(x => x.DbUser));
+            mapper.Class<Orders>(c => c.ComponentAsId(x => x.Id));
+            mapper.Class<PatMasterIndex>(c => c.Id(x => x.PatientId));
 
             HbmMapping mapping = mapper.CompileMappingFor(typeof(Mappings).Assembly.GetExportedTypes().Where(IsEntity));
             // A single-column key is named by the convention too.

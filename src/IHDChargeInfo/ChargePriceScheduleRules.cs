@@ -2,6 +2,7 @@ using System;
 using NHibernate;
 using ModelMapping;
 using EMRS.DataModel;
+using DataDeal.LANNEVELChargeInfo;
 
 namespace DataDeal.IHDChargeInfo
 {

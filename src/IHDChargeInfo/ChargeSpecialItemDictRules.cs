@@ -2,6 +2,7 @@ using System;
 using System.Windows;
 using EMRS.DataModel;
 using ModelMapping;
+using DataDeal.LANNEVELChargeInfo;
 using NHibernate;
 
 namespace DataDeal.IHDChargeInfo

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Data;
 using NHibernate;
 using EMRS.DataModel;
+using ModelMapping;
 
 namespace DataDeal.IHDChargeInfo
 {
@@ -48,7 +49,7 @@ namespace DataDeal.IHDChargeInfo
             // Without enlisting, the procedure would run outside the session's active transaction
             // and would not commit or roll back with it.
             if (session.Transaction != null && session.Transaction.IsActive)
-                session.Transaction.Enlist(command);
+                session.Transaction.Enlist((System.Data.Common.DbCommand)command);
 
             command.CommandText = strProcName;
             command.CommandType = CommandType.StoredProcedure;

@@ -2,7 +2,6 @@ using System;
 using System.Text;
 using EMRS.DataModel;
 using ModelMapping;
-using DataDeal.Helper;
 
 namespace DataDeal.IHDChargeInfo
 {

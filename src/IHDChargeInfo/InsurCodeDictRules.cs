@@ -48,7 +48,7 @@ IValidatenable<InsurCodeDictValidate>
                 if (clsListINSUR_CODE_DICT == null)
                     clsListINSUR_CODE_DICT = new IHDINSUR_CODE_DICTLIST();
                 string strHql = "from {0} where {1}='{2}'";
-                string strQuery = this.IHDFormatSQL.FormatSQL(strHql, "InsurCodeDict t",
+                string strQuery = IHDFormatSQL.FormatSQL(strHql, "InsurCodeDict t",
                     "t.Id.ChargeType", strChargeType);
                 System.Collections.Generic.IList<InsurCodeDict> ilist = classDictDAO.Get(strQuery);
                 clsListINSUR_CODE_DICT.Clear();

@@ -1,6 +1,6 @@
 using System;
 using ModelMapping;
-using DataDeal.IHDSystem;
+using DataDeal.LANNEVELChargeInfo;
 using EMRS.DataModel;
 
 namespace DataDeal.IHDChargeInfo

@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using EMRS.DataModel;
 using NHibernate;
 using ModelMapping;
-using ModelMapping.Util;
 
 
 namespace DataDeal.IHDChargeInfo

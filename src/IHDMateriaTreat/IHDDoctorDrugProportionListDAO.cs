@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using ModelMapping;
 using NHibernate;
-using NHibernate.Expression;
 using System.Collections;
 
 namespace DataDeal.IHDMateriaTreat

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using EMRS.DataModel;
+using ModelMapping;
 using NHibernate;
 using System.Collections;
 

@@ -2,7 +2,6 @@ using System.Collections;
 using System.Collections.Generic;
 using ModelMapping;
 using NHibernate;
-using NHibernate.Expression;
 using NHibernate.Criterion;
 using EMRS.DataModel;
 

@@ -1,5 +1,6 @@
 using NHibernate;
 using EMRS.DataModel;
+using ModelMapping;
 
 namespace DataDeal.IHDRank
 {

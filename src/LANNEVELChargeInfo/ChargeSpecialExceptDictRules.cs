@@ -1,6 +1,7 @@
 using System;
 using EMRS.DataModel;
 using ModelMapping;
+using DataDeal.IHDChargeInfo;
 
 namespace DataDeal.LANNEVELChargeInfo
 {

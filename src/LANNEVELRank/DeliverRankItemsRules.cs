@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using EMRS.DataModel;
-using RealiseDAO;
+using DataDeal.IHDRank;
 using NHibernate;
 
 namespace DataDeal.LANNEVELRank

@@ -1,0 +1,9 @@
+namespace EMRS.DataModel
+{
+    /// <summary>
+    /// 病人检查查询条件.
+    /// </summary>
+    public class IHDPatExamQry
+    {
+    }
+}

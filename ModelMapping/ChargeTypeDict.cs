@@ -1,0 +1,12 @@
+namespace ModelMapping
+{
+    /// <summary>
+    /// CHARGE_TYPE_DICT: 费别字典, looked up by the charge type's name.
+    /// </summary>
+    public class ChargeTypeDict
+    {
+        public virtual string ChargeTypeName { get; set; }
+
+        public virtual decimal? ChargePriceIndicator { get; set; }
+    }
+}

@@ -1,0 +1,38 @@
+using System;
+
+namespace ModelMapping
+{
+    /// <summary>
+    /// INP_BILL_DETAIL: 住院费用明细.
+    /// </summary>
+    public class InpBillDetail
+    {
+        public virtual InpBillDetailId Id { get; set; }
+
+        public virtual string ItemClass { get; set; }
+
+        public virtual string ItemCode { get; set; }
+
+        public virtual string ItemName { get; set; }
+
+        public virtual string ItemSpec { get; set; }
+
+        public virtual string Units { get; set; }
+
+        public virtual decimal? Amount { get; set; }
+
+        public virtual decimal? Costs { get; set; }
+
+        public virtual decimal? Charges { get; set; }
+
+        public virtual DateTime? BillingDateTime { get; set; }
+
+        public virtual string OrderedBy { get; set; }
+
+        public virtual string PerformedBy { get; set; }
+
+        public virtual string OperatorNo { get; set; }
+
+        public virtual string RcptNo { get; set; }
+    }
+}

@@ -1,0 +1,16 @@
+namespace ModelMapping
+{
+    /// <summary>
+    /// The key of ORDERS: PATIENT_ID, VISIT_ID, ORDER_NO, ORDER_SUB_NO.
+    /// </summary>
+    public class OrdersId : CompositeKey
+    {
+        public virtual string PatientId { get; set; }
+
+        public virtual decimal VisitId { get; set; }
+
+        public virtual decimal OrderNo { get; set; }
+
+        public virtual decimal OrderSubNo { get; set; }
+    }
+}
