@@ -53,7 +53,8 @@ namespace ModelMapping
             mapper.Class<DrugInfo>(c => c.Id(x => x.DrugCode));
             mapper.Class<DrugStock>(c => c.ComponentAsId(x => x.Id));
             mapper.Class<DrugPriceList>(c => c.ComponentAsId(x => x.Id));
-            mapper.Class<QueryDoctorDrug>(c => c.ComponentAsId(x => x.Id));
+            // YEAR_MONTH is a reserved word of the stand-in (MariaDB), so its column is quoted.
+            mapper.Class<QueryDoctorDrug>(c => c.ComponentAsId(x => x.Id, id => id.Property(p => p.YearMonth, p => p.Column("`YEAR_MONTH`"))));
             mapper.Class<Users>(c => c.Id(x => x.DbUser));
             mapper.Class<Orders>(c => c.ComponentAsId(x => x.Id));
             mapper.Class<PatMasterIndex>(c => c.Id(x => x.PatientId));

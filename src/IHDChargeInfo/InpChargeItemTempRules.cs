@@ -185,23 +185,23 @@ namespace DataDeal.IHDChargeInfo
                 #endregion
 
         
-                 string strSQL = "select * from {0} where 1=1";
-                strSQL = IHDFormatSQL.FormatSQL(strSQL, new object[] { "InpChargeItemTemp"});
+                 string strSQL = "from {0} where 1=1";
+                strSQL = IHDFormatSQL.FormatSQL(strSQL, new object[] { "InpChargeItemTemp InpChargeItemTemp"});
 
 
                 if (clsInpChargeItemQry.strIndex1 != null && clsInpChargeItemQry.strIndex1 != string.Empty)
                 {
-                    strSQL += IHDFormatSQL.FormatSQL(" and {0}='{1}'", "InpChargeItemTemp.Index1", ((string)clsInpChargeItemQry.strIndex1).Replace("'", "''"));
+                    strSQL += IHDFormatSQL.FormatSQL(" and {0}='{1}'", new object[] { "InpChargeItemTemp.Index1", ((string)clsInpChargeItemQry.strIndex1).Replace("'", "''") });
                 }
 
                 if (clsInpChargeItemQry.strIndex2 != null && clsInpChargeItemQry.strIndex2 != string.Empty)
                 {
-                    strSQL += IHDFormatSQL.FormatSQL(" and {0}='{1}'", "InpChargeItemTemp.Index2", ((string)clsInpChargeItemQry.strIndex2).Replace("'", "''"));
+                    strSQL += IHDFormatSQL.FormatSQL(" and {0}='{1}'", new object[] { "InpChargeItemTemp.Index2", ((string)clsInpChargeItemQry.strIndex2).Replace("'", "''") });
                 }
 
                 if (clsInpChargeItemQry.strSubject != null && clsInpChargeItemQry.strSubject != string.Empty)
                 {
-                    strSQL += IHDFormatSQL.FormatSQL(" and {0}='{1}'", "InpChargeItemTemp.Subject", ((string)clsInpChargeItemQry.strSubject).Replace("'", "''"));
+                    strSQL += IHDFormatSQL.FormatSQL(" and {0}='{1}'", new object[] { "InpChargeItemTemp.Subject", ((string)clsInpChargeItemQry.strSubject).Replace("'", "''") });
                 }
 
 

@@ -61,7 +61,7 @@ namespace DataDeal.IHDMateriaTreat
                 {
                     // Quotes are doubled before splicing the value into the HQL literal, so a name
                     // like O'Neil becomes O''Neil.
-                    strHql.Append(IHDFormatSQL.FormatSQL(" and {0}='{1}'", "m.OrderedBy", EscapeHqlValue(clsDrugDispenseQry.strOrderByDeptCode)));
+                    strHql.Append(IHDFormatSQL.FormatSQL(" and {0}='{1}'", new object[] { "m.OrderedBy", EscapeHqlValue(clsDrugDispenseQry.strOrderByDeptCode) }));
                 }
 
                 //添加查询条件：发药时间范围：发药日期
@@ -82,7 +82,7 @@ namespace DataDeal.IHDMateriaTreat
                 }
                 if (clsDrugDispenseQry.strDrugName != null && clsDrugDispenseQry.strDrugName != string.Empty)
                 {
-                    strHql.Append(IHDFormatSQL.FormatSQL(" and {0}='{1}'", "n.DrugName", EscapeHqlValue(clsDrugDispenseQry.strDrugName)));
+                    strHql.Append(IHDFormatSQL.FormatSQL(" and {0}='{1}'", new object[] { "n.DrugName", EscapeHqlValue(clsDrugDispenseQry.strDrugName) }));
                 }
                 //根据查询条件，进行查询
                 clsListDrugDispense.Clear();
@@ -148,7 +148,7 @@ namespace DataDeal.IHDMateriaTreat
                 //添加查询条件:病人ID、开始日期、结束日期、药品名
                 if (clsDrugDispenseQry.strPatientID != null && clsDrugDispenseQry.strPatientID != string.Empty)
                 {
-                    strHql.Append(IHDFormatSQL.FormatSQL(" and {0}='{1}'", "m.Id.PatientId", EscapeHqlValue(clsDrugDispenseQry.strPatientID)));
+                    strHql.Append(IHDFormatSQL.FormatSQL(" and {0}='{1}'", new object[] { "m.Id.PatientId", EscapeHqlValue(clsDrugDispenseQry.strPatientID) }));
                 }
 
                 //添加查询条件：发药时间范围：发药日期
@@ -167,7 +167,7 @@ namespace DataDeal.IHDMateriaTreat
                 }
                 if (clsDrugDispenseQry.strDrugName != null && clsDrugDispenseQry.strDrugName != string.Empty)
                 {
-                    strHql.Append(IHDFormatSQL.FormatSQL(" and {0}='{1}'", "n.DrugName", EscapeHqlValue(clsDrugDispenseQry.strDrugName)));
+                    strHql.Append(IHDFormatSQL.FormatSQL(" and {0}='{1}'", new object[] { "n.DrugName", EscapeHqlValue(clsDrugDispenseQry.strDrugName) }));
                 }
                 //根据查询条件，进行查询
                 clsListDrugDispense.Clear();
