@@ -147,5 +147,170 @@ namespace DataDeal.Tests
                 Assert.Equal(0, d);
             }
         }
+        [Fact]
+        public void DrugDict_gives_the_specs_of_a_drug_and_its_rows_without_excluded_input_codes()
+        {
+            Db.Exec("delete from DRUG_DICT",
+                "insert into DRUG_DICT (DRUG_CODE, DRUG_SPEC, DRUG_INDICATOR, DRUG_NAME, UNITS, DOSE_PER_UNIT, DOSE_UNITS, INPUT_CODE) values ('D1', '0.25g', 1, '阿莫西林', '粒', 0.25, 'g', 'AMXL')",
+                "insert into DRUG_DICT (DRUG_CODE, DRUG_SPEC, DRUG_INDICATOR, DRUG_NAME, UNITS, DOSE_PER_UNIT, DOSE_UNITS, INPUT_CODE) values ('D1', '0.5g', 1, '阿莫西林', '粒', 0.5, 'g', 'AMXL')",
+                "insert into DRUG_DICT (DRUG_CODE, DRUG_SPEC, DRUG_INDICATOR, DRUG_NAME, UNITS, INPUT_CODE) values ('D2', '10ml', 1, '旧药', '支', '*JY')");
+            using (ISession session = Db.Open())
+            {
+                DrugDictRules rules = new DrugDictRules(session);
+                List<string> lstDose = new List<string>();
+                Assert.Equal(2, rules.GetDrugDose("D1", ref lstDose));
+                Assert.Equal(new[] { "0.25g", "0.5g" }, lstDose.OrderBy(x => x));
+                IHDDrugDictList lst = new IHDDrugDictList();
+                Assert.Equal(2, rules.GetDrugDict(new IHDDrugDictQry(), ref lst));
+                Assert.Equal(1, rules.GetDrugDict(new IHDDrugDictQry { strDrugCode = "D1", strDrugSpec = "0.5g", nDrugIndicator = 1, strDrugName = "阿莫西林" }, ref lst));
+                Assert.Equal(0.5, lst[0].dDosePerUnit);
+                Assert.Equal(1, lst[0].nDrugIndicator);
+                Assert.Throws<CIHDDBException>(() => rules.GetDrugDose("", ref lstDose));
+            }
+        }
+
+        [Fact]
+        public void InsertDrugDispenseRec_writes_the_record()
+        {
+            Db.Exec("delete from DRUG_DISPENSE_REC");
+            using (ISession session = Db.Open())
+            {
+                DrugDispenseRecRules rules = new DrugDispenseRecRules(session);
+                Assert.Equal(1, rules.InsertDrugDispenseRec(new IHDDrugDispenseRec
+                {
+                    strPatientId = "P1", nVisitID = 1, nOrderNo = 3, nOrderSubNo = 1, dtDispensaryDatetime = new DateTime(2026, 3, 1, 9, 5, 3),
+                    strDrugCode = "D1", strDrugSpec = "0.25g", strDrugUnits = "粒", nDispensaryAmount = 6, dCharges = 12.5, nChargeIndicator = 1
+                }));
+                Assert.Throws<CIHDDBException>(() => rules.InsertDrugDispenseRec(new IHDDrugDispenseRec { strPatientId = "P1" }));
+            }
+            Assert.Equal("P1|3|6|12.50|2026-03-01 09:05:03", Scalar("select PATIENT_ID || '|' || ORDER_NO || '|' || DISPENSE_AMOUNT || '|' || CHARGES || '|' || to_char(DISPENSING_DATE_TIME, 'yyyy-mm-dd hh24:mi:ss') from DRUG_DISPENSE_REC"));
+        }
+
+        [Fact]
+        public void DrugDispenseReq_inserts_counts_and_deletes_by_ward()
+        {
+            Db.Exec("delete from DRUG_DISPENSE_REQ");
+            using (ISession session = Db.Open())
+            {
+                DrugDispenseReqRules rules = new DrugDispenseReqRules(session);
+                Assert.Equal(1, rules.InsertDrugDispense("W1", new DateTime(2026, 3, 1, 9, 0, 0), "S1"));
+                Assert.Equal(1, rules.InsertDrugDispense("W1", new DateTime(2026, 3, 1, 10, 0, 0), "S1"));
+                Assert.Equal(1, rules.InsertDrugDispense("W2", new DateTime(2026, 3, 1, 9, 0, 0), "S1"));
+                int n = 0;
+                Assert.Equal(1, rules.GetDrugDispenseCount("W1", ref n));
+                Assert.Equal(2, n);
+                Assert.Equal(2, rules.DeleteDrugDispense("W1"));
+                rules.GetDrugDispenseCount("W1", ref n);
+                Assert.Equal(0, n);
+            }
+            Assert.Equal("W2", Scalar("select WARD from DRUG_DISPENSE_REQ"));
+        }
+
+        [Fact]
+        public void GetDrugInfo_fills_the_drug_description()
+        {
+            Db.Exec("delete from DRUG_INFO", "insert into DRUG_INFO (DRUG_CODE, DRUG_NAME, DRUG_ENAME, INDICATION, CONTRAINDICATION) values ('D1', '阿莫西林', 'Amoxicillin', '感染', '过敏者禁用')");
+            using (ISession session = Db.Open())
+            {
+                DrugInfoRules rules = new DrugInfoRules(session);
+                IHDDrugInfo cls = new IHDDrugInfo();
+                Assert.Equal(1, rules.GetDrugInfo("D1", ref cls));
+                Assert.Equal("Amoxicillin", cls.strDrugEName);
+                Assert.Equal("过敏者禁用", cls.strContraindication);
+                Assert.Equal(0, rules.GetDrugInfo("D9", ref cls));
+            }
+        }
+
+        [Fact]
+        public void DrugStock_updates_the_quantity_and_searches_the_stock()
+        {
+            Db.Exec("delete from DRUG_STOCK", "delete from DRUG_DICT", "delete from PIVA_PASSINVOKE_DEFINITION",
+                "insert into DRUG_STOCK (STORAGE, DRUG_CODE, DRUG_SPEC, FIRM_ID, PACKAGE_SPEC, BATCH_NO, UNITS, QUANTITY, SUPPLY_INDICATOR, EXPIRE_DATE) values ('S1', 'D1', '0.25g', 'F1', '0.25g*24', 'B1', '粒', 100, 1, to_date('2027-01-31', 'yyyy-mm-dd'))",
+                "insert into DRUG_STOCK (STORAGE, DRUG_CODE, DRUG_SPEC, FIRM_ID, PACKAGE_SPEC, BATCH_NO, UNITS, QUANTITY, SUPPLY_INDICATOR) values ('S2', 'D1', '0.25g', 'F1', '0.25g*24', 'B1', '粒', 50, 0)",
+                "insert into DRUG_DICT (DRUG_CODE, DRUG_SPEC, DRUG_INDICATOR, DOSE_PER_UNIT, DOSE_UNITS) values ('D1', '0.25g', 1, 0.25, 'g')",
+                "insert into PIVA_PASSINVOKE_DEFINITION values ('D1')", "insert into PIVA_PASSINVOKE_DEFINITION values ('D1')");
+            using (ISession session = Db.Open())
+            {
+                DrugStockRules rules = new DrugStockRules(session);
+                Assert.Equal(1, rules.UpdateDrugStockQuanty("D1", "0.25gF1", "S1", 2.5));
+                IHDDrugStockInfoList lst = new IHDDrugStockInfoList();
+                Assert.Equal(1, rules.SearchDrugStock(new IHDDrugStockQry { strStorage = "S1", nSupplyIndicator = 1, strDrugSpecAndFirmID = "0.25gF1", strDrugCode = "D1", strListDrugCode = new List<string> { "D1" } }, ref lst));
+                Assert.Equal(97.5, lst[0].dQuantity);
+                Assert.Equal(new DateTime(2027, 1, 31), lst[0].dtExpireDate);
+                Assert.Equal(1, rules.SearchDrugStockDetail(new IHDDrugStockQry { strDrugCode = "D1", strListStorage = new List<string> { "S1", "S2" } }, ref lst));
+                Assert.Equal("g", lst[0].strDoseUnits);
+                Assert.Equal(97.5, lst[0].dQuantity);
+                int n = 0;
+                rules.GetPharmacologicalIncompatibility("D1", ref n);
+                Assert.Equal(2, n);
+                Assert.Throws<CIHDDBException>(() => rules.SearchDrugStock(new IHDDrugStockQry(), ref lst));
+            }
+        }
+
+        [Fact]
+        public void SearchDoctorDrugProportion_sums_the_months_of_the_doctors_of_a_dept()
+        {
+            Db.Exec("delete from QUERY_DOCTOR_DRUG", "delete from USERS",
+                "insert into USERS values ('ZS', '张三', '0101')", "insert into USERS values ('LS', '李四', '0202')",
+                "insert into QUERY_DOCTOR_DRUG values ('张三', to_date('2026-01-01', 'yyyy-mm-dd'), 100, 300, 120, 400)",
+                "insert into QUERY_DOCTOR_DRUG values ('张三', to_date('2026-02-01', 'yyyy-mm-dd'), 50, 100, 60, 150)",
+                "insert into QUERY_DOCTOR_DRUG values ('张三', to_date('2026-05-01', 'yyyy-mm-dd'), 9, 9, 9, 9)",
+                "insert into QUERY_DOCTOR_DRUG values ('李四', to_date('2026-01-01', 'yyyy-mm-dd'), 1, 1, 1, 1)");
+            using (ISession session = Db.Open())
+            {
+                IHDDoctorDrugProportionListRules rules = new IHDDoctorDrugProportionListRules(session);
+                IHDDoctorDrugProportionList lst = new IHDDoctorDrugProportionList();
+                IHDDoctorDrugProportionQry qry = new IHDDoctorDrugProportionQry { strDeptCode = "0101", dtFrom = new DateTime(2026, 1, 1), dtTo = new DateTime(2026, 3, 31) };
+                Assert.Equal(1, rules.SearchDoctorDrugProportion(qry, ref lst));
+                IHDDoctorDrugProportion cls = lst[0];
+                Assert.Equal("张三", cls.strDoctorName);
+                Assert.Equal(new double?[] { 150, 400, 30, 150 }, new[] { cls.dDrugCharges, cls.dCharges, cls.dDrugCosts, cls.dCosts });
+            }
+        }
+
+        [Fact]
+        public void GetDrugDictByDrugCodeAndFirmID_gives_the_dose_units_by_storage_and_by_spec_and_firm()
+        {
+            Db.Exec("delete from DRUG_STOCK", "delete from DRUG_DICT", "delete from DRUG_PRICE_LIST",
+                "insert into DRUG_DICT (DRUG_CODE, DRUG_SPEC, DRUG_INDICATOR, UNITS, DOSE_PER_UNIT, DOSE_UNITS) values ('D1', '0.25g', 1, '粒', 0.25, 'g')",
+                "insert into DRUG_PRICE_LIST (DRUG_CODE, DRUG_SPEC, FIRM_ID) values ('D1', '0.25g*24', 'F1')",
+                "insert into DRUG_STOCK (STORAGE, DRUG_CODE, DRUG_SPEC, FIRM_ID, PACKAGE_SPEC, BATCH_NO) values ('S1', 'D1', '0.25g', 'F1', '0.25g*24', 'B1')");
+            using (ISession session = Db.Open())
+            {
+                IHDDosageInfoListRules rules = new IHDDosageInfoListRules(session);
+                IHDDosageInfoList lst = new IHDDosageInfoList();
+                Assert.Equal(1, rules.GetDrugDictByDrugCodeAndFirmID("D1", "S1", ref lst));
+                Assert.Equal("0.25gF1", lst[0].strChargeItemSpec);
+                Assert.Equal(0.25, lst[0].dDosePerUnits);
+                string strUnits = null, strDoseUnits = null;
+                double? d = null;
+                Assert.Equal(1, rules.GetDrugDictByDrugCodeAndFirmID("D1", "0.25gF1", ref strUnits, ref strDoseUnits, ref d));
+                Assert.Equal("粒|g|0.25", strUnits + "|" + strDoseUnits + "|" + d);
+                Assert.Equal(0, rules.GetDrugDictByDrugCodeAndFirmID("D1", "0.5gF1", ref strUnits, ref strDoseUnits, ref d));
+            }
+        }
+
+        [Fact]
+        public void SearchDrugDispenseList_lists_the_dispensed_drugs_by_dept_and_by_patient()
+        {
+            Db.Exec("delete from DRUG_DISPENSE_REC", "delete from DRUG_DICT", "delete from ORDERS", "delete from PAT_MASTER_INDEX",
+                "insert into DRUG_DICT (DRUG_CODE, DRUG_SPEC, DRUG_INDICATOR, DRUG_NAME, UNITS) values ('D1', '0.25g', 1, '阿莫西林', '粒')",
+                "insert into ORDERS values ('P1', 1, 3, 1, 0)", "insert into PAT_MASTER_INDEX values ('P1', '王五')",
+                "insert into DRUG_DISPENSE_REC (PATIENT_ID, VISIT_ID, ORDER_NO, ORDER_SUB_NO, DISPENSING_DATE_TIME, DRUG_CODE, DRUG_SPEC, DRUG_UNITS, DISPENSE_AMOUNT, ORDERED_BY) values ('P1', 1, 3, 1, to_date('2026-03-01 09:00:00', 'yyyy-mm-dd hh24:mi:ss'), 'D1', '0.25g', '粒', 6, '0101')",
+                "insert into DRUG_DISPENSE_REC (PATIENT_ID, VISIT_ID, ORDER_NO, ORDER_SUB_NO, DISPENSING_DATE_TIME, DRUG_CODE, DRUG_SPEC, DRUG_UNITS, DISPENSE_AMOUNT, ORDERED_BY) values ('P1', 1, 3, 1, to_date('2026-03-02 09:00:00', 'yyyy-mm-dd hh24:mi:ss'), 'D1', '0.25g', '粒', 4, '0101')");
+            using (ISession session = Db.Open())
+            {
+                IHDDrugDispenseListRules rules = new IHDDrugDispenseListRules(session);
+                IHDDrugDispenseList lst = new IHDDrugDispenseList();
+                IHDDrugDispenseQuery qry = new IHDDrugDispenseQuery { strOrderByDeptCode = "0101", strDrugName = "阿莫西林", dtStartDate = new DateTime(2026, 3, 1), dtEndDate = new DateTime(2026, 3, 2) };
+                Assert.Equal(1, rules.SearchDrugDispenseListByDept(qry, ref lst));
+                Assert.Equal("王五", lst[0].strPatientName);
+                Assert.Equal(IHDEnumOrderRepeatIndicator.Temporary, lst[0].eRepeatIndicator);
+                Assert.Equal(6, lst[0].nDispensaryAmount);
+                Assert.Equal(2, rules.SearchDrugDispenseListByPID(new IHDDrugDispenseQuery { strPatientID = "P1" }, ref lst));
+                Assert.Equal("阿莫西林", lst[0].strDrugName);
+                Assert.Throws<CIHDDBException>(() => rules.SearchDrugDispenseListByPID(new IHDDrugDispenseQuery(), ref lst));
+            }
+        }
     }
 }

@@ -48,9 +48,8 @@ namespace DataDeal.IHDMateriaTreat
             // in the condition keeps "where" separate from it.
             IQuery query = session.CreateQuery("select count(*) from DrugDispenseReq m where" + sBuffer.ToString());
             query.SetString("ward", hqlCriteria["ward"].ToString());
-            // A missing "ward" key throws KeyNotFoundException. The cast assumes count(*) comes
-            // back as an int.
-            int iCount = (int)query.UniqueResult();
+            // A missing "ward" key throws KeyNotFoundException. count(*) comes back as a long.
+            int iCount = Convert.ToInt32(query.UniqueResult());
             return iCount;
         }
 

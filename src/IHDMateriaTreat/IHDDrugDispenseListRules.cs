@@ -55,7 +55,7 @@ namespace DataDeal.IHDMateriaTreat
                 strHql.Append(IHDFormatSQL.FormatSQL(strHqlSelect, "n.DrugName", "m.Id.DispensingDateTime", "m.Id.PatientId", "m.DrugCode",
                     "m.DrugSpec", "m.DrugUnits", "m.DispenseAmount", "m.DispensingProvider", "m.OrderedBy", "x.RepeatIndicator", "y.Name",
                     "DrugDispenseRec m", "DrugDict n", "Orders x", "PatMasterIndex y", "n.Id.DrugCode", "n.Id.DrugSpec", "n.Units",
-                    "x.Id.PatientId", "m.Id.VisitId", "x.Id.VisitId", "m.Id.OrderNo", "x.Id.OrderNo", "m.Id.OrderSubNo", "x.Id.OrderSubNo", "y.Id.PatientId"));
+                    "x.Id.PatientId", "m.Id.VisitId", "x.Id.VisitId", "m.Id.OrderNo", "x.Id.OrderNo", "m.Id.OrderSubNo", "x.Id.OrderSubNo", "y.PatientId"));
                 //添加查询条件:科室、开始日期、结束日期、药品名
                 if (clsDrugDispenseQry.strOrderByDeptCode != null && clsDrugDispenseQry.strOrderByDeptCode != string.Empty)
                 {
