@@ -312,5 +312,92 @@ namespace DataDeal.Tests
                 Assert.Throws<CIHDDBException>(() => rules.SearchDrugDispenseListByPID(new IHDDrugDispenseQuery(), ref lst));
             }
         }
+        [Fact]
+        public void DeliverRankMaster_inserts_or_overwrites_and_deletes_by_serial_no()
+        {
+            Db.Exec("delete from DELIVER_RANK_MASTER");
+            using (ISession session = Db.Open())
+            {
+                DeliverRankMasterRules rules = new DeliverRankMasterRules(new DeliverRankMasterDAO(session));
+                rules.SetValidate(new DeliverRankMasterValidate());
+                IHDDeliverRankMaster cls = new IHDDeliverRankMaster { lSerialNo = 7, dtDeliverDate = new DateTime(2026, 3, 1), strRankCode = "1", strWardCode = "W1", strTotalNum = "30", nSeriousCondNum = 2, strSpecialAccount1 = "无" };
+                Assert.Equal(1, rules.InsertDeliverRankMaster(cls));
+                cls.strTotalNum = "31";
+                Assert.Equal(1, rules.InsertDeliverRankMaster(cls));
+                Assert.Equal("31|2|无", Scalar("select TOTAL_NUM || '|' || SERIOUS_COND_NUM || '|' || SPCIAL_ACCOUNT1 from DELIVER_RANK_MASTER where SERIAL_NO = 7"));
+                Assert.Equal(0, rules.DeleteDeliverRankMaster(8));
+                Assert.Equal(1, rules.DeleteDeliverRankMaster(7));
+                Assert.Throws<CIHDDBException>(() => rules.InsertDeliverRankMaster(new IHDDeliverRankMaster { lSerialNo = 8 }));
+            }
+            Assert.Equal(0L, Scalar("select count(*) from DELIVER_RANK_MASTER"));
+        }
+
+        [Fact]
+        public void DeliverRankItems_inserts_and_deletes_the_items_of_a_master()
+        {
+            Db.Exec("delete from DELIVER_RANK_ITEMS", "insert into DELIVER_RANK_ITEMS (RELATED_SERIAL_NO, ITEM_NO, ITEM_SUB_NO) values (8, 1, 1)");
+            using (ISession session = Db.Open())
+            {
+                DeliverRankItemsRules rules = new DeliverRankItemsRules(new DeliverRankItemsDAO(session));
+                rules.SetValidate(new DeliverRankItemsValidate());
+                foreach (int i in new[] { 1, 2 })
+                    Assert.Equal(1, rules.InsertDeliverRankItems(new LANNEVELDeliverRankItems { lRelatedSerialNo = 7, nItemNo = i, nItemSubNo = 1, strPatientID = "P" + i, nBedNo = 10 + i, dTemperatureValue = 36.5, strDiagnosis = "肺炎" }));
+                Assert.Equal("P2|12|36.5|肺炎", Scalar("select PATIENT_ID || '|' || BED_NO || '|' || TEMPERATURE_VALUE || '|' || DIAGNOSE from DELIVER_RANK_ITEMS where RELATED_SERIAL_NO = 7 and ITEM_NO = 2"));
+                Assert.Equal(1, rules.DeleteDeliverRankItems(7));
+                Assert.Equal(0, rules.DeleteDeliverRankItems(7));
+            }
+            Assert.Equal(1L, Scalar("select count(*) from DELIVER_RANK_ITEMS"));
+        }
+
+        [Fact]
+        public void IHDRankDAO_groups_the_rows_into_books_and_fetches_an_id()
+        {
+            Db.Exec("delete from DELIVER_RANK_MASTER", "delete from DELIVER_RANK_ITEMS",
+                "insert into DELIVER_RANK_MASTER (SERIAL_NO, WARD_CODE, RANK_CODE, TOTAL_NUM, SPCIAL_ACCOUNT6) values (1, 'W1', '1', '30', 'S6')",
+                "insert into DELIVER_RANK_MASTER (SERIAL_NO, WARD_CODE, RANK_CODE) values (2, 'W1', '2')",
+                "insert into DELIVER_RANK_ITEMS (RELATED_SERIAL_NO, ITEM_NO, ITEM_SUB_NO, PATIENT_ID, BED_NO) values (1, 1, 1, 'P1', 11)",
+                "insert into DELIVER_RANK_ITEMS (RELATED_SERIAL_NO, ITEM_NO, ITEM_SUB_NO, PATIENT_ID, BED_NO) values (1, 2, 1, 'P2', 12)",
+                "insert into DELIVER_RANK_ITEMS (RELATED_SERIAL_NO, ITEM_NO, ITEM_SUB_NO, PATIENT_ID, BED_NO) values (2, 1, 1, 'P3', 13)");
+            string sql = "select m.ADMISSION_NUM, m.CHARGE_NURSE, m.CRITICAL_COND_NUM, m.DELIVER_DATE, m.DIED_NUM, m.DISCHARGE_NUM, m.FIRST_DELIVER_TIME, m.FIRST_LEVEL_NURS_NUM, m.FIRST_NURSE, m.OPERATION_NUM, "
+                + "m.RANK_CODE, m.SECOND_DELIVER_TIME, m.SECOND_LEVEL_NURS_NUM, m.SECOND_NURSE, m.SERIAL_NO, m.SERIOUS_COND_NUM, m.SIGN_INDICATOR, m.THIRD_DELIVER_TIME, m.THIRD_NURSE, m.TOTAL_NUM, "
+                + "m.TRANSFERD_FROM_NUM, m.TRANSFERD_TO_NUM, m.WARD_CODE, i.BED_LABEL, i.BED_NO, i.BREATH, i.CONTENT, i.DELIVER_RANK_CODE, i.DIAGNOSE, i.ITEM_NO, i.ITEM_SUB_NO, i.NAME, i.PATIENT_ID, "
+                + "i.PULSE, i.RELATED_SERIAL_NO, i.TEMPERATURE_TYPE, i.TEMPERATURE_VALUE, i.VISIT_ID, i.VITAL_TIME, '班次', i.DELIVER_RANK_NAME, m.CHILDBIRTH_NUM, m.ORDER_OPERATION_NUM, m.SPECIAL_NURSE_NUM, "
+                + "m.MILITARY_NUM, m.NOW_TOTAL_NUM, m.SPCIAL_ACCOUNT1, m.SPCIAL_ACCOUNT2, m.SPCIAL_ACCOUNT3, m.SPCIAL_ACCOUNT4, m.SPCIAL_ACCOUNT5, m.SPCIAL_ACCOUNT6 "
+                + "from DELIVER_RANK_MASTER m, DELIVER_RANK_ITEMS i where i.RELATED_SERIAL_NO = m.SERIAL_NO order by m.SERIAL_NO, i.ITEM_NO";
+            using (ISession session = Db.Open())
+            {
+                IHDRankDAO dao = new IHDRankDAO(session);
+                IHDDeliverRankList lst = new IHDDeliverRankList { new IHDDeliverRank() };
+                Assert.Equal(3, dao.GetDeliverRankInfo(sql, ref lst));
+                Assert.Empty(lst[0].clsListDeliverRankItem);
+                Assert.Equal(new[] { "P1", "P2" }, lst[1].clsListDeliverRankItem.Select(x => x.strPatientID));
+                Assert.Equal("30|S6|班次|1", lst[1].clsDeliverRankMaster.strTotalNum + "|" + lst[1].clsDeliverRankMaster.strSpecialAccount6 + "|" + lst[1].clsDeliverRankMaster.strRankDiscription + "|" + lst[1].clsDeliverRankMaster.lSerialNo);
+                Assert.Equal(13, lst[2].clsListDeliverRankItem.Single().nBedNo);
+                Assert.Equal(3, dao.FetchNewDeliverRankID("select max(SERIAL_NO) + 1 from DELIVER_RANK_MASTER"));
+            }
+        }
+
+        [Fact]
+        public void Reckoning_lists_groups_and_members_and_logs_a_transfer()
+        {
+            Db.Exec("delete from RECKONING_GROUP_DICT", "delete from RECKONING_GROUP_OF_STAFF", "delete from DOCTOR_TRANSFER_LOG",
+                "insert into RECKONING_GROUP_DICT values ('G1', '一组', 'YZ', 'E1', '张三', '0101', 1)",
+                "insert into RECKONING_GROUP_DICT values ('G2', '二组', 'EZ', 'E2', '李四', '0101', 0)",
+                "insert into RECKONING_GROUP_OF_STAFF values ('G1', 'E1', '张三')", "insert into RECKONING_GROUP_OF_STAFF values ('G1', 'E3', '王五')");
+            using (ISession session = Db.Open())
+            {
+                ReckoningRules rules = new ReckoningRules(new ReckoningDAO(session));
+                rules.SetValidate(new ReckoningValidate());
+                List<IHDDict> lst = null;
+                Assert.Equal(2, rules.GetReckoningGroupDoctor(ref lst));
+                Assert.Equal("G1|一组|YZ", string.Join("|", lst.Where(x => x.strItemCode == "G1").Select(x => x.strItemCode + "|" + x.strItemName + "|" + x.strInputCode)));
+                Assert.Equal(2, rules.GetReckoningMemberDoctor("G1", ref lst));
+                Assert.Equal("E1|张三", lst.Where(x => x.strItemName == "张三").Select(x => x.strItemCode + "|" + x.strItemName).Single());
+                Assert.Equal(1, rules.SaveRockoningLog("P1", 1, "U1", "W1", "G1", "E1", "张三"));
+                Assert.Equal(1, rules.SaveRockoningLog("P1", 1, "U1", "W1", "G2", "E2", "李四"));
+                Assert.Throws<CIHDDBException>(() => rules.SaveRockoningLog("P1", 0, "U1", "W1", "G2", "E2", "李四"));
+            }
+            Assert.Equal("G1|1,G2|0", Scalar("select group_concat(GROUP_CODE || '|' || nvl2(TRANSFER_DATE_TIME, 1, 0) order by GROUP_CODE) from DOCTOR_TRANSFER_LOG"));
+        }
     }
 }

@@ -48,9 +48,9 @@ namespace DataDeal.IHDRank
             // -1 never matches a real serial number, so the first row always starts a new book.
             long? llLastMasterSerialNo = -1;
             long? llMasterSerialNo = -1;
-            // Index of the book being filled within this call's additions; it starts at -1 and
-            // becomes 0 on the first new book.
-            int iCount = -1;
+            // Index of the book being filled; it starts before the first book this call adds, after
+            // any books already in the list.
+            int iCount = clsListDeliverRank.Count - 1;
             IHDDeliverRankItems clsDeliverRankItem;
             IHDDeliverRank clsDeliverRank;
             // Each row is one object array; column positions are fixed by the query's select
@@ -85,8 +85,6 @@ namespace DataDeal.IHDRank
                     clsDeliverRankItem.strPatientID = DataTransactionMethod.GetStrValue(obj[32]);
                     clsDeliverRankItem.strPulse = DataTransactionMethod.GetStrValue(obj[33]);
 
-                    // iCount counts from zero per call, so if the passed-in list already held
-                    // books this index points at an earlier book, not the one just added.
                     clsListDeliverRank[iCount].clsListDeliverRankItem.Add(clsDeliverRankItem);
                 }
                 //主表的ID不一致，那么就增加新行
