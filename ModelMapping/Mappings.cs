@@ -58,6 +58,7 @@ namespace ModelMapping
             mapper.Class<Users>(c => c.Id(x => x.DbUser));
             mapper.Class<Orders>(c => c.ComponentAsId(x => x.Id));
             mapper.Class<PatMasterIndex>(c => c.Id(x => x.PatientId));
+            mapper.Class<CurPrices>(c => c.ComponentAsId(x => x.Id));
 
             HbmMapping mapping = mapper.CompileMappingFor(typeof(Mappings).Assembly.GetExportedTypes().Where(IsEntity));
             // A single-column key is named by the convention too.

@@ -399,5 +399,180 @@ namespace DataDeal.Tests
             }
             Assert.Equal("G1|1,G2|0", Scalar("select group_concat(GROUP_CODE || '|' || nvl2(TRANSFER_DATE_TIME, 1, 0) order by GROUP_CODE) from DOCTOR_TRANSFER_LOG"));
         }
+        private static void FillBill()
+        {
+            Db.Exec("delete from INP_BILL_DETAIL",
+                "insert into INP_BILL_DETAIL values ('P1', 1, 1, 'E', 'T1', '换药', '/', '次', 2, 40, 32, to_date('2026-03-01 08:00:00', 'yyyy-mm-dd hh24:mi:ss'), '0101', '0102', 'U1', 'R1')",
+                "insert into INP_BILL_DETAIL values ('P1', 1, 2, 'A', 'D1', '阿莫西林', '0.25g', '粒', 6, 12, 12, to_date('2026-03-02 08:00:00', 'yyyy-mm-dd hh24:mi:ss'), '0101', '0103', 'U1', 'R1')");
+        }
+
+        [Fact]
+        public void IHDChargeInfoDAO_prices_by_procedure_and_reads_the_charge_queries()
+        {
+            FillBill();
+            Db.Exec("delete from CUR_PRICES", "delete from CHARGE_TYPE_DICT", "delete from CHARGE_PRICE_SCHEDULE", "delete from PREPAYMENT_RCPT",
+                "delete from TEMPLATE_BILL_MASTER", "delete from TEMPLATE_BILL_ITEMS", "delete from INSUR_CODE_DICT",
+                "insert into CUR_PRICES values ('E', 'T1', '/', '次', 20, 16, 40)", "insert into CHARGE_TYPE_DICT values ('优惠', 1)",
+                "insert into CHARGE_PRICE_SCHEDULE values ('优惠', 0, 50, 100)", "insert into PREPAYMENT_RCPT values ('R1', 'P1', 30, '交款')",
+                "insert into TEMPLATE_BILL_MASTER values ('B1', '换药模板', '0101')", "insert into TEMPLATE_BILL_MASTER values ('B2', '输液模板', '0101')",
+                "insert into TEMPLATE_BILL_ITEMS values ('B1', 1, 'E', 'T1', '换药', '/', '次', 1, '0102')",
+                "insert into TEMPLATE_BILL_ITEMS values ('B1', 2, 'I', 'M1', '纱布', '/', '块', 4, '0102')",
+                "insert into TEMPLATE_BILL_ITEMS values ('B2', 1, 'E', 'T2', '输液', '/', '次', 1, '0102')",
+                "insert into INSUR_CODE_DICT (CHARGE_TYPE, YBDM, ZFBL, SFYB) values ('医保', 'Y1', '0.1', '是')");
+            using (ISession session = Db.Open())
+            {
+                IHDChargeInfoDAO dao = new IHDChargeInfoDAO(session);
+                double dCosts = 0, dCharges = 0;
+                int nSuccess = 0;
+                dao.CalcChargePrice("优惠", IHDEnumChargeItemClass.E, "T1", "/", "次", ref dCosts, ref dCharges, ref nSuccess);
+                Assert.Equal("16|8|1", dCosts + "|" + dCharges + "|" + nSuccess);
+                double? dPrepay = null, dTotal = null, dSelf = null;
+                int? nFlag = null;
+                dao.GetPostageDue("P1", 1, "优惠", ref dPrepay, ref dTotal, ref dSelf, ref nFlag);
+                Assert.Equal("-14|44|44|0", dPrepay + "|" + dTotal + "|" + dSelf + "|" + nFlag);
+                Assert.Equal(2, dao.FetchSeriesNo("select max(ITEM_NO) from INP_BILL_DETAIL"));
+
+                string cols = "select ITEM_CLASS, ITEM_NAME, ITEM_SPEC, UNITS, ITEM_CLASS, ORDERED_BY, PERFORMED_BY, AMOUNT, CHARGES, COSTS";
+                IHDPatChargeInfoForCalculateList lstCalc = new IHDPatChargeInfoForCalculateList();
+                Assert.Equal(2, dao.GetCalculateList(cols + ", COSTS - CHARGES from INP_BILL_DETAIL order by ITEM_NO", ref lstCalc));
+                Assert.Equal("0102|8", lstCalc[0].strDeptName_Perform + "|" + lstCalc[0].dFCCharges_Perform);
+                Assert.Equal(2, dao.GetPatChargeInfoForCalculateList(cols + " from INP_BILL_DETAIL order by ITEM_NO", ref lstCalc));
+                Assert.Equal("0103|12", lstCalc[1].strFCType + "|" + lstCalc[1].dFCCharges);
+                IHDChargeDetailList lstDetail = new IHDChargeDetailList();
+                Assert.Equal(2, dao.GetChargeDetailList("select AMOUNT, CHARGES, COSTS, ITEM_CLASS, ITEM_NAME, ITEM_SPEC, UNITS, ITEM_CLASS from INP_BILL_DETAIL order by ITEM_NO", ref lstDetail));
+                Assert.Equal(IHDEnumChargeItemClass.A, lstDetail[1].eChargeItemClass);
+                IHDInpBillDetailList lstBill = new IHDInpBillDetailList();
+                Assert.Equal(2, dao.GetInpBillDetailList("select AMOUNT, CHARGES, COSTS, CHARGES, BILLING_DATE_TIME, ITEM_CLASS, ITEM_NO, VISIT_ID, ITEM_CODE, ITEM_NAME, ITEM_SPEC, OPERATOR_NO, ORDERED_BY, PATIENT_ID, PERFORMED_BY, RCPT_NO, UNITS, '张三', '内科', '换药室' from INP_BILL_DETAIL order by ITEM_NO", ref lstBill));
+                Assert.Equal("R1|换药室|2026/3/1 8:00:00", lstBill[0].strRCPTNo + "|" + lstBill[0].strPerformedByName + "|" + lstBill[0].dtBillingDateTime);
+
+                IHDDeptDischargeCosts clsDept = new IHDDeptDischargeCosts();
+                Assert.Equal(1, dao.GetDeptDischargeCosts("select t.OrderedBy, sum(t.Costs), sum(t.Charges) from InpBillDetail t group by t.OrderedBy", ref clsDept));
+                Assert.Equal("0101|52|44", clsDept.strDeptDischargeFromName + "|" + clsDept.dReducedCosts + "|" + clsDept.dCharges);
+                IHDDeptDischargeCostsDetailList lstFee = new IHDDeptDischargeCostsDetailList();
+                Assert.Equal(2, dao.GetDeptDischargeCostsDetail("select t.ItemClass, sum(t.Charges) from InpBillDetail t group by t.ItemClass order by t.ItemClass", ref lstFee));
+                Assert.Equal("A|12", lstFee[0].strFeeClassName + "|" + lstFee[0].dPayments);
+                IHDDeptYearCostsList lstYear = new IHDDeptYearCostsList();
+                Assert.Equal(1, dao.GetDeptYearCosts("select year(t.BillingDateTime), t.OrderedBy, sum(t.Costs), sum(t.Charges) from InpBillDetail t group by year(t.BillingDateTime), t.OrderedBy", ref lstYear));
+                Assert.Equal("2026|0101|52", lstYear[0].strYear + "|" + lstYear[0].strDeptDischargeFromName + "|" + lstYear[0].dReducedCosts);
+                IHDInpBillZFBLLList lstZfbl = new IHDInpBillZFBLLList();
+                Assert.Equal(1, dao.GetInpBillZFBL("select t.Zfbl, t.Sfyb from InsurCodeDict t", ref lstZfbl));
+                Assert.Equal(0.1, lstZfbl[0].dZFBL);
+                IHDTemplateBillMasterList lstTemplate = new IHDTemplateBillMasterList();
+                Assert.Equal(2, dao.GetTemplateBillInfoList("select m.TemplateBillId, m.TemplateTitle, m.DeptCode, i.ItemClass, i.ItemCode, i.ItemName, i.Id.ItemNo, i.ItemSpec, i.PerformBy, i.Amount, m.TemplateBillId, i.Units from TemplateBillMaster m, TemplateBillItems i where i.Id.TemplateBillId = m.TemplateBillId order by m.TemplateBillId, i.Id.ItemNo", ref lstTemplate));
+                Assert.Equal("换药模板|纱布|4", lstTemplate[0].strTemplateTitle + "|" + lstTemplate[0].clsListTemplateBillItems[1].strItemName + "|" + lstTemplate[0].clsListTemplateBillItems[1].nAmount);
+                Assert.Single(lstTemplate[1].clsListTemplateBillItems);
+
+                IHDCurrentPricesList lstPrices = new IHDCurrentPricesList();
+                Assert.Equal(1, dao.GetCurrentPrice("select t.ForeignerPrice, t.PreferPrice, t.Price from CurPrices t where t.Id.ItemCode = 'T1'", ref lstPrices));
+                Assert.Equal("40|16|20", lstPrices[0].dForeignerPrice + "|" + lstPrices[0].dPreferPrice + "|" + lstPrices[0].dPrice);
+                IHDCurPriceList lstCur = new IHDCurPriceList();
+                Assert.Equal(1, dao.GetCurrentPriceList("select '换药室', FOREIGNER_PRICE, PREFER_PRICE, PRICE, ITEM_CLASS, 1, ITEM_CODE, '换药', ITEM_SPEC, '0102', UNITS from CUR_PRICES", ref lstCur));
+                Assert.Equal("换药室|E|次|20", lstCur[0].strPerformedByName + "|" + lstCur[0].eChargeItemClass + "|" + lstCur[0].strUnits + "|" + lstCur[0].dPrice);
+                Assert.Equal(1, dao.GetPriceByName("select ITEM_CLASS, ITEM_CODE, UNITS, ITEM_SPEC, '换药', 'HY' from CUR_PRICES", ref lstCur));
+                Assert.Equal("换药|HY|次", lstCur[0].strItemName + "|" + lstCur[0].strInputCode + "|" + lstCur[0].strUnits);
+            }
+        }
+        [Fact]
+        public void InpBillDetailDAO_keeps_the_bill_rows_and_sums_them()
+        {
+            FillBill();
+            using (ISession session = Db.Open())
+            {
+                InpBillDetailDAO dao = new InpBillDetailDAO(session);
+                ModelMapping.InpBillDetail row = dao.Load(new ModelMapping.InpBillDetailId { PatientId = "P1", VisitId = 1, ItemNo = 2 });
+                Assert.Equal("阿莫西林", row.ItemName);
+                row.Charges = 10;
+                dao.Update(row);
+                dao.Save(new ModelMapping.InpBillDetail { Id = new ModelMapping.InpBillDetailId { PatientId = "P1", VisitId = 1, ItemNo = 3 }, ItemClass = "I", ItemName = "纱布", Costs = 5, Charges = 5, BillingDateTime = new DateTime(2026, 3, 2, 9, 0, 0) });
+                Assert.Equal(3, dao.Get("from InpBillDetail t where t.Id.PatientId = 'P1'").Count);
+                double dCost = 0, dCharges = 0;
+                Assert.Equal(1, dao.GetInpBillSum("select sum(t.Costs), sum(t.Charges) from InpBillDetail t", ref dCost, ref dCharges));
+                Assert.Equal("57|47", dCost + "|" + dCharges);
+                int nItemNo = 0, nMin = 0, nMax = 0;
+                Assert.Equal(1, dao.GetMaxItemNo("select max(t.Id.ItemNo) from InpBillDetail t", ref nItemNo));
+                Assert.Equal(3, nItemNo);
+                Assert.Equal(1, dao.GetPatOperationItemNo("select min(t.Id.ItemNo), max(t.Id.ItemNo) from InpBillDetail t where t.ItemClass <> 'E'", ref nMin, ref nMax));
+                Assert.Equal("2|3", nMin + "|" + nMax);
+                string sum = "select sum(t.Costs) from InpBillDetail t where t.Id.ItemNo ";
+                double? dPre = null, dIn = null, dAfter = null, dNo = -1;
+                Assert.Equal(1, dao.GetPatPreOperationCosts(sum + "< 2", ref dPre));
+                Assert.Equal(1, dao.GetPatOperationCosts(sum + "= 2", ref dIn));
+                Assert.Equal(1, dao.GetPatAfterOperationCosts(sum + "> 2", ref dAfter));
+                Assert.Equal(0, dao.GetPatNoOperationCosts(sum + "> 9", ref dNo));
+                Assert.Equal("40|12|5|-1", dPre + "|" + dIn + "|" + dAfter + "|" + dNo);
+                IHDCostsAndDateList lstDay = new IHDCostsAndDateList();
+                Assert.Equal(3, dao.GetCostsAndDateList("select t.BillingDateTime, t.Costs from InpBillDetail t order by t.Id.ItemNo", ref lstDay));
+                Assert.Equal(new DateTime(2026, 3, 2, 9, 0, 0), lstDay[2].dtDate);
+                IHDInpBillZfblQuyLList lstZ = new IHDInpBillZfblQuyLList();
+                Assert.Equal(3, dao.GetInpBillZfblQuyLList("select t.ItemClass, t.ItemCode, t.ItemName, t.ItemSpec, t.Units, t.Amount, t.Costs, t.Charges from InpBillDetail t order by t.Id.ItemNo", ref lstZ));
+                Assert.Equal("粒|10", lstZ[1].strUnits + "|" + lstZ[1].dCharges);
+                IHDInpBillDetailList lst = new IHDInpBillDetailList();
+                Assert.Equal(3, dao.SearchInpBillDetailList("select t.Amount, t.Charges, t.Costs, t.Charges, t.BillingDateTime, t.ItemClass, t.Id.ItemNo, t.Id.VisitId, t.ItemCode, t.ItemName, t.ItemSpec, t.OperatorNo, t.OrderedBy, t.Id.PatientId, t.PerformedBy, t.RcptNo, t.Units from InpBillDetail t order by t.Id.ItemNo", ref lst));
+                Assert.Equal("I|3|P1", lst[2].eChargeItemClass + "|" + lst[2].nItemNo + "|" + lst[2].strPatientId);
+                Assert.Equal(1, dao.Del("from InpBillDetail t where t.Id.ItemNo = 3"));
+                dao.Del(row);
+            }
+            Assert.Equal("换药", Scalar("select ITEM_NAME from INP_BILL_DETAIL"));
+        }
+
+        [Fact]
+        public void MedicalCostsDAO_saves_loads_queries_and_deletes()
+        {
+            Db.Exec("delete from MEDICAL_COSTS", "insert into MEDICAL_COSTS values ('P9')");
+            using (ISession session = Db.Open())
+            {
+                MedicalCostsDAO dao = new MedicalCostsDAO(session);
+                dao.Save(new ModelMapping.MedicalCosts { PatientId = "P1" });
+                ModelMapping.MedicalCosts row = dao.Load("P1");
+                dao.Update(row);
+                Assert.Equal(2, dao.Get("from MedicalCosts").Count);
+                Assert.Null(dao.Load("P2"));
+                dao.Del(row);
+                Assert.Equal(1, dao.Del("from MedicalCosts t where t.PatientId = 'P9'"));
+            }
+            Assert.Equal(0L, Scalar("select count(*) from MEDICAL_COSTS"));
+        }
+
+        [Fact]
+        public void TemplateBillMasterDAO_saves_updates_queries_and_deletes()
+        {
+            Db.Exec("delete from TEMPLATE_BILL_MASTER", "insert into TEMPLATE_BILL_MASTER values ('B9', '旧模板', '0101')");
+            using (ISession session = Db.Open())
+            {
+                TemplateBillMasterDAO dao = new TemplateBillMasterDAO(session);
+                dao.Save(new ModelMapping.TemplateBillMaster { TemplateBillId = "B1", TemplateTitle = "换药模板", DeptCode = "0101" });
+                ModelMapping.TemplateBillMaster row = dao.Load("B1");
+                row.TemplateTitle = "换药";
+                dao.Update(row);
+                Assert.Equal(2, dao.Get("from TemplateBillMaster t where t.DeptCode = '0101'").Count);
+                Assert.Equal(1, dao.Del("from TemplateBillMaster t where t.TemplateBillId = 'B9'"));
+            }
+            Assert.Equal("换药", Scalar("select TEMPLATE_TITLE from TEMPLATE_BILL_MASTER"));
+            using (ISession session = Db.Open())
+            {
+                TemplateBillMasterDAO dao = new TemplateBillMasterDAO(session);
+                dao.Del(dao.Load("B1"));
+            }
+            Assert.Equal(0L, Scalar("select count(*) from TEMPLATE_BILL_MASTER"));
+        }
+
+        [Fact]
+        public void TemplateBillItemsDAO_saves_updates_queries_and_deletes()
+        {
+            Db.Exec("delete from TEMPLATE_BILL_ITEMS", "insert into TEMPLATE_BILL_ITEMS (TEMPLATE_BILL_ID, ITEM_NO, ITEM_NAME) values ('B1', 1, '换药')");
+            using (ISession session = Db.Open())
+            {
+                TemplateBillItemsDAO dao = new TemplateBillItemsDAO(session);
+                dao.Save(new ModelMapping.TemplateBillItems { Id = new ModelMapping.TemplateBillItemsId { TemplateBillId = "B1", ItemNo = 2 }, ItemName = "纱布", Amount = 4 });
+                ModelMapping.TemplateBillItems row = dao.Load(new ModelMapping.TemplateBillItemsId { TemplateBillId = "B1", ItemNo = 2 });
+                row.Amount = 5;
+                dao.Update(row);
+                Assert.Equal(2, dao.Get("from TemplateBillItems t where t.Id.TemplateBillId = 'B1'").Count);
+                Assert.Equal(1, dao.Del("from TemplateBillItems t where t.Id.ItemNo = 1"));
+                Assert.Equal(5m, Scalar("select AMOUNT from TEMPLATE_BILL_ITEMS"));
+                dao.Del(row);
+            }
+            Assert.Equal(0L, Scalar("select count(*) from TEMPLATE_BILL_ITEMS"));
+        }
     }
 }
