@@ -1,7 +1,7 @@
 namespace EMRS.DataModel
 {
     /// <summary>
-    /// 医嘱长期临时标志 (ORDERS.REPEAT_INDICATOR): 0 临时, 1 长期.
+    /// 长期/临时医嘱标志 (ORDERS.REPEAT_INDICATOR, a number column): 0 临时, 1 长期.
     /// </summary>
     public enum IHDEnumOrderRepeatIndicator
     {

@@ -56,9 +56,21 @@ namespace ModelMapping
             // YEAR_MONTH is a reserved word of the stand-in (MariaDB), so its column is quoted.
             mapper.Class<QueryDoctorDrug>(c => c.ComponentAsId(x => x.Id, id => id.Property(p => p.YearMonth, p => p.Column("`YEAR_MONTH`"))));
             mapper.Class<Users>(c => c.Id(x => x.DbUser));
-            mapper.Class<Orders>(c => c.ComponentAsId(x => x.Id));
             mapper.Class<PatMasterIndex>(c => c.Id(x => x.PatientId));
             mapper.Class<CurPrices>(c => c.ComponentAsId(x => x.Id));
+            mapper.Class<CriticalNurserecordSheet>(c => c.Id(x => x.SerialNo));
+            mapper.Class<CriticaltendPlanTemplate>(c => c.Id(x => x.SerialNo));
+            mapper.Class<IllpatientNurserecordPlan>(c => c.Id(x => x.SerialNo));
+            mapper.Class<NormalNurserecordSheet>(c => c.Id(x => x.SerialNo));
+            mapper.Class<NormalNurserecordSummary>(c => c.ComponentAsId(x => x.Id));
+            mapper.Class<NurseRecordTemplate>(c => c.Id(x => x.SerialNo));
+            mapper.Class<NurserecordImagesheet>(c => c.ComponentAsId(x => x.Id));
+            mapper.Class<NursingOrderDict>(c => c.Id(x => x.SerialNo));
+            mapper.Class<SpecialNurserecord>(c => c.Id(x => x.SerialNo));
+            mapper.Class<VitalSignsRec>(c => c.ComponentAsId(x => x.Id));
+            mapper.Class<Orders>(c => c.ComponentAsId(x => x.Id));
+            mapper.Class<PatsInHospital>(c => c.Id(x => x.PatientId));
+            mapper.Class<CareReport>(c => c.ComponentAsId(x => x.Id));
 
             HbmMapping mapping = mapper.CompileMappingFor(typeof(Mappings).Assembly.GetExportedTypes().Where(IsEntity));
             // A single-column key is named by the convention too.

@@ -1,7 +1,7 @@
 namespace ModelMapping
 {
     /// <summary>
-    /// The key of ORDERS: PATIENT_ID, VISIT_ID, ORDER_NO, ORDER_SUB_NO.
+    /// The key of ORDERS.
     /// </summary>
     public class OrdersId : CompositeKey
     {
