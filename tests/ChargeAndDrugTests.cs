@@ -228,7 +228,11 @@ namespace DataDeal.Tests
                 "insert into DRUG_STOCK (STORAGE, DRUG_CODE, DRUG_SPEC, FIRM_ID, PACKAGE_SPEC, BATCH_NO, UNITS, QUANTITY, SUPPLY_INDICATOR, EXPIRE_DATE) values ('S1', 'D1', '0.25g', 'F1', '0.25g*24', 'B1', '粒', 100, 1, to_date('2027-01-31', 'yyyy-mm-dd'))",
                 "insert into DRUG_STOCK (STORAGE, DRUG_CODE, DRUG_SPEC, FIRM_ID, PACKAGE_SPEC, BATCH_NO, UNITS, QUANTITY, SUPPLY_INDICATOR) values ('S2', 'D1', '0.25g', 'F1', '0.25g*24', 'B1', '粒', 50, 0)",
                 "insert into DRUG_DICT (DRUG_CODE, DRUG_SPEC, DRUG_INDICATOR, DOSE_PER_UNIT, DOSE_UNITS) values ('D1', '0.25g', 1, 0.25, 'g')",
-                "insert into PIVA_PASSINVOKE_DEFINITION values ('D1')", "insert into PIVA_PASSINVOKE_DEFINITION values ('D1')");
+                "insert into PIVA_PASSINVOKE_DEFINITION values ('D1')", "insert into PIVA_PASSINVOKE_DEFINITION values ('D1')",
+                "delete from DRUG_PRICE_LIST", "delete from OFFICIAL_DRUG_CATALOG", "insert into OFFICIAL_DRUG_CATALOG values ('医保', 'D1')",
+                "insert into DRUG_PRICE_LIST values ('D1', '0.25g*24', 'F1', '粒', 1.5, 24, null)",
+                "insert into DRUG_PRICE_LIST values ('D1', '0.5g*24', 'F1', '粒', 2.5, 24, to_date('2026-01-01', 'yyyy-mm-dd'))",
+                "insert into DRUG_PRICE_LIST values ('D2', '10ml', 'F1', '支', 3, 10, null)");
             using (ISession session = Db.Open())
             {
                 DrugStockRules rules = new DrugStockRules(session);
@@ -243,6 +247,11 @@ namespace DataDeal.Tests
                 int n = 0;
                 rules.GetPharmacologicalIncompatibility("D1", ref n);
                 Assert.Equal(2, n);
+                IHDDoctorDrugInfoList lstPrice = null;
+                Assert.Equal(0, rules.GetDrugInformationByDrugCode("D1", ref lstPrice));
+                Assert.Equal("医保|粒|1.5|24", string.Join(",", lstPrice.Select(x => x.strChargeType + "|" + x.strUnits + "|" + x.dRetailPrice + "|" + x.nAmountPerPackage)));
+                rules.GetDrugInformationByDrugCode("D2", ref lstPrice);
+                Assert.Null(lstPrice.Single().strChargeType);
                 Assert.Throws<CIHDDBException>(() => rules.SearchDrugStock(new IHDDrugStockQry(), ref lst));
             }
         }
@@ -393,6 +402,10 @@ namespace DataDeal.Tests
                 Assert.Equal("G1|一组|YZ", string.Join("|", lst.Where(x => x.strItemCode == "G1").Select(x => x.strItemCode + "|" + x.strItemName + "|" + x.strInputCode)));
                 Assert.Equal(2, rules.GetReckoningMemberDoctor("G1", ref lst));
                 Assert.Equal("E1|张三", lst.Where(x => x.strItemName == "张三").Select(x => x.strItemCode + "|" + x.strItemName).Single());
+                IHDRecockoningUser user = null;
+                Assert.Equal(1, rules.SearchReckoningGroup("E1", "张三", ref user));
+                Assert.Equal("G1|一组|张三|0101", user.strGroupCode + "|" + user.strGroupName + "|" + user.strGroupDirector + "|" + user.strDeptCode);
+                Assert.Equal(0, rules.SearchReckoningGroup("E9", "张三", ref user));
                 Assert.Equal(1, rules.SaveRockoningLog("P1", 1, "U1", "W1", "G1", "E1", "张三"));
                 Assert.Equal(1, rules.SaveRockoningLog("P1", 1, "U1", "W1", "G2", "E2", "李四"));
                 Assert.Throws<CIHDDBException>(() => rules.SaveRockoningLog("P1", 0, "U1", "W1", "G2", "E2", "李四"));

@@ -199,8 +199,17 @@ namespace OracleStandIn
                     Statement(tokens[i].Group, dateColumns);
             }
             Expressions(tokens, dateColumns);
-            if (tokens.Any(t => t.Is("(+)")))
+            if (HasOuterJoin(tokens))
                 OuterJoins(tokens);
+        }
+
+        /// <summary>
+        /// Whether a (+) stands in the tokens or in a ( ... ) of them that is not a query, as in
+        /// where (a.x = b.y(+)).
+        /// </summary>
+        private static bool HasOuterJoin(List<Tok> tokens)
+        {
+            return tokens.Any(t => t.Is("(+)") || (t.Group != null && !IsQuery(t.Group) && HasOuterJoin(t.Group)));
         }
 
         /// <summary>
