@@ -41,30 +41,33 @@ namespace DataDeal.Tests
         }
 
         [Fact]
-        public void GetChargeSpecialItem_and_GetChargeSpecialExcept_read_by_the_four_part_key()
+        public void GetChargeSpecialItem_reads_by_the_four_part_key()
         {
-            Db.Exec("delete from CHARGE_SPECIAL_ITEM_DICT", "delete from CHARGE_SPECIAL_EXCEPT_DICT",
-                "insert into CHARGE_SPECIAL_ITEM_DICT values ('医保', 'A', 'X1', '10mg', 1, 2, 100)",
-                "insert into CHARGE_SPECIAL_EXCEPT_DICT values ('医保', 'C', 'L1', '/', 3, 10, null)");
+            Db.Exec("delete from CHARGE_SPECIAL_ITEM_DICT", "insert into CHARGE_SPECIAL_ITEM_DICT values ('医保', 'A', 'X1', '10mg', 1, 2, 100)");
             using (ISession session = Db.Open())
             {
-                ChargeSpecialItemDictRules item = new ChargeSpecialItemDictRules(new ChargeSpecialItemDictDAO(session));
-                item.SetValidate(new ChargeSpecialItemDictValidate());
-                IHDChargeSpecialExcept clsItem = null;
-                Assert.Equal(1, item.GetChargeSpecialItem("医保", IHDEnumChargeItemClass.A, "X1", "10mg", ref clsItem));
-                Assert.Equal(IHDEnumChargeItemClass.A, clsItem.eChargeItemClass);
-                Assert.Equal(100, clsItem.dFreeLimit);
-                Assert.Equal(1, clsItem.nProportionNumerator);
-                Assert.Equal(0, item.GetChargeSpecialItem("医保", IHDEnumChargeItemClass.B, "X1", "10mg", ref clsItem));
+                ChargeSpecialItemDictRules rules = new ChargeSpecialItemDictRules(new ChargeSpecialItemDictDAO(session));
+                rules.SetValidate(new ChargeSpecialItemDictValidate());
+                IHDChargeSpecialExcept cls = null;
+                Assert.Equal(1, rules.GetChargeSpecialItem("医保", IHDEnumChargeItemClass.A, "X1", "10mg", ref cls));
+                Assert.Equal("A|100|1|2|X1", cls.eChargeItemClass + "|" + cls.dFreeLimit + "|" + cls.nProportionNumerator + "|" + cls.nProportionDenominator + "|" + cls.strItemCode);
+                Assert.Equal(0, rules.GetChargeSpecialItem("医保", IHDEnumChargeItemClass.B, "X1", "10mg", ref cls));
+            }
+        }
 
-                ChargeSpecialExceptDictRules except = new ChargeSpecialExceptDictRules(new DataDeal.IHDChargeInfo.ChargeSpecialExceptDictDAO(session));
-                except.SetValidate(new DataDeal.LANNEVELChargeInfo.ChargeSpecialExceptDictValidate());
-                LANNEVELChargeSpecialExcept clsExcept = null;
-                Assert.Equal(1, except.GetChargeSpecialExcept("医保", LANNEVELEnumChargeItemClass.C, "L1", "/", ref clsExcept));
-                Assert.Equal(LANNEVELEnumChargeItemClass.C, clsExcept.eChargeItemClass);
-                Assert.Equal(10, clsExcept.nProportionDenominator);
-                Assert.Null(clsExcept.dFreeLimit);
-                Assert.Throws<CIHDDBException>(() => except.GetChargeSpecialExcept("医保", LANNEVELEnumChargeItemClass.C, "L1", "", ref clsExcept));
+        [Fact]
+        public void GetChargeSpecialExcept_reads_by_the_four_part_key()
+        {
+            Db.Exec("delete from CHARGE_SPECIAL_EXCEPT_DICT", "insert into CHARGE_SPECIAL_EXCEPT_DICT values ('医保', 'C', 'L1', '/', 3, 10, null)");
+            using (ISession session = Db.Open())
+            {
+                ChargeSpecialExceptDictRules rules = new ChargeSpecialExceptDictRules(new DataDeal.IHDChargeInfo.ChargeSpecialExceptDictDAO(session));
+                rules.SetValidate(new DataDeal.LANNEVELChargeInfo.ChargeSpecialExceptDictValidate());
+                LANNEVELChargeSpecialExcept cls = null;
+                Assert.Equal(1, rules.GetChargeSpecialExcept("医保", LANNEVELEnumChargeItemClass.C, "L1", "/", ref cls));
+                Assert.Equal("C|3|10|", cls.eChargeItemClass + "|" + cls.nProportionNumerator + "|" + cls.nProportionDenominator + "|" + cls.dFreeLimit);
+                Assert.Equal(0, rules.GetChargeSpecialExcept("医保", LANNEVELEnumChargeItemClass.C, "L2", "/", ref cls));
+                Assert.Throws<CIHDDBException>(() => rules.GetChargeSpecialExcept("医保", LANNEVELEnumChargeItemClass.C, "L1", "", ref cls));
             }
         }
 
