@@ -1,8 +1,7 @@
+using System;
+
 namespace EMRS.DataModel
 {
-    /// <summary>
-    /// 病人检查查询条件.
-    /// </summary>
     public class IHDPatExamQry
     {
     }

@@ -1,4 +1,6 @@
 -- The sequences that the code reads with X_SEQ.nextval, one a line.
+CREATE SEQUENCE EXAM_ITEM_DATA_SERIAL_SEQ;
+CREATE SEQUENCE MEDIA_ARCHIVE_SEQ;
 CREATE SEQUENCE Critical_Nurserecord_Sheet_Seq;
 CREATE SEQUENCE criticaltend_plan_t_serial_seq;
 CREATE SEQUENCE ILLPATIENT_NUR_PLAN_SEQ;
