@@ -1,7 +1,7 @@
 namespace EMRS.DataModel
 {
     /// <summary>
-    /// 护理等级: the one-character code of NURSING_CLASS, each member's value its character.
+    /// 护理等级: the value of a member is the character of the one-letter NURSING_CLASS code (no code names a member).
     /// </summary>
     public enum IHDEnumNursingClass
     {

@@ -1,7 +1,7 @@
 namespace EMRS.DataModel
 {
     /// <summary>
-    /// 医嘱类别: the one-letter code of ORDER_CLASS (e.g. 'E', 'F', 'Z'), each member's value its letter.
+    /// 医嘱类别: the value of a member is the character of the one-letter ORDER_CLASS code, such as 'E' or 'F' (no code names a member).
     /// </summary>
     public enum IHDEnumOrderClass
     {

@@ -1,9 +1,11 @@
 namespace EMRS.DataModel
 {
     /// <summary>
-    /// 长期临时标志: the number of REPEAT_INDICATOR.
+    /// 长期/临时医嘱标志 (ORDERS.REPEAT_INDICATOR, a number column): 0 临时, 1 长期.
     /// </summary>
     public enum IHDEnumOrderRepeatIndicator
     {
+        Temporary = 0,
+        LongTerm = 1
     }
 }

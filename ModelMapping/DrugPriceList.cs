@@ -1,7 +1,7 @@
 namespace ModelMapping
 {
     /// <summary>
-    /// DRUG_PRICE_LIST: 药品价格表.
+    /// DRUG_PRICE_LIST: 药价表.
     /// </summary>
     public class DrugPriceList
     {

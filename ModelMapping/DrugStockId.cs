@@ -1,7 +1,7 @@
 namespace ModelMapping
 {
     /// <summary>
-    /// The key of DRUG_STOCK.
+    /// The key of DRUG_STOCK: STORAGE, DRUG_CODE, DRUG_SPEC, FIRM_ID, PACKAGE_SPEC, BATCH_NO.
     /// </summary>
     public class DrugStockId : CompositeKey
     {
@@ -12,5 +12,9 @@ namespace ModelMapping
         public virtual string DrugSpec { get; set; }
 
         public virtual string FirmId { get; set; }
+
+        public virtual string PackageSpec { get; set; }
+
+        public virtual string BatchNo { get; set; }
     }
 }

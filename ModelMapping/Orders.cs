@@ -3,13 +3,11 @@ using System;
 namespace ModelMapping
 {
     /// <summary>
-    /// ORDERS: 病人医嘱.
+    /// ORDERS: 医嘱
     /// </summary>
     public class Orders
     {
         public virtual OrdersId Id { get; set; }
-
-        public virtual decimal? RepeatIndicator { get; set; }
 
         public virtual string OrderClass { get; set; }
 
@@ -17,15 +15,27 @@ namespace ModelMapping
 
         public virtual string OrderCode { get; set; }
 
+        public virtual string OrderStatus { get; set; }
+
+        public virtual decimal? RepeatIndicator { get; set; }
+
+        public virtual DateTime? StartDateTime { get; set; }
+
+        public virtual DateTime? StopDateTime { get; set; }
+
+        public virtual DateTime? StopOrderDateTime { get; set; }
+
+        public virtual DateTime? EnterDateTime { get; set; }
+
+        public virtual DateTime? LastAcctingDateTime { get; set; }
+
+        public virtual DateTime? LastPerformDateTime { get; set; }
+
         public virtual decimal? Dosage { get; set; }
 
         public virtual string DosageUnits { get; set; }
 
         public virtual string Administration { get; set; }
-
-        public virtual DateTime? StartDateTime { get; set; }
-
-        public virtual DateTime? StopDateTime { get; set; }
 
         public virtual decimal? Duration { get; set; }
 
@@ -55,19 +65,15 @@ namespace ModelMapping
 
         public virtual string StopNurse { get; set; }
 
-        public virtual DateTime? EnterDateTime { get; set; }
-
-        public virtual DateTime? StopOrderDateTime { get; set; }
-
-        public virtual string OrderStatus { get; set; }
+        public virtual decimal? BillingAttr { get; set; }
 
         public virtual decimal? DrugBillingAttr { get; set; }
 
-        public virtual decimal? BillingAttr { get; set; }
+        public virtual decimal? QueryOrderNo { get; set; }
 
-        public virtual DateTime? LastPerformDateTime { get; set; }
+        public virtual decimal? QueryOrderSubNo { get; set; }
 
-        public virtual DateTime? LastAcctingDateTime { get; set; }
+        public virtual string OrderPerformStatus { get; set; }
 
         public virtual string OrderTypeName { get; set; }
     }

@@ -1,12 +1,22 @@
 namespace ModelMapping
 {
     /// <summary>
-    /// The key of PAT_VISIT.
+    /// PAT_VISIT的键
     /// </summary>
     public class PatVisitId : CompositeKey
     {
-        public virtual string PatientId { get; set; }
+        public PatVisitId()
+        {
+        }
 
-        public virtual decimal VisitId { get; set; }
+        public PatVisitId(string strPatientId, decimal decVisitId)
+        {
+            PatientId = strPatientId;
+            VisitId = decVisitId;
+        }
+
+        public string PatientId { get; set; }
+
+        public decimal VisitId { get; set; }
     }
 }

@@ -1,7 +1,8 @@
+using System;
 namespace ModelMapping
 {
     /// <summary>
-    /// PATS_IN_HOSPITAL: 在院病人.
+    /// PATS_IN_HOSPITAL: 在院病人，一人一行，键为病人ID
     /// </summary>
     public class PatsInHospital
     {
@@ -15,9 +16,11 @@ namespace ModelMapping
 
         public virtual decimal? BedNo { get; set; }
 
-        public virtual decimal? Prepayments { get; set; }
+        public virtual DateTime? AdmissionDateTime { get; set; }
 
         public virtual string Diagnosis { get; set; }
+
+        public virtual decimal? Prepayments { get; set; }
 
         public virtual string NursingClass { get; set; }
     }

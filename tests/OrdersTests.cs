@@ -47,9 +47,9 @@ namespace DataDeal.Tests
                 "insert into PRICE_ITEM_NAME_DICT (ITEM_CLASS, ITEM_NAME, ITEM_CODE, STD_INDICATOR) values ('A', '阿莫西林胶囊', 'D1', 1)",
                 "insert into PRICE_ITEM_NAME_DICT (ITEM_CLASS, ITEM_NAME, ITEM_CODE, STD_INDICATOR) values ('I', '静脉输液', 'E1', 1)",
                 "insert into DOC_ORDER_TEMP (PATIENT_ID, VISIT_ID, ORDER_NO, ORDER_SUB_NO, ORDER_CLASS, ORDER_TEXT, ADMINISTRATOR) values ('P1', 1, 3, 1, 'A', '阿莫西林', '静滴')",
-                "insert into DRUG_DICT (DRUG_CODE, DRUG_SPEC, UNITS, DOSE_UNITS, DOSE_PER_UNIT) values ('D1', '0.25g', '盒', 'g', 0.25)",
-                "insert into DRUG_PRICE_LIST (DRUG_CODE, FIRM_ID) values ('D1', 'F1')",
-                "insert into DRUG_STOCK (STORAGE, DRUG_CODE, DRUG_SPEC, FIRM_ID) values ('S1', 'D1', '0.25g', 'F1')");
+                "insert into DRUG_DICT (DRUG_CODE, DRUG_SPEC, DRUG_INDICATOR, UNITS, DOSE_UNITS, DOSE_PER_UNIT) values ('D1', '0.25g', 1, '盒', 'g', 0.25)",
+                "insert into DRUG_PRICE_LIST (DRUG_CODE, DRUG_SPEC, FIRM_ID) values ('D1', '0.25g*24', 'F1')",
+                "insert into DRUG_STOCK (STORAGE, DRUG_CODE, DRUG_SPEC, FIRM_ID, PACKAGE_SPEC, BATCH_NO) values ('S1', 'D1', '0.25g', 'F1', '0.25g*24', 'B1')");
             using (ISession session = Db.Open())
             {
                 SearchListRules rules = Rules(new SearchListRules(new SearchListDAO(session)), new SearchListValidate());

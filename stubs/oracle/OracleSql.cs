@@ -13,7 +13,7 @@ namespace OracleStandIn
     ///   conditions that carry the (+) of that table;
     /// - date arithmetic: date +/- days gives a date, date - date gives days (with the fraction);
     /// - to_char goes to the stored function ora_to_char, which also formats numbers;
-/// - the alias of an insert's table is dropped; a one-table delete with an alias names it.
+    /// - the alias of an insert's table is dropped; a one-table delete with an alias names it.
     /// A date is sysdate, to_date(...), a date parameter, trunc/decode/nvl of a date, or a column
     /// of a derived table that is one of these.
     /// </summary>
@@ -90,6 +90,11 @@ namespace OracleStandIn
                     tok.Text = "(+)";
                 else if ("@:?".IndexOf(text[0]) >= 0)
                     tok.IsDate = isDateParameter(text);
+                // Oracle reads a number run into a word (visit_id = 1and ...) as two tokens; an
+                // exponent (1e5) stays with its number.
+                if (tok.Space.Length == 0 && tok.IsWord && list.Count > 0 && char.IsDigit(list[list.Count - 1].Text[0])
+                    && !Regex.IsMatch(text, "^[eE][0-9]*$"))
+                    tok.Space = " ";
                 list.Add(tok);
             }
             return list;
@@ -201,8 +206,17 @@ namespace OracleStandIn
                     Statement(tokens[i].Group, dateColumns);
             }
             Expressions(tokens, dateColumns);
-            if (tokens.Any(t => t.Is("(+)")))
+            if (HasOuterJoin(tokens))
                 OuterJoins(tokens);
+        }
+
+        /// <summary>
+        /// Whether a (+) stands in the tokens or in a ( ... ) of them that is not a query, as in
+        /// where (a.x = b.y(+)).
+        /// </summary>
+        private static bool HasOuterJoin(List<Tok> tokens)
+        {
+            return tokens.Any(t => t.Is("(+)") || (t.Group != null && !IsQuery(t.Group) && HasOuterJoin(t.Group)));
         }
 
         /// <summary>
