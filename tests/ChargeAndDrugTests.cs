@@ -307,7 +307,7 @@ namespace DataDeal.Tests
         {
             Db.Exec("delete from DRUG_DISPENSE_REC", "delete from DRUG_DICT", "delete from ORDERS", "delete from PAT_MASTER_INDEX",
                 "insert into DRUG_DICT (DRUG_CODE, DRUG_SPEC, DRUG_INDICATOR, DRUG_NAME, UNITS) values ('D1', '0.25g', 1, '阿莫西林', '粒')",
-                "insert into ORDERS (PATIENT_ID, VISIT_ID, ORDER_NO, ORDER_SUB_NO, REPEAT_INDICATOR) values ('P1', 1, 3, 1, 0)", "insert into PAT_MASTER_INDEX values ('P1', '王五')",
+                "insert into ORDERS (PATIENT_ID, VISIT_ID, ORDER_NO, ORDER_SUB_NO, REPEAT_INDICATOR) values ('P1', 1, 3, 1, 0)", "insert into PAT_MASTER_INDEX (PATIENT_ID, NAME) values ('P1', '王五')",
                 "insert into DRUG_DISPENSE_REC (PATIENT_ID, VISIT_ID, ORDER_NO, ORDER_SUB_NO, DISPENSING_DATE_TIME, DRUG_CODE, DRUG_SPEC, DRUG_UNITS, DISPENSE_AMOUNT, ORDERED_BY) values ('P1', 1, 3, 1, to_date('2026-03-01 09:00:00', 'yyyy-mm-dd hh24:mi:ss'), 'D1', '0.25g', '粒', 6, '0101')",
                 "insert into DRUG_DISPENSE_REC (PATIENT_ID, VISIT_ID, ORDER_NO, ORDER_SUB_NO, DISPENSING_DATE_TIME, DRUG_CODE, DRUG_SPEC, DRUG_UNITS, DISPENSE_AMOUNT, ORDERED_BY) values ('P1', 1, 3, 1, to_date('2026-03-02 09:00:00', 'yyyy-mm-dd hh24:mi:ss'), 'D1', '0.25g', '粒', 4, '0101')");
             using (ISession session = Db.Open())

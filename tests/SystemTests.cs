@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using DataDeal.IHDSystemInfo;
 using DataDeal.IHDSystemPolicy;
 using EMRS.DataModel;
@@ -119,14 +120,12 @@ namespace DataDeal.Tests
         public void A_rule_error_is_logged_in_the_event_log_and_thrown_as_CIHDDBException()
         {
             string dir = Path.Combine(System.Environment.GetEnvironmentVariable("MONO_EVENTLOG_TYPE").Substring("local:".Length), "EMRSDataDeal");
-            if (Directory.Exists(dir))
-                foreach (string file in Directory.GetFiles(dir, "*.log"))
-                    File.Delete(file);
+            string[] before = Directory.Exists(dir) ? Directory.GetFiles(dir, "*.log") : new string[0];
             ISession session = Db.Open();
             session.Close();
             int n = 0;
             CIHDDBException ex = Assert.Throws<CIHDDBException>(() => Rules(session).GetMaxSearchRecords(ref n));
-            Assert.Contains(Directory.GetFiles(dir, "*.log"), file => File.ReadAllText(file).Contains(ex.InnerException.Message));
+            Assert.Contains(Directory.GetFiles(dir, "*.log").Except(before), file => File.ReadAllText(file).Contains(ex.InnerException.Message));
         }
     }
 }
