@@ -1,8 +1,7 @@
 using System.Collections.Generic;
 using NHibernate;
-using EMRS.Utility;
 using EMRS.DataModel;
-using DataProcessCommon;
+using ModelMapping;
 
 namespace DataDeal.ELVARELDictAdmin
 {

@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using NHibernate;
 using EMRS.DataModel;
 using ModelMapping;
-using NHibernate.Expression;
 
 namespace DataDeal.ELVARELDictAdmin
 {

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using NHibernate;
-using NHibernate.Expression;
 using NHibernate.Linq;
 using EMRS.DataModel;
 using ModelMapping;

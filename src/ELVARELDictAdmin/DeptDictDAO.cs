@@ -3,13 +3,14 @@ using System.Collections.Generic;
 using NHibernate;
 using NHibernate.Criterion;
 using EMRS.DataModel;
+using ModelMapping;
 
 namespace DataDeal.ELVARELDictAdmin
 {
     /// <summary>
     /// 科室字典表数据库表访问层
     /// </summary>
-    public class DeptDictDAO : BaseDAO, IDeptDict<ModelMapping.DeptDict>
+    public class DeptDictDAO : BaseDAO, IDeptDict<ModelMapping.DeptDict>, IIHDDeptInfo<ModelMapping.DeptDict>
     {
         /// <summary>
         /// constructor

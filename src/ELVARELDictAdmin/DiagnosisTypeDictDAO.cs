@@ -27,14 +27,13 @@ namespace DataDeal.ELVARELDictAdmin
 
             //IList数据转换成DiagnosisTypeDict列表数据
             IHDDiagnosisType clsDiagnosisType;
-            DataTransactionMethod tranTool = new DataTransactionMethod();
             foreach (DiagnosisTypeDict dict in lstCat)
             {
                 clsDiagnosisType = new IHDDiagnosisType();
-                clsDiagnosisType.eDiagnosisType = tranTool.GetEnumValue<IHDEnumDiagnosisType>(tranTool.GetCharValue(dict.DiagnosisTypeCode));
-                clsDiagnosisType.nSerialNo = tranTool.GetIntValue(dict.SerialNo);
-                clsDiagnosisType.strDiagnosisTypeName = tranTool.GetStrValue(dict.DiagnosisTypeName);
-                clsDiagnosisType.strInputCode = tranTool.GetStrValue(dict.InputCode);
+                clsDiagnosisType.eDiagnosisType = DataTransactionMethod.GetEnumValue<IHDEnumDiagnosisType>(DataTransactionMethod.GetCharValue(dict.DiagnosisTypeCode));
+                clsDiagnosisType.nSerialNo = DataTransactionMethod.GetIntValue(dict.SerialNo);
+                clsDiagnosisType.strDiagnosisTypeName = DataTransactionMethod.GetStrValue(dict.DiagnosisTypeName);
+                clsDiagnosisType.strInputCode = DataTransactionMethod.GetStrValue(dict.InputCode);
                 clsListDiagnosisType.Add(clsDiagnosisType);
             }
             nResult = clsListDiagnosisType.Count;

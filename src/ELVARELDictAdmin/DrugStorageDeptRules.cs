@@ -1,5 +1,4 @@
 using System;
-using EMRS.Utility;
 using EMRS.DataModel;
 
 namespace DataDeal.ELVARELDictAdmin

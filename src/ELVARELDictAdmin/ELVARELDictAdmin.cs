@@ -5,6 +5,180 @@ using NHibernate;
 namespace DataDeal.ELVARELDictAdmin
 {
     /// <summary>
+    /// Loads the drug administration dictionary.
+    /// </summary>
+    public interface IAdministrationDict<T>
+    {
+        int Load(string strHql, ref IHDDrugAdminList clsListDrugAdmin);
+    }
+
+    /// <summary>
+    /// Loads the anaesthesia dictionary.
+    /// </summary>
+    public interface IAnaesthesiaDict<T>
+    {
+        int Load(string strHql, ref IHDAnaesthesiaList clsListAnaesthesia);
+    }
+
+    /// <summary>
+    /// Writes one area name into the ref string.
+    /// </summary>
+    public interface IAreaDict<T>
+    {
+        int Load(string strHql, ref string strAreaName);
+    }
+
+    /// <summary>
+    /// Loads bed approved types.
+    /// </summary>
+    public interface IBedApprovedTypeDict<T>
+    {
+        int Load(string strHql, ref IHDBedApprovedTypeList clsListBedApproveType);
+    }
+
+    /// <summary>
+    /// Loads bed classes.
+    /// </summary>
+    public interface IBedClassDict<T>
+    {
+        int Load(string strHql, ref IHDBedClassList clsListBedClass);
+    }
+
+    /// <summary>
+    /// Loads bed types.
+    /// </summary>
+    public interface IBedTypeDict<T>
+    {
+        int Load(string strHql, ref IHDBedTypeList clsListBedType);
+    }
+
+    /// <summary>
+    /// Loads bill item classes.
+    /// </summary>
+    public interface IBillItemClassDict<T>
+    {
+        int Load(string strHql, ref IHDBillItemClassDictInfoList clsListBillItemClassDictInfo);
+    }
+
+    /// <summary>
+    /// Loads bill units.
+    /// </summary>
+    public interface IBillUnitsDict<T>
+    {
+        int Load(string strHql, ref IHBillUnitsList clsListBillUnits);
+    }
+
+    /// <summary>
+    /// Loads blood components.
+    /// </summary>
+    public interface IBloodComponent<T>
+    {
+        int Load(string strHql, ref IHDBloodComponentList clsListBloodComponent);
+    }
+
+    /// <summary>
+    /// Loads blood types.
+    /// </summary>
+    public interface IBloodTypeDict<T>
+    {
+        int Load(string strHql, ref IHDBloodTypeList clsListBloodType);
+    }
+
+    /// <summary>
+    /// Hospital code to medical insurance code mapping, as a list or as entities.
+    /// </summary>
+    public interface IBzdmVsYbdm<T>
+    {
+        int Load(string strHql, ref IHDBZDMVSYBDMList clsListBZDMVSYBDM);
+
+        IList<T> Get(string strQry);
+    }
+
+    /// <summary>
+    /// Charge type dictionary access, with the visit number sequence.
+    /// </summary>
+    public interface IChargeTypeDict<T>
+    {
+        int Load(string strHql, ref IHDChargeTypeList clsListChargeType);
+
+        int FetchVisitNo(string strHql, ref int nVisitNo);
+
+        int GetChargeTypeByName(string strHql, ref int nChargeType);
+
+        int Load(string strHql, ref char chCheckDrug);
+    }
+
+    /// <summary>
+    /// Clinic item dictionary lookups, chosen by the ref argument type.
+    /// </summary>
+    public interface IClinicItemDict<T>
+    {
+        int Load(string strHql, ref int nBillingByOrder);
+
+        int Load(string strHql, ref string strItemDATAWIN);
+    }
+
+    /// <summary>
+    /// Loads clinic items against their charge items.
+    /// </summary>
+    public interface IClinicVsCharge<T>
+    {
+        int Load(string strHql, ref IHDRISClinicVSChargeList clsListRISClinicVSCharge);
+    }
+
+    /// <summary>
+    /// Loads delivery ranks.
+    /// </summary>
+    public interface IDeliverRankDict<T>
+    {
+        int Load(string strHql, ref IHDDeliverRankInfoList clsListDeliverRankInfo);
+    }
+
+    /// <summary>
+    /// Department dictionary access, as a list or as one department code.
+    /// </summary>
+    public interface IDeptDict<T>
+    {
+        int Load(string strHql, ref IHDDeptInfoList clsListDeptInfo);
+
+        int Load(string strHql, ref string strDeptCode);
+    }
+
+    /// <summary>
+    /// Loads diagnosis correspondences.
+    /// </summary>
+    public interface IDiagCorrDict<T>
+    {
+        int Load(string strHql, ref IHDDiagCorrList clsListDiagCorr);
+    }
+
+    /// <summary>
+    /// Returns old diagnosis codes as plain strings.
+    /// </summary>
+    public interface IDiagnosisCodeCompare<T>
+    {
+        int Load(string strHql, ref List<string> strListOldCode);
+    }
+
+    /// <summary>
+    /// Diagnosis dictionary lookups: one code, or a list of strings.
+    /// </summary>
+    public interface IDiagnosisDict<T>
+    {
+        int Load(string strHql, ref string strDiagnosisCode);
+
+        int Load(string strHql, ref List<string> strInfectIndicatorList);
+    }
+
+    /// <summary>
+    /// Loads diagnosis types.
+    /// </summary>
+    public interface IDiagnosisTypeDict<T>
+    {
+        int Load(string strHql, ref IHDDiagnosisTypeList clsListDiagnosisType);
+    }
+
+    /// <summary>
     /// Contract for loading the discharge disposition dictionary. The caller supplies the full HQL
     /// text and owns the list passed by reference.
     /// </summary>
@@ -101,10 +275,9 @@ namespace DataDeal.ELVARELDictAdmin
         int Load(string strHql, ref IHDCodeConfig clsDictConfig);
 
         /// <summary>
-        /// Takes no query string, so the lookup key must already be set on the passed config
-        /// object, which is also where the result lands.
+        /// Runs the given native SQL and appends the items it finds to the config's item list.
         /// </summary>
-        int GetDictInfoByTableName(ref IHDCodeConfig clsDictConfig);
+        int GetDictInfoByTableName(string strSql, ref IHDCodeConfig clsDictConfig);
     }
 
     /// <summary>

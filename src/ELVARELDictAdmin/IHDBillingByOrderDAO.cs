@@ -3,13 +3,14 @@ using System;
 using NHibernate;
 
 using DataDeal;
+using ModelMapping;
 
 namespace DataDeal.ELVARELDictAdmin
 {
     /// <summary>
     /// 按医嘱计费设置数据访问类
     /// </summary>
-    public class IHDBillingByOrderDAO : BaseDAO
+    public class IHDBillingByOrderDAO : BaseDAO, IIHDBillingByOrder<ClinicItemDict>
     {
         public IHDBillingByOrderDAO(ISession session)
             : base(session)

@@ -2,7 +2,6 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using NHibernate;
-using NHibernate.Expression;
 using EMRS.DataModel;
 using ModelMapping;
 using Iesi.Collections;
@@ -13,7 +12,7 @@ namespace DataDeal.ELVARELDictAdmin
     /// <summary>
     /// 数据字典配置表DAO类
     /// </summary>
-    public class IHDDictConfigDAO :BaseDAO
+    public class IHDDictConfigDAO :BaseDAO, IIHDDictConfig<OuterCodingConfig>
     {
         /// <summary>
         /// 构造方法

@@ -1,13 +1,13 @@
 using System.Collections.Generic;
 using NHibernate;
-using NHibernate.Expression;
 using System.Collections;
 
 using NHibernate.Linq;
+using ModelMapping;
 
 namespace DataDeal.ELVARELDictAdmin
 {
-    public class IHDListDrugSpecDAO : BaseDAO
+    public class IHDListDrugSpecDAO : BaseDAO, IIHDListDrugSpec<DrugStock>
     {
         public IHDListDrugSpecDAO(ISession session) : base(session) { }
 

@@ -4,11 +4,11 @@ using NHibernate;
 using EMRS.DataModel;
 using Iesi.Collections;
 using Iesi.Collections.Generic;
-using NHibernate.Expression;
+using ModelMapping;
 
 namespace DataDeal.ELVARELDictAdmin
 {
-    public class IHDListICDDAO : BaseDAO
+    public class IHDListICDDAO : BaseDAO, IIHDListICD<DiagnosisDict>
     {
         public IHDListICDDAO(ISession session) : base(session) { }
 

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using NHibernate;
 using NHibernate.Criterion;
 using EMRS.DataModel;
+using ModelMapping;
 
 namespace DataDeal.ELVARELDictAdmin
 {

@@ -27,14 +27,13 @@ namespace DataDeal.ELVARELDictAdmin
 
             //IList数据转换成NursingClassDict列表数据
             IHDNursingClass clsNursingClass;
-            DataTransactionMethod tranTool = new DataTransactionMethod();
             foreach (NursingClassDict dict in lstCat)
             {
                 clsNursingClass = new IHDNursingClass();
-                clsNursingClass.eNursingClassCode = tranTool.GetEnumValue<IHDEnumNursingClass>(tranTool.GetCharValue(dict.NursingClassCode));
-                clsNursingClass.nSerialNo = tranTool.GetIntValue(dict.SerialNo);
-                clsNursingClass.strNursingClassName = tranTool.GetStrValue(dict.NursingClassName);
-                clsNursingClass.strInputCode = tranTool.GetStrValue(dict.InputCode);
+                clsNursingClass.eNursingClassCode = DataTransactionMethod.GetEnumValue<IHDEnumNursingClass>(DataTransactionMethod.GetCharValue(dict.NursingClassCode));
+                clsNursingClass.nSerialNo = DataTransactionMethod.GetIntValue(dict.SerialNo);
+                clsNursingClass.strNursingClassName = DataTransactionMethod.GetStrValue(dict.NursingClassName);
+                clsNursingClass.strInputCode = DataTransactionMethod.GetStrValue(dict.InputCode);
                 clsListNursingClass.Add(clsNursingClass);
             }
             nResult = clsListNursingClass.Count;

@@ -27,14 +27,13 @@ namespace DataDeal.ELVARELDictAdmin
 
             //IList数据转换成OperationResultStatusDict列表数据
             IHDOperationResultStatus clsOperationResultStatus;
-            DataTransactionMethod tranTool = new DataTransactionMethod();
             foreach (OperationResultStatusDict dict in lstCat)
             {
                 clsOperationResultStatus = new IHDOperationResultStatus();
-                clsOperationResultStatus.eOperationSResultStatus = tranTool.GetEnumValue<IHDEnumOperationResultStatus>(tranTool.GetCharValue(dict.OperationResultStatusCode));
-                clsOperationResultStatus.nSerialNo = tranTool.GetIntValue(dict.SerialNo);
-                clsOperationResultStatus.strInputCode = tranTool.GetStrValue(dict.InputCode);
-                clsOperationResultStatus.strOperationResultStatusName = tranTool.GetStrValue(dict.OperationResultStatusName);
+                clsOperationResultStatus.eOperationSResultStatus = DataTransactionMethod.GetEnumValue<IHDEnumOperationResultStatus>(DataTransactionMethod.GetCharValue(dict.OperationResultStatusCode));
+                clsOperationResultStatus.nSerialNo = DataTransactionMethod.GetIntValue(dict.SerialNo);
+                clsOperationResultStatus.strInputCode = DataTransactionMethod.GetStrValue(dict.InputCode);
+                clsOperationResultStatus.strOperationResultStatusName = DataTransactionMethod.GetStrValue(dict.OperationResultStatusName);
                 clsListOperationResultStatus.Add(clsOperationResultStatus);
             }
             nResult = clsListOperationResultStatus.Count;

@@ -1,6 +1,7 @@
 using System.Collections;
 using System.Collections.Generic;
 using EMRS.DataModel;
+using ModelMapping;
 
 namespace DataDeal.ELVARELDictAdmin
 {

@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using NHibernate;
-using NHibernate.Expression;
 using EMRS.DataModel;
+using ModelMapping;
 
 namespace DataDeal.ELVARELDictAdmin
 {

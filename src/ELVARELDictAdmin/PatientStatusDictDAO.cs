@@ -1,7 +1,6 @@
 using System.Collections.Generic;
-using DataProcessCommon;
+using ModelMapping;
 using NHibernate;
-using EMRS.Utility;
 using EMRS.DataModel;
 
 namespace DataDeal.ELVARELDictAdmin

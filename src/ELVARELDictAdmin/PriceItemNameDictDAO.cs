@@ -1,5 +1,4 @@
 using NHibernate;
-using NHibernate.Expression;
 using EMRS.DataModel;
 using ModelMapping;
 using NHibernate.Linq;

@@ -1,6 +1,5 @@
-using DataProcessCommon;
+using ModelMapping;
 using NHibernate;
-using EMRS.Utility;
 using EMRS.DataModel;
 
 namespace DataDeal.ELVARELDictAdmin

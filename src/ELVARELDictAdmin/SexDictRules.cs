@@ -1,5 +1,4 @@
 using System;
-using DataDeal.EMREnum;
 using EMRS.DataModel;
 
 namespace DataDeal.ELVARELDictAdmin

@@ -1,9 +1,10 @@
 using System.Collections.Generic;
 using System.Collections;
 using NHibernate;
+using ModelMapping;
 using EMRS.DataModel;
 
-namespace DataDeal.IHDDoctorAdmin
+namespace DataDeal.ELVARELDictAdmin
 {
     /// <summary>
     /// HIS_5.3.5

@@ -1,6 +1,7 @@
 using NHibernate;
+using ModelMapping;
 
-namespace DataDeal.IHDDoctorAdmin
+namespace DataDeal.ELVARELDictAdmin
 {
     /// <summary>
     /// HIS_5.3.5

@@ -1,0 +1,12 @@
+namespace ModelMapping
+{
+    /// <summary>
+    /// AREA_DICT
+    /// </summary>
+    public class AreaDict
+    {
+        public virtual string AreaCode { get; set; }
+
+        public virtual string AreaName { get; set; }
+    }
+}

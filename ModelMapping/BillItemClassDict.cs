@@ -1,0 +1,16 @@
+namespace ModelMapping
+{
+    /// <summary>
+    /// BILL_ITEM_CLASS_DICT
+    /// </summary>
+    public class BillItemClassDict
+    {
+        public virtual decimal? SerialNo { get; set; }
+
+        public virtual string ClassCode { get; set; }
+
+        public virtual string ClassName { get; set; }
+
+        public virtual string InputCode { get; set; }
+    }
+}

@@ -1,0 +1,20 @@
+namespace ModelMapping
+{
+    /// <summary>
+    /// The key of DRUG_STOCK.
+    /// </summary>
+    public class DrugStockId : CompositeKey
+    {
+        public virtual string DrugCode { get; set; }
+
+        public virtual string DrugSpec { get; set; }
+
+        public virtual string FirmId { get; set; }
+
+        public virtual string PackageSpec { get; set; }
+
+        public virtual string BatchNo { get; set; }
+
+        public virtual string Storage { get; set; }
+    }
+}
