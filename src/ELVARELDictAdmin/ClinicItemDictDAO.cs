@@ -24,9 +24,9 @@ namespace DataDeal.ELVARELDictAdmin
       IList branchs = session.CreateQuery(strHql).List();
 
       if (branchs == null) return returnValue;
-      foreach (IList branch in branchs)
+      foreach (object branch in branchs)
       {
-        nBillingByOrder = DataTransactionMethod.GetIntValue(branch[0]).Value;
+        nBillingByOrder = DataTransactionMethod.GetIntValue(branch).Value;
       }
 
       return returnValue;
@@ -38,9 +38,9 @@ namespace DataDeal.ELVARELDictAdmin
       IList branchs = session.CreateQuery(strHql).List();
 
       if (branchs == null) return returnValue;
-      foreach (IList branch in branchs)
+      foreach (object branch in branchs)
       {
-        strItemDATAWIN = DataTransactionMethod.GetStrValue(branch[0]);
+        strItemDATAWIN = DataTransactionMethod.GetStrValue(branch);
       }
 
       if(!string.IsNullOrEmpty(strItemDATAWIN)) returnValue = 1;

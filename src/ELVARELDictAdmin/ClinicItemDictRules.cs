@@ -34,7 +34,7 @@ namespace DataDeal.ELVARELDictAdmin
             {
                 throw new CIHDDBInvalidParamExp("clsGetBillingQry");
             }
-            string strHql = "from ClinicItemDict table where 1=1";
+            string strHql = "select table.BillingByOrder from ClinicItemDict table where 1=1";
             if (clsGetBillingQry.eClinicItemClass != null)
             {
                 // The item class enum is written as its char value in quotes.

@@ -58,9 +58,8 @@ namespace DataDeal.ELVARELDictAdmin
             {
                 throw new CIHDDBInvalidParamExp("clsDosageUnit");
             }
-            // The where clause refers to the entity name itself, not to an alias, so HQL must
-            // resolve it as a path.
-            string strHql = string.Format("from {0} where {1}= '{2}'", "DosageUnitsDict", "DosageUnitsDict.DosageUnits",
+            // The DAO reads serial number, conversion ratio, input code, base unit and unit name.
+            string strHql = string.Format("select table.SerialNo,table.ConversionRatio,table.InputCode,table.BaseUnits,table.DosageUnits from {0} where {1}= '{2}'", "DosageUnitsDict table", "table.DosageUnits",
                 strDosageUnits == null ? null : strDosageUnits.Replace("'", "''"));
             try
             {

@@ -53,7 +53,7 @@ namespace DataDeal.ELVARELDictAdmin
             // The name is embedded in quotes with single quotes doubled, so O'Neil becomes
             // O''Neil. The class enum is cast to its char code before it is formatted.
             string sqlBillingByOrder = string.Format(hql, new object[] { "T1.BillingByOrder", "ClinicItemDict T1", "ClinicItemNameDict T2",
-                        "T1.ItemClass", "T2.ItemClass", "T1.ItemCode", "T2.ItemCode", "T2.ItemName", strName == null ? null : strName.Replace("'", "''"), "T2.ItemClass",eClass!=null?(char?)eClass:null});
+                        "T1.ItemClass", "T2.Id.ItemClass", "T1.ItemCode", "T2.ItemCode", "T2.Id.ItemName", strName == null ? null : strName.Replace("'", "''"), "T2.Id.ItemClass",eClass!=null?(char?)eClass:null});
 
             try
             {

@@ -44,7 +44,7 @@ namespace DataDeal.ELVARELDictAdmin
                 throw new CIHDDBInvalidParamExp("clsListMediaInfo");
             }
             //HQL
-            string strHQL = "from MediaDict table";
+            string strHQL = "select table.CurrentMedia,table.HostName,table.MediaName,table.MediaType,table.Port,table.UserName,table.UserPwd from MediaDict table";
             try
             {
                 nErrCode = this.classDictDAO.Load(strHQL, ref clsListMediaInfo);

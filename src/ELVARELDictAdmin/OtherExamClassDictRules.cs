@@ -34,7 +34,7 @@ namespace DataDeal.ELVARELDictAdmin
             }
 
             //格式化SQL
-            string strSql=string.Format("from OtherExamClassDict table");
+            string strSql=string.Format("select {0},{1},{2},{3} from OtherExamClassDict table", "table.OtherClassCode", "table.SerialNo", "table.OtherClassName", "table.InputCode");
 
             try
             {

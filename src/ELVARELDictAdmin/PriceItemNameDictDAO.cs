@@ -12,11 +12,11 @@ namespace DataDeal.ELVARELDictAdmin
         public int Load(string strHql, ref string strInputCode)
         {
             int nRet = 0;
-            object query = (this.session.CreateSQLQuery(strHql)).
+            object query = (this.session.CreateQuery(strHql)).
                 UniqueResult();
             strInputCode = DataTransactionMethod.
                 TakeUniqueResultTransfer<string>(query);
-            if (string.IsNullOrEmpty(strInputCode)) nRet = 1;
+            if (!string.IsNullOrEmpty(strInputCode)) nRet = 1;
             return nRet;
         }
     }

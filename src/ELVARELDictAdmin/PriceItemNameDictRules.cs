@@ -48,7 +48,7 @@ namespace DataDeal.ELVARELDictAdmin
             }
 
             strSQL = string.Format("select {0} from {1} where {2}='{3}' and {4}='{5}'",
-                 "table.InputCode", "PriceItemNameDict table", "table.ItemClass", EscapeLiteral(strItemClass), "table.ItemName", EscapeLiteral(strItemName));
+                 "table.InputCode", "PriceItemNameDict table", "table.Id.ItemClass", EscapeLiteral(strItemClass), "table.Id.ItemName", EscapeLiteral(strItemName));
             try
             {
                 numResult = classDictDAO.Load(strSQL, ref strInputCode);
