@@ -443,6 +443,47 @@ namespace DataDeal.Tests
         }
 
         [Fact]
+        public void GetICDInfo_joins_new_and_old_codes_and_keeps_those_without_a_mapping()
+        {
+            Fill("DIAGNOSIS_DICT", "DIAGNOSIS_CODE, DIAGNOSIS_NAME, INPUT_CODE", "'J18.9', '肺炎', 'FY'", "'E14', '糖尿病', 'TNB'");
+            Fill("OLD_DIAGNOSIS_DICT", "DIAGNOSIS_CODE, DIAGNOSIS_NAME, INPUT_CODE", "'486', '肺炎(旧)', 'FYJ'", "'999', '无对照', 'WDZ'");
+            Fill("DIAGNOSIS_CODE_COMPARE", "OLD_CODE, OLD_NAME, NEW_CODE, NEW_NAME", "'486', '肺炎(旧)', 'J18.9', '肺炎'");
+            using (ISession s = Db.Open())
+            {
+                IHDListICDRules rules = new IHDListICDRules(new IHDListICDDAO(s));
+                rules.SetValidate(new IHDListICDValidate());
+                IHDICDList list = new IHDICDList();
+                Assert.Equal(3, rules.GetICDInfo(ref list));
+                Assert.Equal(new[] { "FY|FYJ|肺炎|J18.9|486|肺炎(旧)", "TNB|TNB|糖尿病|E14||", "WDZ|WDZ|||999|无对照" },
+                    list.Select(i => string.Join("|", i.strNewInputCode, i.strIOldnputCode, i.strNewDiagnosisName, i.strNewCode, i.strOldCode, i.strOldDiagnosisName)).OrderBy(x => x));
+            }
+        }
+
+        [Fact]
+        public void SearchPriceList_gives_the_prices_in_force_with_their_input_codes()
+        {
+            Fill("PRICE_LIST", "ITEM_CLASS, ITEM_CODE, ITEM_NAME, ITEM_SPEC, UNITS, PRICE, MEMO, START_DATE, STOP_DATE, ENTER_DATE",
+                "'D', 'CT01', '头颅CT', '64排', '次', 280, '平扫', sysdate - 10, null, sysdate - 11",
+                "'D', 'CT01', '头颅CT', '64排', '人次', 200, null, sysdate - 100, sysdate - 10, sysdate - 101",
+                "'D', 'CT02', '胸部CT', '64排', '次', 300, null, sysdate - 5, sysdate + 5, null",
+                "'D', 'CT03', '腹部CT', '64排', '次', 320, null, sysdate + 1, null, null");
+            Fill("PRICE_ITEM_NAME_DICT", "ITEM_CLASS, ITEM_NAME, INPUT_CODE", "'D', '头颅CT', 'TLCT'");
+            using (ISession s = Db.Open())
+            {
+                IHDRISCurrentPriceRules rules = new IHDRISCurrentPriceRules(new IHDRISCurrentPriceDAO(s));
+                rules.SetValidate(new IHDRISCurrentPriceValidate());
+                IHDRISCurrentPriceList list = new IHDRISCurrentPriceList();
+                Assert.Equal(2, rules.SearchPriceList(null, ref list));
+                Assert.Null(list.Single(p => p.strItemCode == "CT02").strInputCode);
+                Assert.Equal(1, rules.SearchPriceList("CT01", ref list));
+                IHDRISCurrentPrice x = list[0];
+                Assert.Equal(Row(280d, 'D', "头颅CT", "64排", "次", "平扫", null, "TLCT"),
+                    Row(x.dPrice, (char)x.eChargeItemClass.Value, x.strItemName, x.strItemSpec, x.strUnits, x.strMemo, x.dtEndDate, x.strInputCode));
+                Assert.Equal(DateTime.Today.AddDays(-10), x.dtStartDate.Value.Date);
+            }
+        }
+
+        [Fact]
         public void GetIdentityList_reads_the_indicators_as_enums()
         {
             Fill("IDENTITY_DICT", "SERIAL_NO, IDENTITY_CODE, IDENTITY_NAME, INPUT_CODE, MILITARY_INDICATOR, PRIORITY_INDICATOR", "1, '1', '干部', 'GB', 0, 1");

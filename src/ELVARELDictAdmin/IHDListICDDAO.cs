@@ -1,5 +1,7 @@
+using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Linq;
 using NHibernate;
 using EMRS.DataModel;
 using Iesi.Collections;
@@ -22,7 +24,13 @@ namespace DataDeal.ELVARELDictAdmin
             int iCount = 0;
             // Expects six columns per row: new input code, old input code, new name, new code, old
             // code, old name.
-            IList clsTemp = session.CreateQuery(strHql).List();
+            // HQL has no UNION, so each part of the union runs as a query of its own; a row that an
+            // earlier part gave already is left out, as UNION does.
+            List<object[]> clsTemp = new List<object[]>();
+            foreach (string strPart in strHql.Split(new string[] { " UNION " }, StringSplitOptions.None))
+                foreach (object[] row in session.CreateQuery(strPart).List())
+                    if (!clsTemp.Exists(r => r.SequenceEqual(row)))
+                        clsTemp.Add(row);
             // Cleared before the null check, so the list ends up empty even when nothing is
             // returned.
             clsListICD.Clear();
