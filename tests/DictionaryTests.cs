@@ -198,6 +198,9 @@ namespace DataDeal.Tests
                 char ch = ' ';
                 Assert.Equal(1, rules.GetCheckDrug("医保", ref ch));
                 Assert.Equal('Y', ch);
+                Assert.Equal(0, rules.GetChargeTypeByName("公费", ref nWay));
+                Assert.Equal(0, rules.GetCheckDrug("公费", ref ch));
+                Assert.Equal(Row(5, 'Y'), Row(nWay, ch));
             }
         }
 

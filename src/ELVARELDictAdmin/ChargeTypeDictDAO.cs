@@ -45,6 +45,7 @@ namespace DataDeal.ELVARELDictAdmin
         {
             int nRet = 1;
             object query = (session.CreateQuery(strHql)).UniqueResult();
+            if (query == null) return 0;
             nChargeType = (int)DataTransactionMethod.
                 TakeUniqueResultTransfer<decimal>(query);
             return nRet;
@@ -52,7 +53,7 @@ namespace DataDeal.ELVARELDictAdmin
 
         public int Load(string strHql, ref char chCheckDrug)
         {
-            int nRet = 1;
+            int nRet = 0;
             string res;
             object query = (session.CreateQuery(strHql)).UniqueResult();
             res = DataTransactionMethod.TakeUniqueResultTransfer<string>(query);
