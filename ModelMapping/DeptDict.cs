@@ -1,7 +1,7 @@
 namespace ModelMapping
 {
     /// <summary>
-    /// DEPT_DICT
+    /// 科室字典 DEPT_DICT
     /// </summary>
     public class DeptDict
     {

@@ -95,6 +95,33 @@ namespace ModelMapping
             mapper.Class<Syncflag>(c => c.Id(x => x.AppName));
             mapper.Class<TreatingResultDict>(c => c.Id(x => x.TreatingResultCode));
             mapper.Class<WoundGradeDict>(c => c.Id(x => x.WoundGradeCode));
+            mapper.Class<ExamMaster>(c => c.Id(x => x.ExamNo));
+            mapper.Class<ExamAppoints>(c => c.Id(x => x.ExamNo));
+            mapper.Class<EcgExamData>(c => c.Id(x => x.ExamNo));
+            mapper.Class<EcgPathData>(c => c.ComponentAsId(x => x.Id));
+            mapper.Class<ExamApplyAssist>(c => c.Id(x => x.SerialNo));
+            mapper.Class<ExamBillItems>(c => c.ComponentAsId(x => x.Id));
+            mapper.Class<ExamItems>(c => c.ComponentAsId(x => x.Id));
+            mapper.Class<ExamMasterItemData>(c => c.Id(x => x.SerialNo));
+            mapper.Class<ExamMasterItemReport>(c => c.Id(x => x.ReportNo));
+            mapper.Class<ExamMasterItems>(c => c.Id(x => x.SerialNo));
+            mapper.Class<ExamTemplateItems>(c => c.ComponentAsId(x => x.Id));
+            mapper.Class<ExamTemplateMaster>(c => c.Id(x => x.ExamTemplateId));
+            mapper.Class<ExamImageIndex>(c => c.Id(x => x.ExamNo));
+            mapper.Class<DicomSettingInfo>(c => c.Id(x => x.IpAddress));
+            mapper.Class<CriticalNurserecordSheet>(c => c.Id(x => x.SerialNo));
+            mapper.Class<CriticaltendPlanTemplate>(c => c.Id(x => x.SerialNo));
+            mapper.Class<IllpatientNurserecordPlan>(c => c.Id(x => x.SerialNo));
+            mapper.Class<NormalNurserecordSheet>(c => c.Id(x => x.SerialNo));
+            mapper.Class<NormalNurserecordSummary>(c => c.ComponentAsId(x => x.Id));
+            mapper.Class<NurseRecordTemplate>(c => c.Id(x => x.SerialNo));
+            mapper.Class<NurserecordImagesheet>(c => c.ComponentAsId(x => x.Id));
+            mapper.Class<NursingOrderDict>(c => c.Id(x => x.SerialNo));
+            mapper.Class<SpecialNurserecord>(c => c.Id(x => x.SerialNo));
+            mapper.Class<VitalSignsRec>(c => c.ComponentAsId(x => x.Id));
+            mapper.Class<Orders>(c => c.ComponentAsId(x => x.Id));
+            mapper.Class<PatsInHospital>(c => c.Id(x => x.PatientId));
+            mapper.Class<CareReport>(c => c.ComponentAsId(x => x.Id));
 
             HbmMapping mapping = mapper.CompileMappingFor(typeof(Mappings).Assembly.GetExportedTypes().Where(IsEntity));
             // A single-column key is named by the convention too.

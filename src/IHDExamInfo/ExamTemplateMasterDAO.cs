@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using System.Collections;
 using NHibernate;
+using ModelMapping;
 
 namespace DataDeal.IHDExamInfo
 {
@@ -49,9 +50,10 @@ namespace DataDeal.IHDExamInfo
 
         public void Update(ModelMapping.ExamTemplateMaster item)
         {
-            // Merge copies the item's state onto the session's persistent instance without
-            // flushing; the change is written at the next flush or commit.
+            // Merge copies the item's state onto the session's persistent instance; flushing
+            // writes the change at once, as the other writes here do.
             session.Merge(item);
+            session.Flush();
         }
 
         public int GetExamTemplateItemList(string strHql, ref EMRS.DataModel.IHDExamTemplateItemList clsListExamTemplateItem)
@@ -66,8 +68,8 @@ namespace DataDeal.IHDExamInfo
             foreach (ModelMapping.ExamTemplateItems item in lstUInfo)
             {
                 examTemplateItem = new EMRS.DataModel.IHDExamTemplateItem();
-                examTemplateItem.nExamItemNo = item.Id.ExamItemNo;
-                examTemplateItem.lExamTemplateID = item.Id.ExamTemplateId;
+                examTemplateItem.nExamItemNo = (int?)item.Id.ExamItemNo;
+                examTemplateItem.lExamTemplateID = (long?)item.Id.ExamTemplateId;
                 examTemplateItem.strExamItemCode = item.ExamItemCode;
                 examTemplateItem.strExamItemName = item.ExamItemName;
                 examTemplateItem.strExamSubclassName = item.ExamSubclassName;
