@@ -1,5 +1,7 @@
 using System;
+using System.Configuration;
 using System.IO;
+using System.Reflection;
 using System.ServiceModel;
 using System.Web;
 using NHibernate;
@@ -71,21 +73,27 @@ namespace DataDeal.Tests
         [Fact]
         public void HttpSessionSource_keeps_the_session_of_the_request()
         {
-            HttpContext.Current = new HttpContext(new HttpRequest("", "http://localhost/", ""), new HttpResponse(new StringWriter()));
-            try
+            // Under Mono the first HttpContext puts System.Web's configuration system in place of the
+            // application's, after which AppSettings read nothing (for the tests that run later too):
+            // the session opens first, and the application's configuration system is put back.
+            FieldInfo configSystem = typeof(ConfigurationManager).GetField("configSystem", BindingFlags.NonPublic | BindingFlags.Static);
+            object appConfigSystem = configSystem.GetValue(null);
+            using (ISession session = Db.Open())
             {
-                HttpSessionSource source = new HttpSessionSource();
-                using (ISession session = Db.Open())
+                HttpContext.Current = new HttpContext(new HttpRequest("", "http://localhost/", ""), new HttpResponse(new StringWriter()));
+                try
                 {
+                    HttpSessionSource source = new HttpSessionSource();
                     source.Set(session);
                     Assert.Same(session, source.Get());
                     source.Set(null);
                     Assert.Null(source.Get());
                 }
-            }
-            finally
-            {
-                HttpContext.Current = null;
+                finally
+                {
+                    HttpContext.Current = null;
+                    configSystem.SetValue(null, appConfigSystem);
+                }
             }
         }
     }
