@@ -1,7 +1,7 @@
 namespace ModelMapping
 {
     /// <summary>
-    /// CHARGE_TYPE_DICT
+    /// CHARGE_TYPE_DICT: 费别字典, looked up by the charge type's name.
     /// </summary>
     public class ChargeTypeDict
     {

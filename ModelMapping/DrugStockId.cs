@@ -1,10 +1,12 @@
 namespace ModelMapping
 {
     /// <summary>
-    /// The key of DRUG_STOCK.
+    /// The key of DRUG_STOCK: STORAGE, DRUG_CODE, DRUG_SPEC, FIRM_ID, PACKAGE_SPEC, BATCH_NO.
     /// </summary>
     public class DrugStockId : CompositeKey
     {
+        public virtual string Storage { get; set; }
+
         public virtual string DrugCode { get; set; }
 
         public virtual string DrugSpec { get; set; }
@@ -14,7 +16,5 @@ namespace ModelMapping
         public virtual string PackageSpec { get; set; }
 
         public virtual string BatchNo { get; set; }
-
-        public virtual string Storage { get; set; }
     }
 }

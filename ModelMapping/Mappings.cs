@@ -45,7 +45,6 @@ namespace ModelMapping
             mapper.Class<BloodComponent>(c => c.Id(x => x.BloodType));
             mapper.Class<BloodTypeDict>(c => c.Id(x => x.BloodTypeCode));
             mapper.Class<BzdmVsYbdm>(c => c.ComponentAsId(x => x.Id));
-            mapper.Class<ChargeTypeDict>(c => c.Id(x => x.ChargeTypeCode));
             mapper.Class<ClinicItemDict>(c => c.Id(x => x.ItemCode));
             mapper.Class<ClinicItemNameDict>(c => c.ComponentAsId(x => x.Id));
             mapper.Class<ClinicSystemClassDict>(c => c.Id(x => x.ClinicSystemClassCode));
@@ -59,9 +58,7 @@ namespace ModelMapping
             mapper.Class<DiagnosisTypeDict>(c => c.Id(x => x.DiagnosisTypeCode));
             mapper.Class<DischargeDispositionDict>(c => c.Id(x => x.DischargeDispositionCode));
             mapper.Class<DosageUnitsDict>(c => c.Id(x => x.DosageUnits));
-            mapper.Class<DrugDict>(c => c.ComponentAsId(x => x.Id));
             mapper.Class<DrugNameDict>(c => c.ComponentAsId(x => x.Id));
-            mapper.Class<DrugStock>(c => c.ComponentAsId(x => x.Id));
             mapper.Class<DrugStorageDept>(c => c.Id(x => x.StorageCode));
             mapper.Class<HealDict>(c => c.Id(x => x.HealCode));
             mapper.Class<IdentityDict>(c => c.Id(x => x.IdentityCode));
@@ -95,6 +92,40 @@ namespace ModelMapping
             mapper.Class<Syncflag>(c => c.Id(x => x.AppName));
             mapper.Class<TreatingResultDict>(c => c.Id(x => x.TreatingResultCode));
             mapper.Class<WoundGradeDict>(c => c.Id(x => x.WoundGradeCode));
+            mapper.Class<BedRec>(c => c.ComponentAsId(x => x.Id));
+            mapper.Class<ClinicMaster>(c => c.ComponentAsId(x => x.Id));
+            mapper.Class<InsuranceAccounts>(c => c.Id(x => x.InsuranceNo));
+            mapper.Class<MediaLibrary>(c => c.Id(x => x.SerialNo));
+            mapper.Class<OutpWaitQueue>(c => c.ComponentAsId(x => x.Id));
+            mapper.Class<PatAllergicRec>(c => c.ComponentAsId(x => x.Id));
+            mapper.Class<PatientImage>(c => c.Id(x => x.PatientId));
+            mapper.Class<PatMasterIndex>(c => c.Id(x => x.PatientId));
+            mapper.Class<PatsInHospital>(c => c.Id(x => x.PatientId));
+            mapper.Class<PatVisit>(c => c.ComponentAsId(x => x.Id));
+            mapper.Class<ChargePriceSchedule>(c => c.Id(x => x.ChargeType));
+            mapper.Class<ChargeSpecialItemDict>(c => c.ComponentAsId(x => x.Id));
+            mapper.Class<ChargeSpecialExceptDict>(c => c.ComponentAsId(x => x.Id));
+            mapper.Class<ChargeTypeDict>(c => c.Id(x => x.ChargeTypeName));
+            mapper.Class<InsurCodeDict>(c => c.ComponentAsId(x => x.Id));
+            mapper.Class<InpChargeItemTemp>(c => c.Id(x => x.SerialNo));
+            mapper.Class<PrepaymentRcpt>(c => c.Id(x => x.RcptNo));
+            mapper.Class<InpBillDetail>(c => c.ComponentAsId(x => x.Id));
+            mapper.Class<MedicalCosts>(c => c.Id(x => x.PatientId));
+            mapper.Class<TemplateBillMaster>(c => c.Id(x => x.TemplateBillId));
+            mapper.Class<TemplateBillItems>(c => c.ComponentAsId(x => x.Id));
+            mapper.Class<DeliverRankMaster>(c => c.Id(x => x.SerialNo));
+            mapper.Class<DeliverRankItems>(c => c.ComponentAsId(x => x.Id));
+            mapper.Class<DrugDict>(c => c.ComponentAsId(x => x.Id));
+            mapper.Class<DrugDispenseRec>(c => c.ComponentAsId(x => x.Id));
+            mapper.Class<DrugDispenseReq>(c => c.ComponentAsId(x => x.Id));
+            mapper.Class<DrugInfo>(c => c.Id(x => x.DrugCode));
+            mapper.Class<DrugStock>(c => c.ComponentAsId(x => x.Id));
+            mapper.Class<DrugPriceList>(c => c.ComponentAsId(x => x.Id));
+            // YEAR_MONTH is a reserved word of the stand-in (MariaDB), so its column is quoted.
+            mapper.Class<QueryDoctorDrug>(c => c.ComponentAsId(x => x.Id, id => id.Property(p => p.YearMonth, p => p.Column("`YEAR_MONTH`"))));
+            mapper.Class<Users>(c => c.Id(x => x.DbUser));
+            mapper.Class<PatMasterIndex>(c => c.Id(x => x.PatientId));
+            mapper.Class<CurPrices>(c => c.ComponentAsId(x => x.Id));
             mapper.Class<ExamMaster>(c => c.Id(x => x.ExamNo));
             mapper.Class<ExamAppoints>(c => c.Id(x => x.ExamNo));
             mapper.Class<EcgExamData>(c => c.Id(x => x.ExamNo));
@@ -120,7 +151,6 @@ namespace ModelMapping
             mapper.Class<SpecialNurserecord>(c => c.Id(x => x.SerialNo));
             mapper.Class<VitalSignsRec>(c => c.ComponentAsId(x => x.Id));
             mapper.Class<Orders>(c => c.ComponentAsId(x => x.Id));
-            mapper.Class<PatsInHospital>(c => c.Id(x => x.PatientId));
             mapper.Class<CareReport>(c => c.ComponentAsId(x => x.Id));
 
             HbmMapping mapping = mapper.CompileMappingFor(typeof(Mappings).Assembly.GetExportedTypes().Where(IsEntity));

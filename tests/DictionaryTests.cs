@@ -431,7 +431,7 @@ namespace DataDeal.Tests
         [Fact]
         public void GetDrugStockCount_gives_the_supplied_specs_of_a_drug_in_a_storage()
         {
-            Fill("DRUG_DICT", "DRUG_CODE, DRUG_SPEC", "'D1', '0.25g'", "'D1', '0.5g'", "'D1', '1g'");
+            Fill("DRUG_DICT", "DRUG_CODE, DRUG_SPEC, DRUG_INDICATOR", "'D1', '0.25g', 1", "'D1', '0.5g', 1", "'D1', '1g', 1");
             Fill("DRUG_STOCK", "DRUG_CODE, DRUG_SPEC, FIRM_ID, PACKAGE_SPEC, BATCH_NO, STORAGE, SUPPLY_INDICATOR",
                 "'D1', '0.25g', 'F1', '0.25g*10', 'B1', 'S1', 1", "'D1', '0.25g', 'F2', '0.25g*10', 'B2', 'S1', 1",
                 "'D1', '0.5g', 'F1', '0.5g*10', 'B1', 'S1', 0", "'D1', '1g', 'F1', '1g*10', 'B1', 'S2', 1");
