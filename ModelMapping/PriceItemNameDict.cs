@@ -10,5 +10,7 @@ namespace ModelMapping
         public virtual string ItemCode { get; set; }
 
         public virtual decimal? StdIndicator { get; set; }
+
+        public virtual string InputCode { get; set; }
     }
 }

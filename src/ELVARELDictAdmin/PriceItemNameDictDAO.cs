@@ -1,5 +1,4 @@
 using NHibernate;
-using NHibernate.Expression;
 using EMRS.DataModel;
 using ModelMapping;
 using NHibernate.Linq;
@@ -13,11 +12,11 @@ namespace DataDeal.ELVARELDictAdmin
         public int Load(string strHql, ref string strInputCode)
         {
             int nRet = 0;
-            object query = (this.session.CreateSQLQuery(strHql)).
+            object query = (this.session.CreateQuery(strHql)).
                 UniqueResult();
             strInputCode = DataTransactionMethod.
                 TakeUniqueResultTransfer<string>(query);
-            if (string.IsNullOrEmpty(strInputCode)) nRet = 1;
+            if (!string.IsNullOrEmpty(strInputCode)) nRet = 1;
             return nRet;
         }
     }
