@@ -3,7 +3,7 @@ using System;
 namespace ModelMapping
 {
     /// <summary>
-    /// CLINIC_MASTER: 门诊挂号主记录
+    /// CLINIC_MASTER: 门诊就诊记录，键为病人ID、就诊日期和就诊序号
     /// </summary>
     public class ClinicMaster
     {
@@ -11,27 +11,31 @@ namespace ModelMapping
 
         public virtual string Name { get; set; }
 
-        public virtual string NamePhonetic { get; set; }
-
         public virtual string Sex { get; set; }
 
         public virtual decimal? Age { get; set; }
 
-        public virtual string Identity { get; set; }
+        public virtual string ClinicType { get; set; }
+
+        public virtual decimal? SerialNo { get; set; }
 
         public virtual string ChargeType { get; set; }
 
-        public virtual string UnitInContract { get; set; }
+        public virtual string Identity { get; set; }
 
-        public virtual string ClinicType { get; set; }
+        public virtual string InsuranceType { get; set; }
+
+        public virtual string Doctor { get; set; }
+
+        public virtual string NamePhonetic { get; set; }
+
+        public virtual string UnitInContract { get; set; }
 
         public virtual decimal? FirstVisitIndicator { get; set; }
 
         public virtual string VisitDept { get; set; }
 
         public virtual string VisitSpecialClinic { get; set; }
-
-        public virtual string Doctor { get; set; }
 
         public virtual decimal? MrProvideIndicator { get; set; }
 
@@ -55,8 +59,6 @@ namespace ModelMapping
 
         public virtual string ReturnedOperator { get; set; }
 
-        public virtual decimal? SerialNo { get; set; }
-
         public virtual string VisitTimeDesc { get; set; }
 
         public virtual decimal? OutpId { get; set; }
@@ -66,8 +68,6 @@ namespace ModelMapping
         public virtual string Diagcode { get; set; }
 
         public virtual string ClinicLabel { get; set; }
-
-        public virtual string InsuranceType { get; set; }
 
         public virtual string InsuranceNo { get; set; }
     }

@@ -1,10 +1,12 @@
 namespace ModelMapping
 {
     /// <summary>
-    /// DRUG_NAME_DICT: 药品名称字典
+    /// DRUG_NAME_DICT
     /// </summary>
     public class DrugNameDict
     {
         public virtual DrugNameDictId Id { get; set; }
+
+        public virtual string YbapplyFlag { get; set; }
     }
 }

@@ -1,12 +1,12 @@
 namespace ModelMapping
 {
     /// <summary>
-    /// DRUG_NAME_DICT 的主键
+    /// The key of DRUG_NAME_DICT.
     /// </summary>
     public class DrugNameDictId : CompositeKey
     {
-        public string DrugCode { get; set; }
+        public virtual string DrugCode { get; set; }
 
-        public string DrugName { get; set; }
+        public virtual string DrugName { get; set; }
     }
 }

@@ -1,7 +1,7 @@
 namespace ModelMapping
 {
     /// <summary>
-    /// DRUG_STORAGE_DEPT: 药房（药库）
+    /// DRUG_STORAGE_DEPT
     /// </summary>
     public class DrugStorageDept
     {

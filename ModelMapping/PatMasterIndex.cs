@@ -1,19 +1,26 @@
 using System;
-
 namespace ModelMapping
 {
     /// <summary>
-    /// PAT_MASTER_INDEX: 病人主索引
+    /// PAT_MASTER_INDEX: 病人主索引，键为病人ID
     /// </summary>
     public class PatMasterIndex
     {
         public virtual string PatientId { get; set; }
 
+        public virtual string Name { get; set; }
+
         public virtual string Sex { get; set; }
 
-        public virtual string NamePhonetic { get; set; }
-
         public virtual DateTime? DateOfBirth { get; set; }
+
+        public virtual string InpNo { get; set; }
+
+        public virtual string UnitInContract { get; set; }
+
+        public virtual string ChargeType { get; set; }
+
+        public virtual string NamePhonetic { get; set; }
 
         public virtual string BirthPlace { get; set; }
 
@@ -22,10 +29,6 @@ namespace ModelMapping
         public virtual string ZipCode { get; set; }
 
         public virtual string PhoneNumberHome { get; set; }
-
-        public virtual string ChargeType { get; set; }
-
-        public virtual string InpNo { get; set; }
 
         public virtual string CardStatus { get; set; }
 

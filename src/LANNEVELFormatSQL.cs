@@ -1,7 +1,9 @@
+using System.Collections.Generic;
+
 namespace DataDeal
 {
     /// <summary>
-    /// SQL语句拼接（LANNEVEL 各部分所用），同 IHDFormatSQL
+    /// SQL语句拼接(LANNEVEL各模块): 参数按原样填入{}，值的引号由调用处给出
     /// </summary>
     public static class LANNEVELFormatSQL
     {
@@ -14,6 +16,17 @@ namespace DataDeal
         public static string FormatSQL(string sql, params object[] tblcols)
         {
             return IHDFormatSQL.FormatSQL(sql, tblcols);
+        }
+
+        /// <summary>
+        /// 拼接list<string>查询
+        /// </summary>
+        /// <param name="strColumn">列名</param>
+        /// <param name="list">拼接的字符串list<string></param>
+        /// <returns>拼接后的SQL语句</returns>
+        public static string FormatListSQL(string strColumn, List<string> list)
+        {
+            return IHDFormatSQL.FormatListSQL(strColumn, list);
         }
     }
 }

@@ -90,18 +90,18 @@ namespace DataDeal.Tests
         {
             Db.Exec("delete from PAT_VISIT", "delete from DIAGNOSIS", "delete from DIAGNOSIS_TYPE_DICT", "delete from PATS_IN_HOSPITAL", "delete from MR_ON_LINE",
                 "delete from DIAG_COMPARING", "delete from DIAG_COMP_GROUP_DICT", "delete from DIAG_CORR_DICT",
-                "insert into DIAGNOSIS_TYPE_DICT values ('1', '门诊诊断')",
-                "insert into PAT_VISIT values ('P1', 1, '2026-01-01', '李医生')",
-                "insert into PAT_VISIT values ('P2', 1, '2026-01-02', '王医生')",
+                "insert into DIAGNOSIS_TYPE_DICT (DIAGNOSIS_TYPE_CODE, DIAGNOSIS_TYPE_NAME) values ('1', '门诊诊断')",
+                "insert into PAT_VISIT (PATIENT_ID, VISIT_ID, ADMISSION_DATE_TIME, CONSULTING_DOCTOR) values ('P1', 1, '2026-01-01', '李医生')",
+                "insert into PAT_VISIT (PATIENT_ID, VISIT_ID, ADMISSION_DATE_TIME, CONSULTING_DOCTOR) values ('P2', 1, '2026-01-02', '王医生')",
                 "insert into DIAGNOSIS (PATIENT_ID, VISIT_ID, DIAGNOSIS_TYPE, DIAGNOSIS_NO, DIAGNOSIS_DESC) values ('P1', 1, '1', 1, '肺炎')",
                 "insert into DIAGNOSIS (PATIENT_ID, VISIT_ID, DIAGNOSIS_TYPE, DIAGNOSIS_NO, DIAGNOSIS_DESC) values ('P1', 1, '9', 1, '高血压')",
                 "insert into DIAGNOSIS (PATIENT_ID, VISIT_ID, DIAGNOSIS_TYPE, DIAGNOSIS_NO, DIAGNOSIS_DESC) values ('P2', 1, '1', 1, '骨折')",
-                "insert into PATS_IN_HOSPITAL values ('P1', 1, 'D1', 'W1')",
-                "insert into MR_ON_LINE values ('P2', 1, '0', 'R1')",
-                "insert into DIAG_COMP_GROUP_DICT values ('G1', '入出院诊断')",
-                "insert into DIAG_CORR_DICT values ('C1', '符合')",
-                "insert into DIAG_COMPARING values ('P1', 1, 'G1', 'C1')",
-                "insert into DIAG_COMPARING values ('P1', 2, 'G1', 'C1')");
+                "insert into PATS_IN_HOSPITAL (PATIENT_ID, VISIT_ID, DEPT_CODE, WARD_CODE) values ('P1', 1, 'D1', 'W1')",
+                "insert into MR_ON_LINE (PATIENT_ID, VISIT_ID, STATUS, REQUEST_DOCTOR_ID) values ('P2', 1, '0', 'R1')",
+                "insert into DIAG_COMP_GROUP_DICT (DIAG_COMP_GROUP_CODE, DIAG_COMP_GROUP_NAME) values ('G1', '入出院诊断')",
+                "insert into DIAG_CORR_DICT (DIAG_CORR_CODE, DIAG_CORR_NAME) values ('C1', '符合')",
+                "insert into DIAG_COMPARING (PATIENT_ID, VISIT_ID, DIAG_COMPARE_GROUP, DIAG_CORRESPONDENCE) values ('P1', 1, 'G1', 'C1')",
+                "insert into DIAG_COMPARING (PATIENT_ID, VISIT_ID, DIAG_COMPARE_GROUP, DIAG_CORRESPONDENCE) values ('P1', 2, 'G1', 'C1')");
             using (ISession session = Db.Open())
             {
                 IHDPatDiagnosisListRules rules = new IHDPatDiagnosisListRules(new IHDPatDiagnosisListDAO(session));
@@ -301,7 +301,7 @@ namespace DataDeal.Tests
         [Fact]
         public void IHDClinicRecDAO_reads_the_visits_of_its_query()
         {
-            Db.Exec("delete from CLINIC_MASTER", "delete from DEPT_DICT", "insert into DEPT_DICT values ('D1', '内科')",
+            Db.Exec("delete from CLINIC_MASTER", "delete from DEPT_DICT", "insert into DEPT_DICT (DEPT_CODE, DEPT_NAME) values ('D1', '内科')",
                 "insert into CLINIC_MASTER (PATIENT_ID, VISIT_DATE, VISIT_NO, NAME, AGE, VISIT_DEPT, CHARGE_TYPE) values ('P1', '2026-03-02', 5, '张三', 40, 'D1', '自费')");
             using (ISession session = Db.Open())
             {
@@ -317,7 +317,7 @@ namespace DataDeal.Tests
         [Fact]
         public void LANNEVELClinicRecRules_finds_visits_with_or_without_their_department()
         {
-            Db.Exec("delete from CLINIC_MASTER", "delete from DEPT_DICT", "insert into DEPT_DICT values ('D1', '内科')",
+            Db.Exec("delete from CLINIC_MASTER", "delete from DEPT_DICT", "insert into DEPT_DICT (DEPT_CODE, DEPT_NAME) values ('D1', '内科')",
                 "insert into CLINIC_MASTER (PATIENT_ID, VISIT_DATE, VISIT_NO, NAME, VISIT_DEPT, DOCTOR) values ('P1', '2026-03-02 08:00:00', 5, '张三', 'D1', '李医生')",
                 "insert into CLINIC_MASTER (PATIENT_ID, VISIT_DATE, VISIT_NO, NAME, VISIT_DEPT, DOCTOR) values ('P2', '2026-03-02 08:00:00', 6, '李四', 'X9', '李医生')",
                 "insert into CLINIC_MASTER (PATIENT_ID, VISIT_DATE, VISIT_NO, NAME, VISIT_DEPT, RETURNED_DATE) values ('P3', '2026-03-02 08:00:00', 7, '王五', 'D1', '2026-03-02')");
@@ -391,7 +391,7 @@ namespace DataDeal.Tests
         public void IHDOutpPrescStorageRules_finds_the_dispensaries_of_a_charge_type()
         {
             Db.Exec("delete from DRUG_STORAGE_DEPT", "delete from CHARGE_TYPE_DICT",
-                "insert into CHARGE_TYPE_DICT values ('1', '自费', 'M')",
+                "insert into CHARGE_TYPE_DICT (CHARGE_TYPE_CODE, CHARGE_TYPE_NAME, STORAGE_TYPE) values ('1', '自费', 'M')",
                 "insert into DRUG_STORAGE_DEPT (STORAGE_CODE, STORAGE_NAME, STORAGE_TYPE) values ('Y2', '中药房', 'M')",
                 "insert into DRUG_STORAGE_DEPT (STORAGE_CODE, STORAGE_NAME, STORAGE_TYPE) values ('Y1', '西药房', 'M')",
                 "insert into DRUG_STORAGE_DEPT (STORAGE_CODE, STORAGE_NAME, STORAGE_TYPE) values ('Y3', '急诊药房', 'E')");
@@ -447,8 +447,8 @@ namespace DataDeal.Tests
         [Fact]
         public void OutpPrescClassRules_lists_the_prescription_classes()
         {
-            Db.Exec("delete from OUTP_PRESC_CLASS", "insert into OUTP_PRESC_CLASS values ('1', '普通处方', '普', null)",
-                "insert into OUTP_PRESC_CLASS values ('2', '急诊处方', '急', '红色')");
+            Db.Exec("delete from OUTP_PRESC_CLASS", "insert into OUTP_PRESC_CLASS (PRESC_CLASS, PRESC_NAME, PRESC_ALIAS, MEMO) values ('1', '普通处方', '普', null)",
+                "insert into OUTP_PRESC_CLASS (PRESC_CLASS, PRESC_NAME, PRESC_ALIAS, MEMO) values ('2', '急诊处方', '急', '红色')");
             using (ISession session = Db.Open())
             {
                 OutpPrescClassRules rules = new OutpPrescClassRules(new OutpPrescClassDAO(session));
@@ -510,15 +510,15 @@ namespace DataDeal.Tests
                 + " values ('P1', '北京', '1986-05-01', '自费', 'I9', '1', 'R7')",
                 "insert into CLINIC_TYPE_DICT (CLINIC_TYPE, SERIAL_NO, PRICE, CLINIC_PRICE, REG_CLASS, REG_RCPT_CLASS, REG_CODE, CLINIC_SPEC, REG_SPEC, ADDFEE_FLAG)"
                 + " values ('普通门诊', 1, 5, 10, '1', '2', 'G01', '主任', '次', 'Y')",
-                "insert into OUTP_PREPAY_RCPT values ('R1', 'P1', 100, '交款')",
-                "insert into OUTP_PREPAY_RCPT values ('R2', 'P1', 30, '作废')",
+                "insert into OUTP_PREPAY_RCPT (RCPT_NO, PATIENT_ID, AMOUNT, TRANSACT_TYPE) values ('R1', 'P1', 100, '交款')",
+                "insert into OUTP_PREPAY_RCPT (RCPT_NO, PATIENT_ID, AMOUNT, TRANSACT_TYPE) values ('R2', 'P1', 30, '作废')",
                 "insert into OUTP_ORDER_DESC (VISIT_DATE, VISIT_NO, PATIENT_ID) values ('2026-01-02', 2, 'P1')",
                 "insert into OUTP_BILL_ITEMS (VISIT_DATE, VISIT_NO, ITEM_NO, CHARGES) values ('2026-01-02', 2, 1, 12.5)",
                 "insert into OUTP_BILL_ITEMS (VISIT_DATE, VISIT_NO, ITEM_NO, CHARGES) values ('2026-01-02', 2, 2, 7.5)",
-                "insert into CLINIC_PRICE values ('自费', 3)",
-                "insert into DEPT_CLINIC_PRICE values ('D1', '自费', 4)",
-                "insert into SPECIAL_REGIST_PRICE values ('普通门诊', '军人', 10, 2)",
-                "insert into INSURANCE_ACCOUNTS values ('I1', 'P1', '医保')");
+                "insert into CLINIC_PRICE (CHARGE_TYPE, PRICE) values ('自费', 3)",
+                "insert into DEPT_CLINIC_PRICE (DEPT_CODE, CHARGE_TYPE, PRICE) values ('D1', '自费', 4)",
+                "insert into SPECIAL_REGIST_PRICE (CLINIC_TYPE, CHARGE_TYPE, CLINIC_PRICE, PRICE) values ('普通门诊', '军人', 10, 2)",
+                "insert into INSURANCE_ACCOUNTS (INSURANCE_NO, PATIENT_ID, INSURANCE_TYPE) values ('I1', 'P1', '医保')");
             using (ISession session = Db.Open())
             {
                 OutpToRegisterRules rules = new OutpToRegisterRules(new OutpToRegisterDAO(session));
@@ -581,7 +581,7 @@ namespace DataDeal.Tests
         public void OutpBillItemDAO_keeps_bill_items_order_descriptions_and_the_doctors_assistant_rows()
         {
             Db.Exec("delete from OUTP_BILL_ITEMS", "delete from OUTP_ORDER_DESC", "delete from OUTP_DOCTOR_ASSISTANT", "delete from OUTP_PRICE_INFO",
-                "insert into OUTP_PRICE_INFO values ('C', 'X01', '次', '次', 6.5, 'D1', 'J')");
+                "insert into OUTP_PRICE_INFO (ITEM_CLASS, ITEM_CODE, ITEM_SPEC, UNITS, PRICE, PERFORMANCE_BY, CLASS_ON_OUTP_RCPT) values ('C', 'X01', '次', '次', 6.5, 'D1', 'J')");
             DateTime dt = new DateTime(2026, 3, 2);
             IHDTBDOutpBillItems item = new IHDTBDOutpBillItems { dtVisitDate = dt, nVisitNO = 5, nItemNO = 1, strItemName = "血常规", dAmount = 1, dCharge = 20, strRcptNo = "R1" };
             using (ISession session = Db.Open())

@@ -13,7 +13,7 @@ namespace OracleStandIn
     ///   conditions that carry the (+) of that table;
     /// - date arithmetic: date +/- days gives a date, date - date gives days (with the fraction);
     /// - to_char goes to the stored function ora_to_char, which also formats numbers;
-    /// - delete from t a where ... takes its alias as delete a from t a where ...;
+    /// - the alias of an insert's table is dropped; a one-table delete with an alias names it;
     /// - the empty text '' is null.
     /// A date is sysdate, to_date(...), a date parameter, trunc/decode/nvl of a date, or a column
     /// of a derived table that is one of these.
@@ -65,8 +65,8 @@ namespace OracleStandIn
             List<Tok> tokens = Parse(sql, ref pos, isDateParameter);
             if (pos < sql.Length)
                 return sql;
+            InsertAlias(tokens);
             Statement(tokens);
-            DeleteAlias(tokens);
             EmptyStrings(tokens);
             StringBuilder text = new StringBuilder();
             Render(tokens, text);
@@ -92,6 +92,11 @@ namespace OracleStandIn
                     tok.Text = "(+)";
                 else if ("@:?".IndexOf(text[0]) >= 0)
                     tok.IsDate = isDateParameter(text);
+                // Oracle reads a number run into a word (visit_id = 1and ...) as two tokens; an
+                // exponent (1e5) stays with its number.
+                if (tok.Space.Length == 0 && tok.IsWord && list.Count > 0 && char.IsDigit(list[list.Count - 1].Text[0])
+                    && !Regex.IsMatch(text, "^[eE][0-9]*$"))
+                    tok.Space = " ";
                 list.Add(tok);
             }
             return list;
@@ -203,8 +208,17 @@ namespace OracleStandIn
                     Statement(tokens[i].Group, dateColumns);
             }
             Expressions(tokens, dateColumns);
-            if (tokens.Any(t => t.Is("(+)")))
+            if (HasOuterJoin(tokens))
                 OuterJoins(tokens);
+        }
+
+        /// <summary>
+        /// Whether a (+) stands in the tokens or in a ( ... ) of them that is not a query, as in
+        /// where (a.x = b.y(+)).
+        /// </summary>
+        private static bool HasOuterJoin(List<Tok> tokens)
+        {
+            return tokens.Any(t => t.Is("(+)") || (t.Group != null && !IsQuery(t.Group) && HasOuterJoin(t.Group)));
         }
 
         /// <summary>
@@ -347,13 +361,33 @@ namespace OracleStandIn
         }
 
         /// <summary>
-        /// delete from t a where ... (an alias MariaDB 10.11 does not take) becomes
-        /// delete a from t a where ...
+        /// insert into t a (a.x, a.y) values ... becomes insert into t (x, y) values ..., and
+        /// delete from t a where ... becomes delete a from t a where ...: MariaDB takes no alias
+        /// for the table of an insert or of a one-table delete.
         /// </summary>
-        private static void DeleteAlias(List<Tok> tokens)
+        private static void InsertAlias(List<Tok> tokens)
         {
-            if (tokens.Count > 3 && tokens[0].Is("DELETE") && tokens[1].Is("FROM") && tokens[2].IsWord && tokens[3].IsWord && !tokens[3].Is("WHERE"))
+            if (tokens.Count > 4 && tokens[0].Is("DELETE") && tokens[1].Is("FROM") && tokens[2].IsWord && tokens[3].IsWord
+                && !tokens[3].Is("WHERE") && (tokens[4].Is("WHERE") || tokens[4].Text == ";"))
+            {
                 tokens.Insert(1, Raw(tokens[3].Text, false));
+                return;
+            }
+            int table = 2;
+            while (table + 2 < tokens.Count && tokens[table + 1].Text == "." && tokens[table + 2].IsWord)
+                table += 2;
+            if (tokens.Count < table + 3 || !tokens[0].Is("INSERT") || !tokens[1].Is("INTO") || !tokens[table].IsWord
+                || !tokens[table + 1].IsWord || tokens[table + 1].Is("VALUES") || tokens[table + 1].Is("SELECT") || tokens[table + 2].Group == null)
+                return;
+            string alias = tokens[table + 1].Text;
+            tokens.RemoveAt(table + 1);
+            List<Tok> columns = tokens[table + 1].Group;
+            for (int i = columns.Count - 2; i >= 0; i--)
+                if (columns[i].Text.Equals(alias, StringComparison.OrdinalIgnoreCase) && columns[i + 1].Text == ".")
+                {
+                    columns[i + 2].Space = columns[i].Space;
+                    columns.RemoveRange(i, 2);
+                }
         }
 
         /// <summary>
