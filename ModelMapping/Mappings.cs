@@ -96,6 +96,23 @@ namespace ModelMapping
             mapper.Class<VitalSignsRec>(c => c.ComponentAsId(x => x.Id));
             mapper.Class<Orders>(c => c.ComponentAsId(x => x.Id));
             mapper.Class<CareReport>(c => c.ComponentAsId(x => x.Id));
+            mapper.Class<LabTestMaster>(c => c.Id(x => x.TestNo));
+            mapper.Class<LabTestTemplateMaster>(c => c.Id(x => x.LabTestTemplateId));
+            mapper.Class<LabSheetMaster>(c => c.Id(x => x.LabSheetId));
+            mapper.Class<LabItemVsClass>(c => c.Id(x => x.ItemCode));
+            mapper.Class<LabReportItemDict>(c => c.Id(x => x.ItemCode));
+            mapper.Class<BloodApply>(c => c.Id(x => x.ApplyNum));
+            mapper.Class<BloodRec>(c => c.Id(x => x.BloodId));
+            mapper.Class<LabResult>(c => c.ComponentAsId(x => x.Id));
+            mapper.Class<LabTestItems>(c => c.ComponentAsId(x => x.Id));
+            mapper.Class<LabTestTemplateItems>(c => c.ComponentAsId(x => x.Id));
+            mapper.Class<LabSheetItems>(c => c.ComponentAsId(x => x.Id));
+            mapper.Class<DiagnosisInterestLabItem>(c => c.ComponentAsId(x => x.Id));
+            mapper.Class<PatInterestLabItem>(c => c.ComponentAsId(x => x.Id));
+            mapper.Class<ApplyCheckItem>(c => c.ComponentAsId(x => x.Id));
+            mapper.Class<BloodMatch>(c => c.ComponentAsId(x => x.Id));
+            mapper.Class<BloodDonorId>(c => c.ComponentAsId(x => x.Id));
+            mapper.Class<BloodTransfusion>(c => c.ComponentAsId(x => x.Id));
 
             HbmMapping mapping = mapper.CompileMappingFor(typeof(Mappings).Assembly.GetExportedTypes().Where(IsEntity));
             // A single-column key is named by the convention too.

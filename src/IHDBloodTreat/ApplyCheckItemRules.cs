@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using EMRS.DataModel;
 using ModelMapping;
 
-using DataDeal.IHDSystem;
 
 namespace DataDeal.IHDBloodTreat
 {

@@ -2,10 +2,6 @@ using System.Collections.Generic;
 using EMRS.DataModel;
 using NHibernate;
 using ModelMapping;
-using ModelMapping.Util;
-using DataDeal.IHDDBUserAgent.HQLModeling;
-using ModelMapping.HQLBO;
-using ModelMapping.Util.HQLPartials;
 using System.Collections;
 
 namespace DataDeal.IHDCheckDeal

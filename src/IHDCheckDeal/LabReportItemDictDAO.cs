@@ -1,7 +1,5 @@
 using System.Collections.Generic;
 using NHibernate;
-using DataDeal.IHDSystem;
-using NHibernate.Expression;
 using ModelMapping;
 
 namespace DataDeal.IHDCheckDeal

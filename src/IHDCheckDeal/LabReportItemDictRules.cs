@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using ModelMapping;
-using DataDeal.IHDSystem;
 using EMRS.DataModel;
 
 namespace DataDeal.IHDCheckDeal

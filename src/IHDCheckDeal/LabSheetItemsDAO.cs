@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using NHibernate;
-using NHibernate.Expression;
 using System.Collections;
 using ModelMapping;
 using NHibernate.Linq;

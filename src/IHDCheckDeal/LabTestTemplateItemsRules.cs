@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using EMRS.DataModel;
+using DataDeal.LANNEVELCheckDeal;
 using ModelMapping;
 using NHibernate;
 
