@@ -112,7 +112,8 @@ namespace ModelMapping
             mapper.Class<ApplyCheckItem>(c => c.ComponentAsId(x => x.Id));
             mapper.Class<BloodMatch>(c => c.ComponentAsId(x => x.Id));
             mapper.Class<BloodDonorId>(c => c.ComponentAsId(x => x.Id));
-            mapper.Class<BloodTransfusion>(c => c.ComponentAsId(x => x.Id));
+            // OTHERS is a reserved word of the stand-in (MariaDB in Oracle mode), so its column is quoted.
+            mapper.Class<BloodTransfusion>(c => { c.ComponentAsId(x => x.Id); c.Property(x => x.Others, p => p.Column("`OTHERS`")); });
 
             HbmMapping mapping = mapper.CompileMappingFor(typeof(Mappings).Assembly.GetExportedTypes().Where(IsEntity));
             // A single-column key is named by the convention too.
