@@ -63,7 +63,7 @@ namespace DataDeal.IHDCheckDeal
                 string strName = string.Empty;
                 if (nVisitID != null)
                 {
-                    strhql += " and a.VisitID='" + nVisitID + "'";
+                    strhql += " and a.VisitId='" + nVisitID + "'";
                 }
                 if (listItemName != null && listItemName.Count > 0)
                 {
@@ -118,7 +118,7 @@ namespace DataDeal.IHDCheckDeal
                 string strName = string.Empty;
                 if (nVisitID != null)
                 {
-                    strhql += " and a.VisitID='" + nVisitID + "'";
+                    strhql += " and a.VisitId='" + nVisitID + "'";
                 }
                 if (listItemName != null && listItemName.Count > 0)
                 {

@@ -41,7 +41,7 @@ using EMRS.DataModel;
                 if (lstStrDiagnosis == null) throw new CIHDDBInvalidParamExp("lstStrDiagnosis");
 
 
-                string strQuery = "from {0} where {1} is null or ";
+                string strQuery = "from {0} where {1} is null";
 
                 strQuery = string.Format(strQuery, "DiagnosisInterestLabItem t","t.Id.DiagnosisDesc");
 
@@ -61,7 +61,7 @@ using EMRS.DataModel;
                     }
                     strDiagnosicQuery = "(" + strDiagnosicQuery + ")";
 
-                    strQuery += strDiagnosicQuery;
+                    strQuery += " or " + strDiagnosicQuery;
                 }
 
                 nRet = classDictDAO.GetDiagnosisInterestLabItem(strQuery, ref lstItemName);

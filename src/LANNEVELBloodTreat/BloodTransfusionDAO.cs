@@ -73,6 +73,7 @@ namespace DataDeal.LANNEVELBloodTreat
         public void DeleteBloodTransfusion(string strHql)
         {
             this.session.Delete(strHql);
+            this.session.Flush();
         }
         /// <summary>
         /// 删除输血信息
