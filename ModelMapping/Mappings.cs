@@ -34,12 +34,38 @@ namespace ModelMapping
             mapper.BeforeMapProperty += (inspector, member, map) => map.Column(ToDbName(member.LocalMember.Name));
 
             mapper.Class<SystemPolicy>(c => c.Id(x => x.PolicyId));
+            mapper.Class<BusinessEventDetailLog>(c => c.Id(x => x.LogNo, m => m.Generator(Generators.Increment)));
+            mapper.Class<BusinessEventMasterLog>(c => c.Id(x => x.ClientId));
+            mapper.Class<BusinessOperateDict>(c => c.Id(x => x.BusinessOperateId));
+            mapper.Class<Computer>(c => c.Id(x => x.ComputerId));
+            mapper.Class<DeptDict>(c => c.Id(x => x.DeptCode));
+            mapper.Class<PatMasterIndex>(c => c.Id(x => x.PatientId));
+            mapper.Class<Users>(c => c.Id(x => x.UserId));
+            mapper.Class<UsersPassword>(c => c.Id(x => x.DbUser));
+            mapper.Class<PatientOfDoctor>(c => c.ComponentAsId(x => x.Id));
+            mapper.Class<UserSerialNumber>(c => c.Id(x => x.UserId));
+            mapper.Class<UserSession>(c => c.Id(x => x.SessionNo));
+            mapper.Class<AppGrants>(c => c.ComponentAsId(x => x.Id));
+            mapper.Class<StaffDict>(c => c.Id(x => x.EmpNo));
+            mapper.Class<StaffGroupClassDict>(c => c.Id(x => x.SerialNo));
 
             HbmMapping mapping = mapper.CompileMappingFor(typeof(Mappings).Assembly.GetExportedTypes().Where(IsEntity));
             // A single-column key is named by the convention too.
             foreach (HbmId id in mapping.RootClasses.Select(c => c.Item).OfType<HbmId>())
                 id.column1 = ToDbName(id.name);
+            // The named queries that the DAOs call: the database's stored procedures (db/procedures).
+            mapping.Items1 = new object[]
+            {
+                NamedSql("cess_act_index_temp_order", "call cess_act_index_temp_order()"),
+                NamedSql("set_client_id_proc", "call set_client_id_proc(:clientId)"),
+                NamedSql("set_ihd_app_ctx", "call set_ihd_app_ctx(:appFilter, :computerSecretLevel)"),
+            };
             return mapping;
+        }
+
+        private static HbmSqlQuery NamedSql(string name, string sql)
+        {
+            return new HbmSqlQuery { name = name, Text = new[] { sql } };
         }
     }
 }

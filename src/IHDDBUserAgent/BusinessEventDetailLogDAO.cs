@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Text;
 using NHibernate;
 using ModelMapping;
-using DataDeal.ELVARELManager;
+using DataDeal.IHDCheckDeal.IDAO;
 
 namespace DataDeal.IHDDBUserAgent
 {

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using EMRS.DataModel;
 using ModelMapping;
+using DataDeal.IHDCheckDeal.IDAO;
 
 namespace DataDeal.IHDDBUserAgent
 {
@@ -10,14 +11,14 @@ namespace DataDeal.IHDDBUserAgent
     /// </summary>
     public class BusinessEventDetailLogRule:CIHDDBBase,IBusinessEventDetailLogRule,IValidatenable<IBusinessEventDetailLogValidater> 
     {
-        private IDAO<BusinessEventDetailLog> _dao = null;
+        private IBusinessEventDetailLogDAO _dao = null;
 
         private IBusinessEventDetailLogValidater _validater = null;
 
 
         public BusinessEventDetailLogRule(IDAO<BusinessEventDetailLog> dao)
         {
-           _dao = dao;
+           _dao = dao as IBusinessEventDetailLogDAO;
         }
 
         public BusinessEventDetailLogRule(IDAO<BusinessEventDetailLog> dao,
@@ -93,7 +94,7 @@ namespace DataDeal.IHDDBUserAgent
         public BusinessEventDetailLog AddBusinessDetailLog(BusinessEventDetailLog detailEntity)
         {
             string strMsg = "";
-            if (this._validater.ValidateOfComplete(detailEntity, ref strMsg))
+            if (!this._validater.ValidateOfComplete(detailEntity, ref strMsg))
             {
                 throw new Exception(strMsg);
             }

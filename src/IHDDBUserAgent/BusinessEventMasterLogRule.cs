@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using ModelMapping;
-using DataDeal.ELVARELManager;
+using DataDeal.IHDCheckDeal.IDAO;
 
 namespace DataDeal.IHDDBUserAgent
 {

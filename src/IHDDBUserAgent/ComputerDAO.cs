@@ -3,14 +3,10 @@ using System.Text;
 using System.Collections.Generic;
 using NHibernate;
 using ModelMapping;
+using DataDeal.IHDCheckDeal.IDAO;
 
 namespace DataDeal.IHDDBUserAgent
 {
-    public interface IComputerDAO : IDAO<Computer>
-    {
-        int UpdateWithHql(Dictionary<string, object> hqlCriteria);
-    }
-
     /// <summary>
     /// 查询数据字典－模块
     /// </summary>

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using NHibernate;
 using NHibernate.Criterion;
 using ModelMapping;
+using DataDeal.IHDCheckDeal.IDAO;
 using EMRS.DataModel;
 using System.Security.Cryptography;
 
@@ -97,9 +98,9 @@ namespace DataDeal.IHDDBUserAgent
                 {
                     queryinfo.Add("hdid", clsComputerInfoQry.strHDID);
                 }
-                if (!string.IsNullOrEmpty(clsComputerInfoQry.strHDID))
+                if (!string.IsNullOrEmpty(clsComputerInfoQry.strIPAddress))
                 {
-                    queryinfo.Add("ipaddress", clsComputerInfoQry.strHDID);
+                    queryinfo.Add("ipaddress", clsComputerInfoQry.strIPAddress);
                 }
                 if (!string.IsNullOrEmpty(clsComputerInfoQry.strMacAddress))
                 {

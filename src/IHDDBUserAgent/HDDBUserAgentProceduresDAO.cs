@@ -1,10 +1,6 @@
 using EMRS.DataModel;
 using NHibernate;
 using ModelMapping;
-using ModelMapping.Util;
-using DataDeal.IHDDBUserAgent.HQLModeling;
-using ModelMapping.HQLBO;
-using ModelMapping.Util.HQLPartials;
 
 namespace DataDeal.IHDDBUserAgent
 {

@@ -3,6 +3,7 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Text;
 using ModelMapping;
+using DataDeal.IHDCheckDeal.IDAO;
 using NHibernate;
 
 namespace DataDeal.IHDDBUserAgent

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using ModelMapping;
 using EMRS.DataModel;
 using NHibernate;
-using NHibernate.Expression;
 using DataDeal.IHDCheckDeal.IDAO;
 
 namespace DataDeal.IHDDBUserAgent
@@ -22,6 +21,8 @@ namespace DataDeal.IHDDBUserAgent
     public interface IBusinessEventMasterLogDAO : IDAO<BusinessEventMasterLog>
     {
         int UpdateWithHql(Dictionary<string, object> hqlCriteria);
+
+        void Del(Dictionary<string, object> hqlCriteria);
     }
 
     public interface IBusinessEventMasterLogRule : IValidatenable<IBusinessEventMasterLogValidater>
@@ -139,5 +140,94 @@ namespace DataDeal.IHDDBUserAgent
     {
         int GetUserIdByDBUser(string strDBUser,
                             ref string strUserId);
+    }
+
+    /// <summary>
+    /// Detail business log entries, deleted by criteria.
+    /// </summary>
+    public interface IBusinessEventDetailLogDAO : IDAO<BusinessEventDetailLog>
+    {
+        void Del(Dictionary<string, object> hqlCriteria);
+    }
+
+    public interface IBusinessEventDetailLogRule : IValidatenable<IBusinessEventDetailLogValidater>
+    {
+        int AddBusinessDetailLog(IHDBusinessEventDetailLog clsBusinessEventDetailLog);
+
+        int DeleteBusinessDetailLog(string strClientId);
+    }
+
+    /// <summary>
+    /// Client computers: the passport (verify data) by IP address, and the computer id by query.
+    /// </summary>
+    public interface IComputerRule : IValidatenable<IComputerValidater>
+    {
+        int SetPassport(string strIP, string strPassport);
+
+        int ReadPassport(string strIP, bool bDynamicPassport, ref string strPassport);
+
+        int ReadVerifyCode(string strIP, ref string strVerifyData);
+
+        int GetComputerID(IHDComputerInfoQry clsComputerInfoQry, ref IHDComputerInfo clsComputerInfo);
+
+        int SaveVerifyCode(string strIP, string strVerifyData);
+    }
+
+    public interface IPatientOfDoctorRule : IValidatenable<IPatientOfDoctorValidater>
+    {
+        int UpdatePatOfDoctor(IHDPatientOfUserInfo clsPatientOfUser);
+    }
+
+    public interface IPatientOfDoctorValidater
+    {
+    }
+
+    /// <summary>
+    /// Maps a database user and password to a user id.
+    /// </summary>
+    public interface IUserAndUsersPasswordRule
+    {
+        int GetUserIdByDBUsers(string strDBUser, string strPwd, ref string strUserId);
+    }
+
+    /// <summary>
+    /// Session numbers of users, read with the SQL that the caller gives.
+    /// </summary>
+    public interface IUserSerialNumberDAO : IDAO<UserSerialNumber>
+    {
+        long FetchNewSessionId(string strSQL);
+
+        IList GetNewSessionNo1(string strSQL);
+
+        object GetNewSessionNo(string strSql);
+    }
+
+    public interface IUserSerialNumberValidater
+    {
+    }
+
+    /// <summary>
+    /// User sessions, deleted by criteria.
+    /// </summary>
+    public interface IUserSessionDAO : IDAO<UserSession>
+    {
+        void Del(Dictionary<string, object> hqlCriteria);
+    }
+
+    public interface IUserSessionValidater
+    {
+    }
+
+    public interface IUsersDAO : IDAO<Users>
+    {
+    }
+
+    public interface IUsersPasswordRule : IValidatenable<IUsersPasswordValidater>
+    {
+        int ChangePwd(string strDBUser, string strPwd);
+    }
+
+    public interface IUsersValidater
+    {
     }
 }

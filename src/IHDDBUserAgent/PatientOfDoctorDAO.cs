@@ -6,6 +6,7 @@ using System.Text;
 using EMRS.DataModel;
 
 using ModelMapping;
+using DataDeal.IHDCheckDeal.IDAO;
 using NHibernate;
 
 namespace DataDeal.IHDDBUserAgent
@@ -19,6 +20,18 @@ namespace DataDeal.IHDDBUserAgent
         public PatientOfDoctorDAO(NHibernate.ISession session) : base(session) { }
         #endregion
         #region [PatientOfDoctorDAO成员]
+
+        /// <summary>
+        /// 按医生、病人查询病人医生对应数据
+        /// </summary>
+        public IList<PatientOfDoctor> Load(Dictionary<string, object> hqlCriteria)
+        {
+            string queryCriteria = GetHqlStr(hqlCriteria);
+            IQuery query = session.CreateQuery("select m from PatientOfDoctor m"
+                + (queryCriteria.Length > 0 ? (" where " + queryCriteria) : ""));
+            FillQueryParams(ref query, hqlCriteria);
+            return query.List<PatientOfDoctor>();
+        }
 
         public PatientOfDoctor Save(PatientOfDoctor entity)
         {

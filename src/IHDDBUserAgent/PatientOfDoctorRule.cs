@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using ModelMapping;
 using EMRS.DataModel;
+using DataDeal.IHDCheckDeal.IDAO;
 
 using NHibernate;
 

@@ -3,18 +3,12 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Web;
 using ModelMapping;
+using DataDeal.IHDCheckDeal.IDAO;
 using EMRS.DataModel;
 using NHibernate;
 
 namespace DataDeal.IHDDBUserAgent
 {
-    public interface IUserAndUsersPasswordDAO : IDAO<IList>
-    {
-        Users GetUsers(string strDBUser,string strPwd);
-
-        string GetUsers(string strHql);
-    }
-
     public class UserAndUsersPasswordDAO : BaseDAO, IUserAndUsersPasswordDAO
     {
         private const string _select = "select m from Users m,UsersPassword n where m.DbUser=n.DbUser";
@@ -66,8 +60,8 @@ namespace DataDeal.IHDDBUserAgent
             const string _select = "select m from Users m,UsersPassword n " +
                                    "where m.DbUser=n.DbUser and m.DbUser=:dbuser and n.UserPwd=:userpwd";
             IQuery q=session.CreateQuery(_select);
-            q.SetString(":dbuser", strDBUser);
-            q.SetString(":userpwd", strPwd);
+            q.SetString("dbuser", strDBUser);
+            q.SetString("userpwd", strPwd);
             return q.UniqueResult<Users>();
         }
 

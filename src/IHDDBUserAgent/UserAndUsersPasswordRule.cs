@@ -33,7 +33,7 @@ namespace DataDeal.IHDDBUserAgent
                 //对密码进行加密
                 string pwd = System.Web.Security.FormsAuthentication.HashPasswordForStoringInConfigFile(strPwd, "sha1");
                 string strHQL = "select {0} from {1},{2} where {3}=upper('" + strDBUser.Replace("'", "''") + "') and {4}={5} and {6}='" + pwd + "'";
-                strHQL = LANNEVELFormatSQL.FormatSQL(strHQL, "a.UserId", "Users a", "UsersPassword b", "a.DbUser", "a.DbUser", "b.DbUser", "b.UserPwd");
+                strHQL = IHDFormatSQL.FormatSQL(strHQL, "a.UserId", "Users a", "UsersPassword b", "a.DbUser", "a.DbUser", "b.DbUser", "b.UserPwd");
 
                 strUserId = _dao.GetUsers(strHQL);
                 if (!string.IsNullOrEmpty(strUserId))

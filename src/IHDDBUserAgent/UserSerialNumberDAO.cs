@@ -6,6 +6,7 @@ using NHibernate;
 
 using DataDeal;
 using ModelMapping;
+using DataDeal.IHDCheckDeal.IDAO;
 
 namespace DataDeal.IHDDBUserAgent
 {

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using EMRS.DataModel;
 using ModelMapping;
-using ModelMapping.Util;
 
 namespace DataDeal.IHDDBUserAgent
 {

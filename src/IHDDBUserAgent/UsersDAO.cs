@@ -5,10 +5,6 @@ using System.Text;
 using EMRS.DataModel;
 using NHibernate;
 using ModelMapping;
-using ModelMapping.Util;
-using DataDeal.IHDDBUserAgent.HQLModeling;
-using ModelMapping.HQLBO;
-using ModelMapping.Util.HQLPartials;
 using System.Collections;
 
 namespace DataDeal.IHDDBUserAgent
@@ -60,6 +56,38 @@ namespace DataDeal.IHDDBUserAgent
             session.Flush();
         }
         #endregion
+
+        /// <summary>
+        /// 获取数据库用户的科室
+        /// </summary>
+        /// <param name="strHql">查询语句</param>
+        /// <param name="strDeptCode">科室代码</param>
+        /// <returns>1找到 0未找到</returns>
+        public int GetUserDept(string strHql, ref string strDeptCode)
+        {
+            IList list = session.CreateQuery(strHql).List();
+            if (list == null || list.Count <= 0)
+                return 0;
+            strDeptCode = DataTransactionMethod.GetStrValue(list[0]);
+            return 1;
+        }
+
+        /// <summary>
+        /// 获取科室的用户名
+        /// </summary>
+        /// <param name="strHql">查询语句</param>
+        /// <param name="ListstrName">用户名</param>
+        /// <returns>用户名个数</returns>
+        public int GetUserByDept(string strHql, ref List<string> ListstrName)
+        {
+            IList list = session.CreateQuery(strHql).List();
+            foreach (object name in list)
+            {
+                ListstrName.Add(DataTransactionMethod.GetStrValue(name));
+            }
+            return ListstrName.Count;
+        }
+
         private string GetHqlStr(Dictionary<string, object> queryInfo)
         {
             StringBuilder hqlStr = new StringBuilder();

@@ -4,6 +4,7 @@ using System.Linq;
 using System.Text;
 using NHibernate;
 using ModelMapping;
+using DataDeal.IHDCheckDeal.IDAO;
 
 
 namespace DataDeal.IHDDBUserAgent

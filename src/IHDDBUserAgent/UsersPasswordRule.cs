@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Web;
 using ModelMapping;
+using DataDeal.IHDCheckDeal.IDAO;
 using System.Web.Security;
 
 namespace DataDeal.IHDDBUserAgent

@@ -4,7 +4,7 @@ using System.Linq;
 
 using EMRS.DataModel;
 using ModelMapping;
-using ModelMapping.Util;
+using DataDeal.IHDCheckDeal.IDAO;
 
 namespace DataDeal.IHDDBUserAgent
 {

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using ModelMapping;
 using NHibernate;
-using NHibernate.Expression;
 using System.Data;
 using System.Collections;
 using System.Data.Common;
@@ -32,7 +31,7 @@ namespace DataDeal.IHDDoctorAdmin
             Dictionary<string, IDbDataParameter> outP = new Dictionary<string, IDbDataParameter>();
             int returnValue = 0;
            
-                IDbCommand cmd = session.Connection.CreateCommand();
+                DbCommand cmd = session.Connection.CreateCommand();
                 if (session.Transaction != null && session.Transaction.IsActive)
                     session.Transaction.Enlist(cmd);
                 cmd.CommandText = strProcName;

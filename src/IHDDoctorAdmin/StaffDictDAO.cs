@@ -3,7 +3,6 @@ using EMRS.DataModel;
 using ModelMapping;
 using System.Collections;
 using NHibernate;
-using NHibernate.Expression;
 using NHibernate.Transform;
 
 namespace DataDeal.IHDDoctorAdmin

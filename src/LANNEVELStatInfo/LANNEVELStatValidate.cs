@@ -1,6 +1,5 @@
 using System;
 using EMRS.DataModel;
-using RealiseDAO;
 using System.Text;
 
 namespace DataDeal.LANNEVELStatInfo

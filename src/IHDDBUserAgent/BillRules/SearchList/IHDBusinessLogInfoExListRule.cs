@@ -4,6 +4,7 @@ using System.Collections;
 
 using ModelMapping;
 using EMRS.DataModel;
+using DataDeal.IHDCheckDeal.IDAO;
 
 namespace DataDeal.IHDDBUserAgent.BillRules.SearchList
 {
@@ -48,24 +49,24 @@ namespace DataDeal.IHDDBUserAgent.BillRules.SearchList
 
                 Dictionary<string, object> dic = new Dictionary<string, object>();
                 // The dictionary is empty, so the DAO decides the criteria. Each row must be an
-                // object array with at least 11 columns.
+                // object array with the 10 columns of the DAO's select.
                 IList<IList> list = _dao.Load(dic);
 
                 foreach (IList list_i in list)
                 {
                     #region 列
-                    // Index 5 is never read. The as-casts give null on a type mismatch, and the
-                    // member reads below would then throw.
+                    // The as-casts give null on a type mismatch, and the member reads below would
+                    // then throw.
                     PatMasterIndex patMasterIndex = list_i[0] as PatMasterIndex;
                     BusinessEventDetailLog businessEventDetailLog = list_i[1] as BusinessEventDetailLog;
                     BusinessEventMasterLog businessEventMasterLog = list_i[2] as BusinessEventMasterLog;
                     BusinessOperateDict businessOperateDict = list_i[3] as BusinessOperateDict;
                     BusinessOperateDict businessOperateMaster = list_i[4] as BusinessOperateDict;
-                    DeptDict deptDict_1 = list_i[6] as DeptDict;
-                    DeptDict deptDict_2 = list_i[7] as DeptDict;
-                    DeptDict wardDict = list_i[8] as DeptDict;
-                    Users user = list_i[9] as Users;
-                    Computer computer = list_i[10] as Computer;
+                    DeptDict deptDict_1 = list_i[5] as DeptDict;
+                    DeptDict deptDict_2 = list_i[6] as DeptDict;
+                    DeptDict wardDict = list_i[7] as DeptDict;
+                    Users user = list_i[8] as Users;
+                    Computer computer = list_i[9] as Computer;
                     #endregion
 
                     // Detail rows are grouped by ClientId only when adjacent, so the DAO result
@@ -82,11 +83,10 @@ namespace DataDeal.IHDDBUserAgent.BillRules.SearchList
                         businessEventDetailLog_New.dtAtDate = businessEventDetailLog.AtDate;
                         businessEventDetailLog_New.eBusinessDetailType = (IHDEnumBusinessDetailType?)businessEventDetailLog.BusinessOperateId;
                         
-                        // The continuation branch takes its text from column 3, while the first
-                        // detail of a group takes it from column 4.
-                        if (!string.IsNullOrEmpty(businessOperateDict.BusinessOperateText))
+                        // The detail's text comes from column 4, the operation of the detail.
+                        if (!string.IsNullOrEmpty(businessOperateMaster.BusinessOperateText))
                         {
-                            businessEventDetailLog_New.strBusinessDetailText = businessOperateDict.BusinessOperateText;
+                            businessEventDetailLog_New.strBusinessDetailText = businessOperateMaster.BusinessOperateText;
                         }
                         businessEventDetailLog_New.strClientID = businessEventDetailLog.ClientId;
                         businessEventDetailLog_New.strPatientName = patMasterIndex.Name;
@@ -113,8 +113,8 @@ namespace DataDeal.IHDDBUserAgent.BillRules.SearchList
                         {
                             logInfoEx.strDeptName = deptDict_2.DeptName;
                         }
-                        // The master entry's operation text comes from column 3, the same column
-                        // continuation details use.
+                        // The master entry's operation text comes from column 3, the operation of
+                        // the master.
                         logInfoEx.strDNABusinessOperateText = businessOperateDict.BusinessOperateText;
                         logInfoEx.strHDID = computer.HdId;
                         logInfoEx.strIPAddress = computer.IpAddress;

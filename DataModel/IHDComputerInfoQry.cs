@@ -1,0 +1,13 @@
+namespace EMRS.DataModel
+{
+    public class IHDComputerInfoQry
+    {
+        public string strHDID { get; set; }
+
+        public string strIPAddress { get; set; }
+
+        public string strMacAddress { get; set; }
+
+        public string strComputerName { get; set; }
+    }
+}
