@@ -230,5 +230,162 @@ namespace DataDeal.Tests
             }
             Assert.Equal(1, Count("USER_SERIAL_NUMBER", "USER_ID = 'U1' and SESSION_NO = 2"));
         }
+    
+
+        [Fact]
+        public void UserSessionRule_inserts_reads_and_deletes_a_session_with_those_older_than_5_minutes()
+        {
+            Db.Exec("delete from USER_SESSION",
+                "insert into USER_SESSION values (2, sysdate - 1/24, 'old')", "insert into USER_SESSION values (3, sysdate, 'new')");
+            using (ISession session = Db.Open())
+            {
+                UserSessionRule rule = new UserSessionRule(new UserSessionDAO(session));
+                rule.SetValidate(new UserSessionValidater());
+                Assert.Equal(1, rule.InsertUserSession(new IHDUserSession { lSessionId = 1, strVerifyData = "V1" }));
+                IHDUserSession us = new IHDUserSession();
+                Assert.Equal(1, rule.GetUserSession(1, ref us));
+                Assert.Equal("V1", us.strVerifyData);
+                Assert.InRange(us.dtCreateDate.Value, DateTime.Now.AddMinutes(-1), DateTime.Now.AddMinutes(1));
+                Assert.Equal(0, rule.GetUserSession(9, ref us));
+                Assert.Equal(1, rule.DeleteUserSession(1));
+            }
+            using (ISession session = Db.Open())
+                Assert.Equal("3", string.Join(",", session.CreateSQLQuery("select SESSION_NO from USER_SESSION").List<decimal>()));
+        }
+
+        private static DataDeal.IHDUserAdmin.SearchListRules UserAdmin(ISession session)
+        {
+            DataDeal.IHDUserAdmin.SearchListRules rules = new DataDeal.IHDUserAdmin.SearchListRules(new DataDeal.IHDUserAdmin.SearchListDAO(session));
+            rules.SetValidate(new DataDeal.IHDUserAdmin.SearchListValidate());
+            return rules;
+        }
+
+        private static void InsertUserAndRoles()
+        {
+            Db.Exec("delete from USERS", "delete from DEPT_DICT", "delete from APP_GRANTS", "delete from ROLE_USER", "delete from ROLE_GRADE",
+                "delete from ROLE_CLASS", "delete from RIGHT_OF_ROLE", "delete from RIGHT_DETAIL", "delete from RIGHT_CLASS", "delete from ADDED_RIGHT_OF_USER",
+                "insert into USERS values ('U1', '李四', 'D1', 'DBU1')", "insert into DEPT_DICT values ('D1', '内科')",
+                "insert into APP_GRANTS values ('U1', 'EMR', 1)",
+                "insert into ROLE_CLASS values ('RC1', '医生', 1)",
+                "insert into ROLE_GRADE values ('R1', '主治', 'RC1', 2, 1)", "insert into ROLE_GRADE values ('R2', '住院', 'RC1', 1, 1)",
+                "insert into ROLE_USER values ('U1', 'R1', 'RC1', 1, 'D1', 0, null, null)",
+                "insert into ROLE_USER values ('U1', 'R2', 'RC1', 2, null, 1, sysdate - 1, null)",
+                "insert into ROLE_USER values ('U1', 'R3', 'RC1', 3, 'D1', 1, null, sysdate - 1)",
+                "insert into RIGHT_CLASS values ('K1', 1)",
+                "insert into RIGHT_DETAIL values (101, 'K1', 1)", "insert into RIGHT_DETAIL values (102, 'K1', 1)", "insert into RIGHT_DETAIL values (103, 'K1', 1)",
+                "insert into RIGHT_OF_ROLE values ('R1', 101)", "insert into RIGHT_OF_ROLE values ('R1', 102)",
+                "insert into ADDED_RIGHT_OF_USER values ('U1', 103, 1, 1, sysdate - 1, sysdate + 1)",
+                "insert into ADDED_RIGHT_OF_USER values ('U1', 102, 0, 0, null, null)");
+        }
+
+        [Fact]
+        public void UserAdmin_SearchListRules_give_the_user_its_grants_and_roles()
+        {
+            InsertUserAndRoles();
+            using (ISession session = Db.Open())
+            {
+                DataDeal.IHDUserAdmin.SearchListRules rules = UserAdmin(session);
+                IHDEnumAppGranted eGrants = IHDEnumAppGranted.NotGranted;
+                Assert.Equal(1, rules.IsUserGrantByApp("DBU1", "EMR", ref eGrants));
+                Assert.Equal(IHDEnumAppGranted.Granted, eGrants);
+                rules.IsUserGrantByApp("DBU1", "LIS", ref eGrants);
+                Assert.Equal(IHDEnumAppGranted.NotGranted, eGrants);
+                Assert.Throws<Exception>(() => rules.IsUserGrantByApp("DBU1", "", ref eGrants));
+
+                IHDUserInfo user = null;
+                Assert.Equal(1, rules.GetUserInfo("U1", ref user));
+                Assert.Equal("D1 内科 U1 李四", string.Join(" ", user.strDeptCode, user.strDeptName, user.strUserID, user.strUserName));
+                user = null;
+                rules.GetUserInfoByDBUser("DBU1", ref user);
+                Assert.Equal("李四", user.strUserName);
+
+                IHDGrantsList grants = null;
+                Assert.Equal(1, rules.GetUserAppGrants("DBU1", ref grants));
+                Assert.Equal("EMR", grants[0].strApplication);
+
+                IHDRoleOfUserInfoList roles = null;
+                Assert.Equal(2, rules.GetRolesOfUser("U1", ref roles));
+                Assert.Equal("R1 主治 RC1 医生 2 内科|R2 住院 RC1 医生 1 ", string.Join("|", roles.Select(r =>
+                    string.Join(" ", r.strRoleID, r.strRoleName, r.strClassID, r.strClassName, r.nGrade, r.strDeptName))));
+                IHDRoleOfUserInfo primary = null;
+                Assert.Equal(1, rules.GetPrimaryRole("U1", ref primary));
+                Assert.Equal("R1 1 D1 内科", string.Join(" ", primary.strRoleID, primary.nPriority, primary.strUserDept, primary.strDeptName));
+            }
+        }
+
+        [Fact]
+        public void UserAdmin_SearchListRules_merge_role_and_added_rights_less_the_revoked_ones()
+        {
+            InsertUserAndRoles();
+            using (ISession session = Db.Open())
+            {
+                DataDeal.IHDUserAdmin.SearchListRules rules = UserAdmin(session);
+                IHDRightOfUserInfoList rights = null;
+                Assert.Equal(2, rules.GetAllRightOfUser("U1", ref rights));
+                Assert.Equal("101,103", string.Join(",", rights.Select(r => (int)r.eRightID).OrderBy(n => n)));
+                bool bEnabled = false;
+                Assert.Equal(1, rules.GetRightOfUser("U1", (IHDEnumRightItem)103, ref bEnabled));
+                Assert.True(bEnabled);
+                Assert.Equal(1, rules.GetRightOfUser("U1", (IHDEnumRightItem)102, ref bEnabled));
+                Assert.False(bEnabled);
+            }
+        }
+
+        [Fact]
+        public void LANNEVEL_UsersRules_give_the_dept_of_a_user_and_the_users_of_a_dept()
+        {
+            Db.Exec("delete from USERS", "insert into USERS values ('U1', '李四', 'D1', 'DBU1')", "insert into USERS values ('U2', '王五', 'D1', 'DBU2')");
+            using (ISession session = Db.Open())
+            {
+                DataDeal.LANNEVELUserAdmin.UsersRules rules = new DataDeal.LANNEVELUserAdmin.UsersRules(new UsersDAO(session));
+                rules.SetValidate(new DataDeal.LANNEVELUserAdmin.UsersValidate());
+                string strDeptCode = null;
+                Assert.Equal(1, rules.GetUserDept("DBU1", ref strDeptCode));
+                Assert.Equal("D1", strDeptCode);
+                List<string> names = new List<string>();
+                Assert.Equal(2, rules.GetUserByDept("D1", ref names));
+                Assert.Equal("李四,王五", string.Join(",", names.OrderBy(n => n)));
+                Assert.Throws<Exception>(() => rules.GetUserByDept("", ref names));
+            }
+        }
+
+        [Fact]
+        public void GetStaffGroupClassList_lists_the_staff_group_classes()
+        {
+            Db.Exec("delete from STAFF_GROUP_CLASS_DICT", "insert into STAFF_GROUP_CLASS_DICT values (1, '医生组')", "insert into STAFF_GROUP_CLASS_DICT values (2, '护士组')");
+            using (ISession session = Db.Open())
+            {
+                StaffGroupClassDictRecRules rules = new StaffGroupClassDictRecRules(new StaffGroupClassDictDAO(session));
+                rules.SetValidate(new StaffGroupClassDictValidate());
+                IHDStaffGroupClassList list = new IHDStaffGroupClassList { new IHDStaffGroupClassDict() };
+                Assert.Equal(2, rules.GetStaffGroupClassList(ref list));
+                Assert.Equal("1 医生组,2 护士组", string.Join(",", list.OrderBy(x => x.nSerialNo).Select(x => x.nSerialNo + " " + x.strGroupClass)));
+            }
+        }
+
+        [Fact]
+        public void Staff_DAOs_save_and_read_the_staff()
+        {
+            Db.Exec("delete from STAFF_DICT", "delete from DRUGSCALE", "insert into DRUGSCALE values (1, 'D1', '内科', '李四', 30, 120)");
+            using (ISession session = Db.Open())
+            {
+                StaffDictDAO dao = new StaffDictDAO(session);
+                dao.Save(new ModelMapping.StaffDict { EmpNo = "E1", Name = "李四", InputCode = "LS", Job = "医生", Title = "主治医师", UserName = "U1" });
+                dao.Save(new ModelMapping.StaffDict { EmpNo = "E2", Name = "王五", Job = "护士" });
+                IHDStaffList staff = new IHDStaffList();
+                Assert.Equal(1, dao.GetStaffListByJob("select s.EmpNo, s.Name, s.InputCode, s.Job, s.Title, s.UserName from StaffDict s where s.Job = '医生'", ref staff));
+                Assert.Equal("E1 李四 LS 医生 主治医师 U1", string.Join(" ", staff[0].strEmpNO, staff[0].strName, staff[0].strInputCode, staff[0].strJob, staff[0].strTitle, staff[0].strUserName));
+                IHDStaff one = new IHDStaff();
+                Assert.Equal(1, dao.GetStaffDict("from StaffDict s where s.EmpNo = 'E2'", ref one));
+                Assert.Equal("王五", one.strName);
+
+                IHDStaffListDAO listDao = new IHDStaffListDAO(session);
+                staff = new IHDStaffList();
+                Assert.Equal(2, listDao.GetStaffList("select s.EmpNo, s.Name, s.InputCode, s.Job, s.Title, s.UserName from StaffDict s", ref staff));
+                IHDDrugScaleList scales = new IHDDrugScaleList();
+                Assert.Equal(1, listDao.GetDoctorDrugScaleListByProcduce("set_client_id_proc", new Dictionary<string, object> { { "p_client_id", "C1" } }, ref scales));
+                Assert.Equal("D1 内科 李四 0.25", string.Join(" ", scales[0].strDeptCode, scales[0].strDeptName, scales[0].strDoctor, scales[0].lDrugScale));
+            }
+        }
     }
 }

@@ -56,8 +56,8 @@ namespace DataDeal.IHDUserAdmin
                 // literals made by EscapeSql, not placeholders.
                 string strSQL = "select {0} from {1},{2} where" + " {3} = {4} and {5} ='" + EscapeSql(strUserID) + "' and {6} ='" + EscapeSql(strAppName) + "'";
                 strSQL = IHDFormatSQL.FormatSQL(strSQL, new Object[]{"AppGrants.Id.Capability",//0
-                                                                     "AppGrants",//1
-                                                                     "Users",//2
+                                                                     "AppGrants AppGrants",//1
+                                                                     "Users Users",//2
                                                                      "AppGrants.Id.UserId",//3
                                                                      "Users.UserId",//4
                                                                      "Users.DbUser",//5
@@ -195,8 +195,8 @@ namespace DataDeal.IHDUserAdmin
                 string strSQL = "select {0},{1} from {2},{3} where" + " {4} = {5} and {6} ='" + EscapeSql(strUserID) + "'";
                 strSQL = IHDFormatSQL.FormatSQL(strSQL, new Object[]{"AppGrants.Id.Capability",//0
                                                                      "AppGrants.Id.Application",//1
-                                                                     "AppGrants",//2
-                                                                     "Users",//3
+                                                                     "AppGrants AppGrants",//2
+                                                                     "Users Users",//3
                                                                      "AppGrants.Id.UserId",//4
                                                                      "Users.UserId",//5
                                                                      "Users.DbUser"//6

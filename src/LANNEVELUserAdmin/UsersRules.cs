@@ -33,7 +33,7 @@ namespace DataDeal.LANNEVELUserAdmin
 
                 strSql = IHDFormatSQL.FormatSQL(strSql, 
                                                                         "Users.UserDept",
-                                                                        "Users",
+                                                                        "Users Users",
                                                                         "Users.DbUser");
 
                 try
