@@ -125,6 +125,9 @@ namespace DataDeal.Tests
                 Assert.Equal(new object[] { "PC1", "D1", "W1", true, 2, 3 },
                     new object[] { info.strComputerID, info.strDeptCode, info.strWardCode, info.bValid, (int)info.eSecretLevel, (int)info.ePosition });
                 Assert.Equal(0, rule.GetComputerID(new IHDComputerInfoQry { strHDID = "HD1", strIPAddress = "10.0.0.2" }, ref info));
+                IHDComputerInfo current = new IHDComputerInfo();
+                new DataDeal.IHDUserAdmin.ComputerDAO(session).GetCurrentComputerInfo("from Computer m where m.MacAddress = 'MAC1'", ref current);
+                Assert.Equal("PC1 HD1 True 3", string.Join(" ", current.strComputerID, current.strHDID, current.bValid, (int)current.ePosition));
             }
             Assert.Equal(1, Count("COMPUTER", "VERIFYDATA = '77'"));
         }
