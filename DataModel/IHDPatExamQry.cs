@@ -1,3 +1,5 @@
+using System;
+
 namespace EMRS.DataModel
 {
     public class IHDPatExamQry

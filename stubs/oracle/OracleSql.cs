@@ -88,6 +88,11 @@ namespace OracleStandIn
                     tok.Text = "(+)";
                 else if ("@:?".IndexOf(text[0]) >= 0)
                     tok.IsDate = isDateParameter(text);
+                // Oracle reads a number run into a word (visit_id = 1and ...) as two tokens; an
+                // exponent (1e5) stays with its number.
+                if (tok.Space.Length == 0 && tok.IsWord && list.Count > 0 && char.IsDigit(list[list.Count - 1].Text[0])
+                    && !Regex.IsMatch(text, "^[eE][0-9]*$"))
+                    tok.Space = " ";
                 list.Add(tok);
             }
             return list;
@@ -199,8 +204,17 @@ namespace OracleStandIn
                     Statement(tokens[i].Group, dateColumns);
             }
             Expressions(tokens, dateColumns);
-            if (tokens.Any(t => t.Is("(+)")))
+            if (HasOuterJoin(tokens))
                 OuterJoins(tokens);
+        }
+
+        /// <summary>
+        /// Whether a (+) stands in the tokens or in a ( ... ) of them that is not a query, as in
+        /// where (a.x = b.y(+)).
+        /// </summary>
+        private static bool HasOuterJoin(List<Tok> tokens)
+        {
+            return tokens.Any(t => t.Is("(+)") || (t.Group != null && !IsQuery(t.Group) && HasOuterJoin(t.Group)));
         }
 
         /// <summary>
