@@ -17,5 +17,7 @@ namespace ModelMapping
         public virtual string InpNo { get; set; }
 
         public virtual string UnitInContract { get; set; }
+
+        public virtual string ChargeType { get; set; }
     }
 }

@@ -19,5 +19,9 @@ namespace ModelMapping
         public virtual DateTime? AdmissionDateTime { get; set; }
 
         public virtual string Diagnosis { get; set; }
+
+        public virtual decimal? Prepayments { get; set; }
+
+        public virtual string NursingClass { get; set; }
     }
 }

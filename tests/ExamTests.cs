@@ -356,7 +356,7 @@ namespace DataDeal.Tests
             string insert = "insert into EXAM_TEMPLATE_MASTER (EXAM_TEMPLATE_ID, EXAM_TEMPLATE_NAME, EXAM_CLASS_NAME, CREATE_DEPT, CREATE_DOCTOR, "
                 + "CREATE_DATE, RELEVANT_LAB_TAST, URGENCY, PERFROM_DEPT_CODE, PERFROM_DEPT_NAME) values ";
             Db.Exec("delete from EXAM_TEMPLATE_MASTER", "delete from DEPT_DICT",
-                "insert into DEPT_DICT values ('0101', '内科')", "insert into DEPT_DICT values ('0102', '外科')",
+                "insert into DEPT_DICT (DEPT_CODE, DEPT_NAME) values ('0101', '内科')", "insert into DEPT_DICT (DEPT_CODE, DEPT_NAME) values ('0102', '外科')",
                 insert + "(2, '胸部检查', 'CT', '0101', '王医生', '2026-01-05 00:00:00', '血常规', 1, '0301', '放射科')",
                 insert + "(1, '头颅检查', 'MR', '0101', '王医生', null, null, null, null, null)",
                 insert + "(3, '腹部检查', 'CT', '0102', '赵医生', null, null, null, null, null)");

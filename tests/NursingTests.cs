@@ -80,7 +80,7 @@ namespace DataDeal.Tests
         [Fact]
         public void IHDCriticalTendPlanTemplateListRules_finds_templates_by_share_level_with_the_ward_name()
         {
-            Db.Exec("delete from CRITICALTEND_PLAN_TEMPLATE", "delete from DEPT_DICT", "insert into DEPT_DICT values ('W1', '一病区')",
+            Db.Exec("delete from CRITICALTEND_PLAN_TEMPLATE", "delete from DEPT_DICT", "insert into DEPT_DICT (DEPT_CODE, DEPT_NAME) values ('W1', '一病区')",
                 "insert into CRITICALTEND_PLAN_TEMPLATE (SERIAL_NO, CREATOR_NAME, SECTION_NAME, SHARE_LEVEL) values (1, 'A', 'S', '1')",
                 "insert into CRITICALTEND_PLAN_TEMPLATE (SERIAL_NO, CREATOR_NAME, SECTION_NAME, SHARE_LEVEL) values (2, 'B', 'S', '1')",
                 "insert into CRITICALTEND_PLAN_TEMPLATE (SERIAL_NO, WARD_CODE, SECTION_NAME, SHARE_LEVEL, TEMPLATE_TEXT) values (3, 'W1', 'S', '2', 'X')",

@@ -79,7 +79,7 @@ namespace DataDeal.Tests
                 "delete from PAT_MASTER_INDEX", "delete from DEPT_DICT", "delete from USERS", "delete from COMPUTER",
                 "insert into BUSINESS_OPERATE_DICT values (1, '登录')", "insert into BUSINESS_OPERATE_DICT values (2, '查看病历')",
                 "insert into PAT_MASTER_INDEX (PATIENT_ID, NAME) values ('P1', '张三')",
-                "insert into DEPT_DICT values ('D1', '内科')", "insert into DEPT_DICT values ('W1', '一病区')",
+                "insert into DEPT_DICT (DEPT_CODE, DEPT_NAME) values ('D1', '内科')", "insert into DEPT_DICT (DEPT_CODE, DEPT_NAME) values ('W1', '一病区')",
                 "insert into USERS (USER_ID, USER_NAME, USER_DEPT, DB_USER) values ('U1', '李四', 'D1', 'DBU1')",
                 "insert into COMPUTER (COMPUTER_ID, COMPUTER_NAME, DEPT_CODE, WARD_CODE) values ('PC1', 'PC-1', 'D1', 'W1')",
                 "insert into BUSINESS_EVENT_MASTER_LOG values ('C1', sysdate, 'U1', 'PC1', 1, 0)",
@@ -267,7 +267,7 @@ namespace DataDeal.Tests
         {
             Db.Exec("delete from USERS", "delete from DEPT_DICT", "delete from APP_GRANTS", "delete from ROLE_USER", "delete from ROLE_GRADE",
                 "delete from ROLE_CLASS", "delete from RIGHT_OF_ROLE", "delete from RIGHT_DETAIL", "delete from RIGHT_CLASS", "delete from ADDED_RIGHT_OF_USER",
-                "insert into USERS (USER_ID, USER_NAME, USER_DEPT, DB_USER) values ('U1', '李四', 'D1', 'DBU1')", "insert into DEPT_DICT values ('D1', '内科')",
+                "insert into USERS (USER_ID, USER_NAME, USER_DEPT, DB_USER) values ('U1', '李四', 'D1', 'DBU1')", "insert into DEPT_DICT (DEPT_CODE, DEPT_NAME) values ('D1', '内科')",
                 "insert into APP_GRANTS values ('U1', 'EMR', 1)",
                 "insert into ROLE_CLASS values ('RC1', '医生', 1)",
                 "insert into ROLE_GRADE values ('R1', '主治', 'RC1', 2, 1)", "insert into ROLE_GRADE values ('R2', '住院', 'RC1', 1, 1)",

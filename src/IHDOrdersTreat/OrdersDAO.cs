@@ -121,11 +121,11 @@ namespace DataDeal.IHDOrdersTreat
             }
             if (hqlCriteria.ContainsKey("ordersstatus"))
             {
-                sb.Append(sb.Length > 0 ? " and m.Id.OrderStatus=:ordersstatus " : "  m.Id.OrderStatus=:ordersstatus ");
+                sb.Append(sb.Length > 0 ? " and m.OrderStatus=:ordersstatus " : "  m.OrderStatus=:ordersstatus ");
             }
 
             //拼接hql
-            string strHql = "from ORDERS m " + (sb.Length > 0 ? " where " + sb.ToString() : "");
+            string strHql = "select count(*) from Orders m " + (sb.Length > 0 ? " where " + sb.ToString() : "");
 
             //创建IQuery接口
             IQuery IQuery = session.CreateQuery(strHql);
@@ -175,7 +175,7 @@ namespace DataDeal.IHDOrdersTreat
 
             //将操作加入事务
             if (session.Transaction != null && session.Transaction.IsActive)
-                session.Transaction.Enlist(dbCommand);
+                session.Transaction.Enlist((System.Data.Common.DbCommand)dbCommand);
 
             dbCommand.CommandText = strProcName;
 
@@ -590,7 +590,7 @@ namespace DataDeal.IHDOrdersTreat
                 clsOrderLabelInfo.nOrderSubNo = Convert.ToInt32(clsTempOrder.Id.OrderSubNo);
                 clsOrderLabelInfo.dtStartDate = clsTempOrder.StartDateTime;
                 clsOrderLabelInfo.eOrderRepeatIndicator = (IHDEnumOrderRepeatIndicator?)DataTransactionMethod.GetEnumValue<IHDEnumOrderRepeatIndicator>(
-                    DataTransactionMethod.GetCharValue(clsTempOrder.RepeatIndicator));
+                    DataTransactionMethod.GetIntValue(clsTempOrder.RepeatIndicator));
                 clsOrderLabelInfo.strOrderText = clsTempOrder.OrderText;
                 clsOrderLabelInfo.dDosage = DataTransactionMethod.GetDoubleValue(clsTempOrder.Dosage);
                 clsOrderLabelInfo.strDosageUnits = clsTempOrder.DosageUnits;
