@@ -63,6 +63,16 @@ namespace ModelMapping
             mapper.Class<Orders>(c => c.ComponentAsId(x => x.Id));
             mapper.Class<PatsInHospital>(c => c.Id(x => x.PatientId));
             mapper.Class<CareReport>(c => c.ComponentAsId(x => x.Id));
+            mapper.Class<OperationApply>(c => c.ComponentAsId(x => x.Id));
+            mapper.Class<OperationItemData>(c => c.Id(x => x.SerialNo));
+            mapper.Class<OperationMaster>(c => c.ComponentAsId(x => x.Id));
+            mapper.Class<OperationName>(c => c.ComponentAsId(x => x.Id));
+            mapper.Class<OperationNamePerformed>(c => c.ComponentAsId(x => x.Id));
+            mapper.Class<OperationReport>(c => c.ComponentAsId(x => x.Id));
+            mapper.Class<Operation>(c => c.ComponentAsId(x => x.Id));
+            mapper.Class<ScheduledOperationName>(c => c.ComponentAsId(x => x.Id));
+            mapper.Class<OperationSchedule>(c => c.Id(x => x.ScheduleId));
+            mapper.Class<PatMasterIndex>(c => c.Id(x => x.PatientId));
 
             HbmMapping mapping = mapper.CompileMappingFor(typeof(Mappings).Assembly.GetExportedTypes().Where(IsEntity));
             // A single-column key is named by the convention too.

@@ -8,5 +8,15 @@ namespace ModelMapping
         public virtual string PatientId { get; set; }
 
         public virtual string WardCode { get; set; }
+
+        public virtual decimal? VisitId { get; set; }
+
+        public virtual string DeptCode { get; set; }
+
+        public virtual decimal? BedNo { get; set; }
+
+        public virtual string Diagnosis { get; set; }
+
+        public virtual decimal? TotalCosts { get; set; }
     }
 }

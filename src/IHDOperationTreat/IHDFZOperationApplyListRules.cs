@@ -1,9 +1,6 @@
 using System;
 using NHibernate;
 using EMRS.DataModel;
-using DataDeal.IHDCommon;
-using BSEMREPCom;
-using BSEMREPCom.CommonDataTransMethod;
 
 namespace DataDeal.IHDOperationTreat
 {

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using EMRS.DataModel;
 using NHibernate;
 using NHibernate.Linq;
+using ModelMapping;
 
 namespace DataDeal.IHDOperationTreat
 {

@@ -1,6 +1,5 @@
 using System.Linq;
 using System.Text;
-using IHDValidatenable;
 using EMRS.DataModel;
 
 namespace DataDeal.IHDOperationTreat

@@ -2,10 +2,8 @@ using System;
 using System.Collections.Generic;
 using ModelMapping;
 using NHibernate;
-using NHibernate.Expression;
 using NHibernate.Criterion;
 using EMRS.DataModel;
-using ModelMapping.Base;
 namespace DataDeal.IHDOperationTreat
 {
     /// <summary>

@@ -3,6 +3,7 @@ using System.Collections;
 using NHibernate;
 using EMRS.DataModel;
 using DataDeal.IHDSystemInfo;
+using ModelMapping;
 
 namespace DataDeal.IHDOperationTreat
 {

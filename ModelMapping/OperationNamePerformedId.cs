@@ -1,0 +1,12 @@
+namespace ModelMapping
+{
+    /// <summary>
+    /// The key of OPERATION_NAME_PERFORMED.
+    /// </summary>
+    public class OperationNamePerformedId : CompositeKey
+    {
+        public virtual string OperationNo { get; set; }
+
+        public virtual decimal ItemNo { get; set; }
+    }
+}
