@@ -46,7 +46,7 @@ namespace DataDeal.IHDOperationTreat
                 }
                 string strSQL;
                 strSQL = @"from {0} where {1}='" + EscapeSql(strOperationNo) + @"' and {2}='" + EscapeSql(strDocumentType) + @"'";
-                strSQL = IHDFormatSQL.FormatSQL(strSQL, "OperationReport", "OperationReport.Id.OperationNo", "OperationReport.DocumentType");
+                strSQL = IHDFormatSQL.FormatSQL(strSQL, "OperationReport m", "m.Id.OperationNo", "m.DocumentType");
 
                 nRes = idao.DeleteOperationReport(strSQL);
             }
@@ -77,7 +77,7 @@ namespace DataDeal.IHDOperationTreat
 
                 string strSQL;
                 strSQL = @"select max({0}) from {1} where {2}='{3}'";
-                strSQL = IHDFormatSQL.FormatSQL(strSQL, "OperationReport.Id.ItemNo", "OperationReport", "OperationReport.Id.OperationNo", EscapeSql(strOperationNo));
+                strSQL = IHDFormatSQL.FormatSQL(strSQL, "m.Id.ItemNo", "OperationReport m", "m.Id.OperationNo", EscapeSql(strOperationNo));
 
                 nRes = idao.GetMaxItemNo(strSQL, ref nItemNo);
 
@@ -186,15 +186,15 @@ namespace DataDeal.IHDOperationTreat
 
                 if (clsOperationReportQry.strOperationNo != null && clsOperationReportQry.strOperationNo != string.Empty)
                 {
-                    strSQL = strSQL + IHDFormatSQL.FormatSQL(" and {0}='{1}'", "m.Id.OperationNo", EscapeSql(clsOperationReportQry.strOperationNo));
+                    strSQL = strSQL + IHDFormatSQL.FormatSQL(" and {0}={1}", "m.Id.OperationNo", clsOperationReportQry.strOperationNo);
                 }
                 if (clsOperationReportQry.strDocumentType != null && clsOperationReportQry.strDocumentType != string.Empty)
                 {
-                    strSQL = strSQL + IHDFormatSQL.FormatSQL(" and {0}='{1}'", "m.DocumentType", EscapeSql(clsOperationReportQry.strDocumentType));
+                    strSQL = strSQL + IHDFormatSQL.FormatSQL(" and {0}={1}", "m.DocumentType", clsOperationReportQry.strDocumentType);
                 }
                 if (clsOperationReportQry.strFilterScheduleId != null && clsOperationReportQry.strFilterScheduleId != string.Empty)
                 {
-                    strSQL = strSQL + IHDFormatSQL.FormatSQL(" and {0}='{1}'", "m.FillerScheduleId", EscapeSql(clsOperationReportQry.strFilterScheduleId));
+                    strSQL = strSQL + IHDFormatSQL.FormatSQL(" and {0}={1}", "m.FillerScheduleId", clsOperationReportQry.strFilterScheduleId);
                 }
                 if (clsOperationReportQry.nItemNo != null)
                 {
