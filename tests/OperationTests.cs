@@ -30,11 +30,12 @@ namespace DataDeal.Tests
         }
 
         /// <summary>
-        /// A select of n columns read by position: null except the "index:expression" pairs given.
+        /// A select of n columns read by position: null except the "index:expression" pairs given
+        /// (a typed null: NHibernate cannot read a column of MariaDB's NULL type).
         /// </summary>
         private static string Select(int n, string from, params string[] cols)
         {
-            string[] c = Enumerable.Repeat("null", n).ToArray();
+            string[] c = Enumerable.Repeat("cast(null as char)", n).ToArray();
             foreach (string s in cols)
                 c[int.Parse(s.Substring(0, s.IndexOf(':')))] = s.Substring(s.IndexOf(':') + 1);
             return "select " + string.Join(",", c) + " from " + from;
@@ -220,6 +221,221 @@ namespace DataDeal.Tests
                 Assert.Throws<CIHDDBException>(() => rules.InsertScheduledOperationName(new IHDScheduleOperationName { strPatientID = "P1", nVisitID = 1 }));
             }
             Assert.Equal(1, Count("SCHEDULED_OPERATION_NAME"));
+        }
+
+        [Fact]
+        public void IHDOperationListDAO_counts_pages_and_groups_the_names_of_each_operation()
+        {
+            TwoOperations();
+            using (ISession session = Db.Open())
+            {
+                IHDOperationListDAO dao = new IHDOperationListDAO(session);
+                int nCount = 0, nPages = 0;
+                Assert.Equal(1, dao.SearchPatScheduleOperOrderCount("select count(*) from OPERATION_MASTER", ref nCount));
+                Assert.Equal(2, nCount);
+                string strPage = dao.OpenSQL(2, 1, nCount, ref nPages, "select OPER_ID from OPERATION_MASTER order by OPER_ID");
+                Assert.Equal(2, nPages);
+                Assert.Equal(2, DataTransactionMethod.GetIntValue(session.CreateSQLQuery(strPage).List().Cast<object[]>().Single()[0]));
+                IHDOperationList list = new IHDOperationList();
+                Assert.Equal(2, dao.GetPatOperOrderList(Select(52, Joined, "3:m.ANESTHESIA_METHOD", "4:m.START_DATE_TIME", "20:m.OPER_ID", "24:m.OPERATION_CLASS",
+                    "28:m.PATIENT_ID", "38:m.VISIT_ID", "40:n.OPERATION_SCALE", "41:n.OPERATION", "42:n.OPERATION_NO"), ref list));
+                Assert.Equal("全麻|A|阑尾切除2 腹腔探查1", list[0].strAnesthesiaMethod + "|" + (char)list[0].eOperationClass + "|"
+                    + string.Join(" ", list[0].clsListOperationName.Select(o => o.strOperation + o.strOperatonScale)));
+                Assert.Equal(new int?[] { 1, 2 }, list[0].clsListOperationName.Select(o => o.nOperationNo));
+                Assert.Equal(Day, list[0].dtArriveDateTime);
+                Assert.Equal(2, dao.GetPatScheduleOperOrderList(Select(38, Joined, "2:m.ANESTHESIA_METHOD", "16:m.PATIENT_ID", "22:m.VISIT_ID",
+                    "24:n.OPERATION", "25:n.OPERATION_NO", "29:1", "37:m.OPER_ID"), ref list));
+                Assert.Equal("局麻|清创缝合", list[1].strAnesthesiaMethod + "|" + list[1].clsListOperationName.Single().strOperation);
+                Assert.Equal(IHDEnumOperationResultStatus.Arranged, list[1].eOperResultStatus);
+                Assert.Equal(2, list[0].clsListOperationName.Count);
+            }
+        }
+
+        [Fact]
+        public void IHDPatOperationOrderListDAO_groups_schedules_and_patient_operations()
+        {
+            TwoOperations();
+            using (ISession session = Db.Open())
+            {
+                IHDPatOperationOrderListDAO dao = new IHDPatOperationOrderListDAO(session);
+                IHDPatOperationOrderList list = new IHDPatOperationOrderList();
+                // Rows of one operation need not be adjacent here.
+                Assert.Equal(2, dao.SearchOperSchedule(Select(29, Joined.Replace("m.OPER_ID, n.OPERATION_NO", "n.OPERATION_NO, m.OPER_ID"), "3:m.PATIENT_ID", "6:'40'",
+                    "9:n.OPERATION_NO", "10:n.OPERATION", "17:m.ANESTHESIA_METHOD", "22:m.VISIT_ID", "23:m.OPER_ID", "28:0"), ref list));
+                Assert.Equal("1|40|全麻|阑尾切除 腹腔探查", list[0].clsOperation.nOperID + "|" + list[0].nAge + "|" + list[0].clsOperation.strAnesthesiaMethod + "|"
+                    + string.Join(" ", list[0].clsOperation.clsListOperationName.Select(o => o.strOperation)));
+                Assert.Equal(IHDEnumOperationResultStatus.Finished, list[0].clsOperation.eOperResultStatus);
+                int nCount = 0, nPages = 0;
+                Assert.Equal(1, dao.SearchPatOperOrderCount("select count(*) from OPERATION_NAME", ref nCount));
+                Assert.Equal(3, nCount);
+                Assert.Equal(2, dao.SearchPatOperOrder(Select(60, Joined, "3:m.ANESTHESIA_METHOD", "20:m.OPER_ID", "28:m.PATIENT_ID", "38:m.VISIT_ID",
+                    "40:n.OPERATION_SCALE", "41:n.OPERATION", "42:n.OPERATION_NO", "53:'40'", "59:'阑尾炎'"), ref list));
+                Assert.Equal("全麻|40|阑尾炎|阑尾切除2 腹腔探查1", list[0].clsOperation.strAnesthesiaMethod + "|" + list[0].nAge + "|" + list[0].strDiagnosis + "|"
+                    + string.Join(" ", list[0].clsOperation.clsListOperationName.Select(o => o.strOperation + o.strOperatonScale)));
+                Assert.Equal(IHDEnumOperationResultStatus.OnList, list[1].clsOperation.eOperResultStatus);
+                Assert.Equal(2, dao.SearchSchedulePatOperOrder(Select(44, Joined, "2:m.ANESTHESIA_METHOD", "16:m.PATIENT_ID", "22:m.VISIT_ID",
+                    "24:n.OPERATION", "25:n.OPERATION_NO", "36:1", "43:m.OPER_ID"), ref list));
+                Assert.Equal("局麻|清创缝合", list[1].clsOperation.strAnesthesiaMethod + "|" + list[1].clsOperation.clsListOperationName.Single().strOperation);
+                Assert.Equal(IHDEnumOperationResultStatus.Scheduled, list[1].clsOperation.eOperResultStatus);
+                string strPage = dao.OpenSQL(2, 2, nCount, ref nPages, "select OPERATION from OPERATION_NAME order by OPER_ID, OPERATION_NO");
+                Assert.Equal(2, nPages);
+                Assert.Equal("清创缝合", session.CreateSQLQuery(strPage).List().Cast<object[]>().Single()[0]);
+            }
+        }
+
+        [Fact]
+        public void OperationItemDataDAO_numbers_inserts_lists_and_deletes_item_data()
+        {
+            Db.Exec("delete from OPERATION_ITEM_DATA", "insert into OPERATION_ITEM_DATA (SERIAL_NO, REF_SERIAL_NO) values (7, 'R2')");
+            using (ISession session = Db.Open())
+            {
+                OperationItemDataDAO dao = new OperationItemDataDAO(session);
+                long l = 0;
+                Assert.Equal(1, dao.FetchNewOperationItemDataSerialNo("select max(m.SerialNo) + 1 from OperationItemData m", ref l));
+                Assert.Equal(8, l);
+                Assert.Equal(1, dao.InsertOperationItemData(new OperationItemData { SerialNo = l, RefSerialNo = "R1", DicomModality = "ES", FillerScheduleId = "S1", SecondPath = "p" }));
+                IHDOperationItemDataList list = new IHDOperationItemDataList();
+                Assert.Equal(1, dao.GetOperationItemData("from OperationItemData m where m.RefSerialNo = 'R1'", ref list));
+                Assert.Equal("8|ES|S1|p", list[0].lSerialNo + "|" + list[0].strDicomMoDality + "|" + list[0].strFilterScheduleId + "|" + list[0].strSecondPath);
+                Assert.Equal(1, dao.DeleteOperationItemData("from OperationItemData m where m.RefSerialNo = 'R1'"));
+            }
+            Assert.Equal(1, Count("OPERATION_ITEM_DATA"));
+        }
+
+        [Fact]
+        public void OperationMasterDAO_reads_the_start_statuses_next_id_and_count()
+        {
+            TwoOperations();
+            using (ISession session = Db.Open())
+            {
+                OperationMasterDAO dao = new OperationMasterDAO(session);
+                DateTime dt = DateTime.MinValue;
+                Assert.Equal(1, dao.GetOperationMasterDate("select m.StartDateTime from OperationMaster m where m.Id.PatientId = 'P1' and m.Id.OperId = 2", ref dt));
+                Assert.Equal(Day.AddDays(1), dt);
+                IHDOperationResultStatusInfoList list = new IHDOperationResultStatusInfoList();
+                Assert.Equal(2, dao.GetOperationResultStatusList("from OperationMaster m where m.Id.PatientId = 'P1' order by m.Id.OperId", ref list));
+                Assert.Equal("P1|1|2", list[1].strPatientID + "|" + list[1].nVisitID + "|" + list[1].nOperID);
+                int n = 0;
+                Assert.Equal(1, dao.GetMaxOperId("select max(m.Id.OperId) from OperationMaster m where m.Id.PatientId = 'P1'", ref n));
+                Assert.Equal(3, n);
+                dao.GetMaxOperId("select max(m.Id.OperId) from OperationMaster m where m.Id.PatientId = 'P9'", ref n);
+                Assert.Equal(1, n);
+                Assert.Equal(1, dao.GetPatOperOrderCount("select count(*) from OperationMaster m where m.Id.PatientId = 'P1'", ref n));
+                Assert.Equal(2, n);
+            }
+        }
+
+        [Fact]
+        public void OperationNameDAO_reads_an_operation_and_its_scale_and_deletes_names()
+        {
+            TwoOperations();
+            using (ISession session = Db.Open())
+            {
+                OperationNameDAO dao = new OperationNameDAO(session);
+                string strOperation = null, strScale = null;
+                Assert.Equal(1, dao.GetOperationAndScale("select m.Operation, m.OperationScale from OperationName m where m.Id.PatientId = 'P1' and m.Id.OperId = 1 and m.Id.OperationNo = 2", ref strOperation, ref strScale));
+                Assert.Equal("腹腔探查|1", strOperation + "|" + strScale);
+                IHDOperationNamePerformed info = new IHDOperationNamePerformed();
+                Assert.Equal(1, dao.GetOperationInfo("from OperationName m where m.Id.PatientId = 'P1' and m.Id.OperId = 2", ref info));
+                Assert.Equal("清创缝合|1", info.strOperation + "|" + info.strOperationScale);
+                Assert.Equal(2, dao.DeleteOperationName("from OperationName m where m.Id.PatientId = 'P1' and m.Id.OperId = 1"));
+            }
+            Assert.Equal(1, Count("OPERATION_NAME"));
+        }
+
+        [Fact]
+        public void OperationNamePerformedDAO_inserts_lists_and_deletes_registered_operations()
+        {
+            Db.Exec("delete from OPERATION_NAME_PERFORMED", "insert into OPERATION_NAME_PERFORMED (OPERATION_NO, ITEM_NO, OPERATION) values ('O2', 1, 'X')");
+            using (ISession session = Db.Open())
+            {
+                OperationNamePerformedDAO dao = new OperationNamePerformedDAO(session);
+                Assert.Equal(1, dao.InsertOperationNamePerformed(new OperationNamePerformed { Id = new OperationNamePerformedId { OperationNo = "O1", ItemNo = 2 }, Operation = "腹腔探查", OperationCode = "54.11", OperationScale = "1", WoundGrade = "II" }));
+                dao.InsertOperationNamePerformed(new OperationNamePerformed { Id = new OperationNamePerformedId { OperationNo = "O1", ItemNo = 1 } });
+                IHDOperationNamePerformedList list = new IHDOperationNamePerformedList();
+                Assert.Equal(2, dao.GetOperationNamePerformed("from OperationNamePerformed m where m.Id.OperationNo = 'O1' order by m.Id.ItemNo", ref list));
+                IHDOperationNamePerformed p = list[1];
+                Assert.Equal("2|O1|54.11|II|腹腔探查|1", string.Join("|", p.nItemNo, p.strOperationNo, p.strOperationCode, p.strWoundGrade, p.strOperation, p.strOperationScale));
+                Assert.Equal(2, dao.DeleteOperationNamePerformed("from OperationNamePerformed m where m.Id.OperationNo = 'O1'"));
+            }
+            Assert.Equal(1, Count("OPERATION_NAME_PERFORMED"));
+        }
+
+        [Fact]
+        public void OperationScheduleDAO_inserts_counts_updates_reads_statuses_and_deletes()
+        {
+            Db.Exec("delete from OPERATION_SCHEDULE", "insert into OPERATION_SCHEDULE (PATIENT_ID, VISIT_ID, SCHEDULE_ID, ACK_INDICATOR) values ('P1', 1, 1, 1)");
+            using (ISession session = Db.Open())
+            {
+                OperationScheduleDAO dao = new OperationScheduleDAO(session);
+                Assert.Equal(1, dao.InsertOperationSchedule(new OperationSchedule { PatientId = "P1", VisitId = 1, ScheduleId = 2, Surgeon = "李刀", ScheduledDateTime = Day }));
+                int n = 0;
+                Assert.Equal(1, dao.GetMaxOperationScheduleId("select max(m.ScheduleId) from OperationSchedule m where m.PatientId = 'P1' and m.VisitId = 1", ref n));
+                Assert.Equal(2, n);
+                Assert.Equal(1, dao.GetOperationScheduleCount("select count(*) from OperationSchedule m where m.PatientId = 'P1'", ref n));
+                Assert.Equal(2, n);
+                Assert.Equal(1, dao.GetPatScheduleOperOrderCount("select count(*) from OperationSchedule m where m.AckIndicator = 1", ref n));
+                Assert.Equal(1, n);
+                Assert.Equal(1, dao.UpdateOperationSchedule("update OperationSchedule m set m.AckIndicator = 1 where m.ScheduleId = 2"));
+            }
+            using (ISession session = Db.Open())
+            {
+                OperationScheduleDAO dao = new OperationScheduleDAO(session);
+                IHDOperationResultStatusInfoList list = new IHDOperationResultStatusInfoList();
+                Assert.Equal(2, dao.GetOperationScheduleResultStatusList("from OperationSchedule m where m.PatientId = 'P1' order by m.ScheduleId", ref list));
+                Assert.Equal("P1|1|2|IHD_OPERATION_RESULT_COMPLETE", string.Join("|", list[1].strPatientID, list[1].nVisitID, list[1].nOperID, list[1].eOperationResultStatus));
+                Assert.Equal(1, dao.DeleteOperationSchedule("from OperationSchedule m where m.ScheduleId = 1"));
+            }
+            Assert.Equal("李刀", Scalar("select SURGEON from OPERATION_SCHEDULE"));
+        }
+
+        [Fact]
+        public void IHDOperationApplyDAO_reads_one_schedule_of_the_operating_dept()
+        {
+            Db.Exec("delete from OPERATION_SCHEDULE",
+                "insert into OPERATION_SCHEDULE (PATIENT_ID, VISIT_ID, SCHEDULE_ID, OPERATING_ROOM, OPERATING_ROOM_NO, SEQUENCE, SURGEON, SCHEDULED_DATE_TIME) values ('P1', 1, 2, 'R1', '3', 2, '李刀', " + At(Day) + ")");
+            using (ISession session = Db.Open())
+            {
+                IHDOperationApplyDAO dao = new IHDOperationApplyDAO(session);
+                IHDOperationApply apply = new IHDOperationApply();
+                Assert.Equal(1, dao.GetOperationSchedule("from OperationSchedule m where m.PatientId = 'P1' and m.VisitId = 1 and m.ScheduleId = 2", ref apply));
+                Assert.Equal("P1|1|2|R1|3|2|李刀", string.Join("|", apply.strPatientID, apply.nVisitID, apply.nScheduleID, apply.strOperatingRoom, apply.strOperatingRoomNo, apply.nSequence, apply.strSurgeon));
+                Assert.Equal(Day, apply.dtScheduleDateTime);
+                Assert.Equal(0, dao.GetOperationSchedule("from OperationSchedule m where m.ScheduleId = 9", ref apply));
+            }
+        }
+
+        [Fact]
+        public void IHDPatOperationInfoSummaryListDAO_lists_schedules_with_or_without_names()
+        {
+            Db.Exec("delete from OPERATION_SCHEDULE", "delete from SCHEDULED_OPERATION_NAME",
+                "insert into OPERATION_SCHEDULE (PATIENT_ID, VISIT_ID, SCHEDULE_ID, OPERATING_ROOM, SCHEDULED_DATE_TIME) values ('P1', 1, 2, 'R1', " + At(Day) + ")",
+                "insert into OPERATION_SCHEDULE (PATIENT_ID, VISIT_ID, SCHEDULE_ID) values ('P1', 1, 3)",
+                "insert into SCHEDULED_OPERATION_NAME values ('P1', 1, 2, 1, '阑尾切除', '2')");
+            using (ISession session = Db.Open())
+            {
+                IHDPatOperationInfoSummaryListDAO dao = new IHDPatOperationInfoSummaryListDAO(session);
+                IHDPatOperationInfoSummaryList list = new IHDPatOperationInfoSummaryList();
+                Assert.Equal(2, dao.GetPatOperInfoSummary("select s.PATIENT_ID, s.VISIT_ID, s.SCHEDULE_ID, s.SCHEDULED_DATE_TIME, s.OPERATING_ROOM, n.OPERATION from OPERATION_SCHEDULE s, SCHEDULED_OPERATION_NAME n "
+                    + "where n.PATIENT_ID(+) = s.PATIENT_ID and n.VISIT_ID(+) = s.VISIT_ID and n.SCHEDULE_ID(+) = s.SCHEDULE_ID and s.PATIENT_ID = 'P1' order by s.SCHEDULE_ID", ref list));
+                Assert.Equal("P1|1|2|R1|阑尾切除", string.Join("|", list[0].strPatientID, list[0].nVisitID, list[0].nScheduleID, list[0].strOperatingRoom, list[0].strOperation));
+                Assert.Equal(Day, list[0].dtScheduleDateTime);
+                Assert.Null(list[1].strOperation);
+            }
+        }
+
+        [Fact]
+        public void FZOperationApplyDAO_loads_the_applications_that_meet_every_criterion()
+        {
+            Db.Exec("delete from OPERATION_APPLY",
+                "insert into OPERATION_APPLY (PATIENT_ID, VISIT_ID, SCHEDULE_ID, OPERATING_DEPT) values ('P1', 1, 1, 'D1')",
+                "insert into OPERATION_APPLY (PATIENT_ID, VISIT_ID, SCHEDULE_ID, OPERATING_DEPT) values ('P1', 1, 2, 'D2')",
+                "insert into OPERATION_APPLY (PATIENT_ID, VISIT_ID, SCHEDULE_ID, OPERATING_DEPT) values ('P2', 1, 3, 'D1')");
+            using (ISession session = Db.Open())
+            {
+                IList<OperationApply> list = new FZOperationApplyDAO<OperationApply>(session).Load(new Dictionary<string, object> { { "Id.PatientId", "P1" }, { "OperatingDept", "D1" } });
+                Assert.Equal(1m, list.Single().Id.ScheduleId);
+            }
         }
     }
 }

@@ -27,7 +27,7 @@ namespace DataDeal.IHDOperationTreat
                 nPageCount = (nRecordCount + nPageSize - 1) / nPageSize;
                 string strShort = string.Format(
                         "SELECT * FROM  (SELECT A.*, ROWNUM RN FROM ({0}) A WHERE ROWNUM <= {1}) WHERE RN >= {2}"
-                        , strSQL, nPageIndex * nPageSize, (nPageIndex - 1) * nPageSize
+                        , strSQL, nPageIndex * nPageSize, (nPageIndex - 1) * nPageSize + 1
                         );
 
                 int nValue = 0;
@@ -69,14 +69,14 @@ namespace DataDeal.IHDOperationTreat
                 if (strTmpOperID == strOperID && strTmpPatientID == strPatientID && strTmpVisitID == strVisitID)
                 {
                     EMRS.DataModel.IHDOperationName operationName = new EMRS.DataModel.IHDOperationName();
-                    operationName.strOperation= DataTransactionMethod.GetStrValue(each[3]);
-                    operationName.strOperationCode= DataTransactionMethod.GetStrValue(each[1]);
-                    if(each[2] != null)
+                    operationName.strOperation= DataTransactionMethod.GetStrValue(each[41]);
+                    operationName.strOperationCode= DataTransactionMethod.GetStrValue(each[39]);
+                    if(each[40] != null)
                     {
-                        operationName.strOperatonScale = each[2].ToString();
+                        operationName.strOperatonScale = each[40].ToString();
                     }
-                    operationName.strWoundGrade = DataTransactionMethod.GetStrValue(each[5]);
-                    operationName.nOperationNo = DataTransactionMethod.GetIntValue(each[4]);
+                    operationName.strWoundGrade = DataTransactionMethod.GetStrValue(each[43]);
+                    operationName.nOperationNo = DataTransactionMethod.GetIntValue(each[42]);
                     operationName.strPatientID = DataTransactionMethod.GetStrValue(each[28]);
                     operationName.nVisitID = DataTransactionMethod.GetIntValue(each[38]);
                     operationName.nOperID = DataTransactionMethod.GetIntValue(each[20]);
