@@ -1,5 +1,4 @@
 using System;
-
 namespace ModelMapping
 {
     /// <summary>
@@ -16,6 +15,8 @@ namespace ModelMapping
         public virtual DateTime? DateOfBirth { get; set; }
 
         public virtual string InpNo { get; set; }
+
+        public virtual string UnitInContract { get; set; }
 
         public virtual string ChargeType { get; set; }
     }

@@ -1,6 +1,7 @@
 using System.Collections;
 using System.Collections.Generic;
 using EMRS.DataModel;
+using ModelMapping;
 
 namespace DataDeal.ELVARELDictAdmin
 {
@@ -23,9 +24,9 @@ namespace DataDeal.ELVARELDictAdmin
       IList branchs = session.CreateQuery(strHql).List();
 
       if (branchs == null) return returnValue;
-      foreach (IList branch in branchs)
+      foreach (object branch in branchs)
       {
-        nBillingByOrder = DataTransactionMethod.GetIntValue(branch[0]).Value;
+        nBillingByOrder = DataTransactionMethod.GetIntValue(branch).Value;
       }
 
       return returnValue;
@@ -37,9 +38,9 @@ namespace DataDeal.ELVARELDictAdmin
       IList branchs = session.CreateQuery(strHql).List();
 
       if (branchs == null) return returnValue;
-      foreach (IList branch in branchs)
+      foreach (object branch in branchs)
       {
-        strItemDATAWIN = DataTransactionMethod.GetStrValue(branch[0]);
+        strItemDATAWIN = DataTransactionMethod.GetStrValue(branch);
       }
 
       if(!string.IsNullOrEmpty(strItemDATAWIN)) returnValue = 1;
