@@ -49,9 +49,9 @@ namespace DataDeal.Tests
             Db.Exec("delete from OPERATION_MASTER", "delete from OPERATION_NAME",
                 "insert into OPERATION_MASTER (PATIENT_ID, VISIT_ID, OPER_ID, ANESTHESIA_METHOD, START_DATE_TIME, OPERATION_CLASS) values ('P1', 1, 1, '全麻', " + At(Day) + ", 'A')",
                 "insert into OPERATION_MASTER (PATIENT_ID, VISIT_ID, OPER_ID, ANESTHESIA_METHOD, START_DATE_TIME) values ('P1', 1, 2, '局麻', " + At(Day.AddDays(1)) + ")",
-                "insert into OPERATION_NAME values ('P1', 1, 1, 1, '阑尾切除', '2')",
-                "insert into OPERATION_NAME values ('P1', 1, 1, 2, '腹腔探查', '1')",
-                "insert into OPERATION_NAME values ('P1', 1, 2, 1, '清创缝合', '1')");
+                "insert into OPERATION_NAME (PATIENT_ID, VISIT_ID, OPER_ID, OPERATION_NO, OPERATION, OPERATION_SCALE) values ('P1', 1, 1, 1, '阑尾切除', '2')",
+                "insert into OPERATION_NAME (PATIENT_ID, VISIT_ID, OPER_ID, OPERATION_NO, OPERATION, OPERATION_SCALE) values ('P1', 1, 1, 2, '腹腔探查', '1')",
+                "insert into OPERATION_NAME (PATIENT_ID, VISIT_ID, OPER_ID, OPERATION_NO, OPERATION, OPERATION_SCALE) values ('P1', 1, 2, 1, '清创缝合', '1')");
         }
 
         private const string Joined = "OPERATION_MASTER m, OPERATION_NAME n where n.PATIENT_ID = m.PATIENT_ID and n.VISIT_ID = m.VISIT_ID and n.OPER_ID = m.OPER_ID order by m.OPER_ID, n.OPERATION_NO";
@@ -79,11 +79,11 @@ namespace DataDeal.Tests
             Db.Exec("delete from OPERATION_SCHEDULE", "delete from SCHEDULED_OPERATION_NAME", "delete from OPERATION_MASTER", "delete from OPERATION_NAME",
                 "insert into OPERATION_SCHEDULE (PATIENT_ID, VISIT_ID, SCHEDULE_ID, OPERATION_SCALE, SURGEON, ANESTHESIA_DOCTOR, SCHEDULED_DATE_TIME, ACK_INDICATOR, ENTERED_BY) values ('P1', 1, 2, '大', '李刀', '王麻', " + At(Day) + ", 1, 'E1')",
                 "insert into OPERATION_SCHEDULE (PATIENT_ID, VISIT_ID, SCHEDULE_ID, ACK_INDICATOR) values ('P1', 1, 3, 0)",
-                "insert into SCHEDULED_OPERATION_NAME values ('P1', 1, 2, 2, '腹腔探查', '1')",
-                "insert into SCHEDULED_OPERATION_NAME values ('P1', 1, 2, 1, '阑尾切除', '2')",
-                "insert into SCHEDULED_OPERATION_NAME values ('P2', 1, 3, 1, '清创缝合', '1')",
+                "insert into SCHEDULED_OPERATION_NAME (PATIENT_ID, VISIT_ID, SCHEDULE_ID, OPERATION_NO, OPERATION, OPERATION_SCALE) values ('P1', 1, 2, 2, '腹腔探查', '1')",
+                "insert into SCHEDULED_OPERATION_NAME (PATIENT_ID, VISIT_ID, SCHEDULE_ID, OPERATION_NO, OPERATION, OPERATION_SCALE) values ('P1', 1, 2, 1, '阑尾切除', '2')",
+                "insert into SCHEDULED_OPERATION_NAME (PATIENT_ID, VISIT_ID, SCHEDULE_ID, OPERATION_NO, OPERATION, OPERATION_SCALE) values ('P2', 1, 3, 1, '清创缝合', '1')",
                 "insert into OPERATION_MASTER (PATIENT_ID, VISIT_ID, OPER_ID, OPERATION_CLASS, SURGEON, REQ_BY) values ('P1', 1, 4, 'A', '李刀', 'R1')",
-                "insert into OPERATION_NAME values ('P1', 1, 4, 1, '阑尾切除', '2')");
+                "insert into OPERATION_NAME (PATIENT_ID, VISIT_ID, OPER_ID, OPERATION_NO, OPERATION, OPERATION_SCALE) values ('P1', 1, 4, 1, '阑尾切除', '2')");
             using (ISession session = Db.Open())
             {
                 IHDOperationExpInfoRules rules = new IHDOperationExpInfoRules(session);
@@ -411,7 +411,7 @@ namespace DataDeal.Tests
             Db.Exec("delete from OPERATION_SCHEDULE", "delete from SCHEDULED_OPERATION_NAME",
                 "insert into OPERATION_SCHEDULE (PATIENT_ID, VISIT_ID, SCHEDULE_ID, OPERATING_ROOM, SCHEDULED_DATE_TIME) values ('P1', 1, 2, 'R1', " + At(Day) + ")",
                 "insert into OPERATION_SCHEDULE (PATIENT_ID, VISIT_ID, SCHEDULE_ID) values ('P1', 1, 3)",
-                "insert into SCHEDULED_OPERATION_NAME values ('P1', 1, 2, 1, '阑尾切除', '2')");
+                "insert into SCHEDULED_OPERATION_NAME (PATIENT_ID, VISIT_ID, SCHEDULE_ID, OPERATION_NO, OPERATION, OPERATION_SCALE) values ('P1', 1, 2, 1, '阑尾切除', '2')");
             using (ISession session = Db.Open())
             {
                 IHDPatOperationInfoSummaryListDAO dao = new IHDPatOperationInfoSummaryListDAO(session);
