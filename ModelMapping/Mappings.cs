@@ -177,6 +177,14 @@ namespace ModelMapping
             mapper.Class<VitalSignsRec>(c => c.ComponentAsId(x => x.Id));
             mapper.Class<Orders>(c => c.ComponentAsId(x => x.Id));
             mapper.Class<CareReport>(c => c.ComponentAsId(x => x.Id));
+            mapper.Class<OperationApply>(c => c.ComponentAsId(x => x.Id));
+            mapper.Class<OperationItemData>(c => c.Id(x => x.SerialNo));
+            mapper.Class<OperationMaster>(c => c.ComponentAsId(x => x.Id));
+            mapper.Class<OperationName>(c => c.ComponentAsId(x => x.Id));
+            mapper.Class<OperationNamePerformed>(c => c.ComponentAsId(x => x.Id));
+            mapper.Class<OperationReport>(c => c.ComponentAsId(x => x.Id));
+            mapper.Class<Operation>(c => c.ComponentAsId(x => x.Id));
+            mapper.Class<ScheduledOperationName>(c => c.ComponentAsId(x => x.Id));
             mapper.Class<LabTestMaster>(c => c.Id(x => x.TestNo));
             mapper.Class<LabTestTemplateMaster>(c => c.Id(x => x.LabTestTemplateId));
             mapper.Class<LabSheetMaster>(c => c.Id(x => x.LabSheetId));
