@@ -114,6 +114,12 @@ namespace ModelMapping
             mapper.Class<VitalSignsRec>(c => c.ComponentAsId(x => x.Id));
             mapper.Class<Orders>(c => c.ComponentAsId(x => x.Id));
             mapper.Class<CareReport>(c => c.ComponentAsId(x => x.Id));
+            mapper.Class<CancelSubmitMrRec>(c => c.Id(x => x.SerialNo));
+            mapper.Class<MrOnLine>(c => c.ComponentAsId(x => x.Id));
+            mapper.Class<MrIndex>(c => c.ComponentAsId(x => x.Id));
+            mapper.Class<MedicalQcMsg>(c => c.ComponentAsId(x => x.Id));
+            mapper.Class<InfectDiagReport>(c => c.ComponentAsId(x => x.Id));
+            mapper.Class<Diagnosis>(c => c.ComponentAsId(x => x.Id));
 
             HbmMapping mapping = mapper.CompileMappingFor(typeof(Mappings).Assembly.GetExportedTypes().Where(IsEntity));
             // A single-column key is named by the convention too.

@@ -12,6 +12,8 @@ namespace ModelMapping
 
         public virtual string Sex { get; set; }
 
+        public virtual string NamePhonetic { get; set; }
+
         public virtual DateTime? DateOfBirth { get; set; }
 
         public virtual string InpNo { get; set; }

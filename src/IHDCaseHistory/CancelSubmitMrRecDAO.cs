@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using ModelMapping;
 using NHibernate;
-using NHibernate.Expression;
 using EMRS.DataModel;
 
 namespace DataDeal.IHDCaseHistory

@@ -4,10 +4,7 @@ using System.Collections.Generic;
 using EMRS.DataModel;
 using ModelMapping;
 using NHibernate;
-using NHibernate.Expression;
 using NHibernate.Criterion;
-using IHDHelper.DataModel;
-using IHD.Business;
 using DataDeal.IHDCheckDeal.IDAO;
 
 namespace DataDeal.IHDCaseHistory

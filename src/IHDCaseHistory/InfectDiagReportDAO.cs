@@ -10,6 +10,7 @@ using NHibernate.Criterion;
 using System.Collections;
 
 using NHibernate.Type;
+using DataDeal.IHDCheckDeal.IDAO;
 
 namespace DataDeal.IHDCaseHistory
 {
@@ -139,7 +140,7 @@ namespace DataDeal.IHDCaseHistory
 
             if (queryInfo.ContainsKey("visitid"))
             {
-                strQry.Append(strQry.Length > 0 ? " and m.Id.VisitId=:visitid" : " m.Id.VisitId=:visitid");
+                strQry.Append(strQry.Length > 0 ? " and m.VisitId=:visitid" : " m.VisitId=:visitid");
             }
 
             return strQry.ToString();

@@ -5,6 +5,7 @@ using ModelMapping;
 using EMRS.DataModel;
 using System.Collections;
 using DataDeal;
+using DataDeal.IHDCheckDeal.IDAO;
 
 namespace DataDeal.IHDCaseHistory
 {

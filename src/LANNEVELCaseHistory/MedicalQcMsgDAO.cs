@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Text;
 using NHibernate;
 using ModelMapping;
+using DataDeal.IHDCaseHistory;
 
 namespace DataDeal.LANNEVELCaseHistory
 {

@@ -1,6 +1,7 @@
 using System;
 using EMRS.DataModel;
 using ModelMapping;
+using DataDeal.IHDCaseHistory;
 
 namespace DataDeal.LANNEVELCaseHistory
 {
@@ -13,7 +14,7 @@ namespace DataDeal.LANNEVELCaseHistory
             _dao = dao;
         }
 
-        public int GetNewInPats(LANNEVELNewInPatsQry clsNewInPatsQry, ref LANNEVELInPatBasicInfoList clsListInPatBasicInfo)
+        public int GetNewInPats(IHDNewInPatsQry clsNewInPatsQry, ref IHDInPatBasicInfoList clsListInPatBasicInfo)
         {
             int nRet = 0;
             try
