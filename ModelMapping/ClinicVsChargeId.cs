@@ -8,5 +8,7 @@ namespace ModelMapping
         public virtual string ClinicItemClass { get; set; }
 
         public virtual string ClinicItemCode { get; set; }
+
+        public virtual decimal? ChargeItemNo { get; set; }
     }
 }
