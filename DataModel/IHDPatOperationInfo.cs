@@ -2,6 +2,9 @@ using System;
 
 namespace EMRS.DataModel
 {
+    /// <summary>
+    /// 病人手术信息
+    /// </summary>
     public class IHDPatOperationInfo
     {
         public DateTime? dtOperationDate { get; set; }
@@ -23,5 +26,11 @@ namespace EMRS.DataModel
         public string strPatientID { get; set; }
 
         public string strWoundGrade { get; set; }
+
+        public string strAnesthesiaDoctor { get; set; }
+
+        public string strFirstAssistant { get; set; }
+
+        public string strSecondAssistant { get; set; }
     }
 }
