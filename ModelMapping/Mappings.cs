@@ -177,6 +177,12 @@ namespace ModelMapping
             mapper.Class<VitalSignsRec>(c => c.ComponentAsId(x => x.Id));
             mapper.Class<Orders>(c => c.ComponentAsId(x => x.Id));
             mapper.Class<CareReport>(c => c.ComponentAsId(x => x.Id));
+            mapper.Class<CancelSubmitMrRec>(c => c.Id(x => x.SerialNo));
+            mapper.Class<MrOnLine>(c => c.ComponentAsId(x => x.Id));
+            mapper.Class<MrIndex>(c => c.ComponentAsId(x => x.Id));
+            mapper.Class<MedicalQcMsg>(c => c.ComponentAsId(x => x.Id));
+            mapper.Class<InfectDiagReport>(c => c.ComponentAsId(x => x.Id));
+            mapper.Class<Diagnosis>(c => c.ComponentAsId(x => x.Id));
             mapper.Class<OperationApply>(c => c.ComponentAsId(x => x.Id));
             mapper.Class<OperationItemData>(c => c.Id(x => x.SerialNo));
             mapper.Class<OperationMaster>(c => c.ComponentAsId(x => x.Id));
