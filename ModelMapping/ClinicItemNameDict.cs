@@ -8,5 +8,9 @@ namespace ModelMapping
         public virtual ClinicItemNameDictId Id { get; set; }
 
         public virtual string ItemCode { get; set; }
+
+        public virtual decimal? StdIndicator { get; set; }
+
+        public virtual string InputCode { get; set; }
     }
 }

@@ -166,6 +166,23 @@ namespace ModelMapping
             mapper.Class<VitalSignsRec>(c => c.ComponentAsId(x => x.Id));
             mapper.Class<Orders>(c => c.ComponentAsId(x => x.Id));
             mapper.Class<CareReport>(c => c.ComponentAsId(x => x.Id));
+            mapper.Class<AppUpdateInfo>(c => c.ComponentAsId(x => x.Id));
+            mapper.Class<AppUpdate>(c => c.Id(x => x.AppName));
+            mapper.Class<DeptVsWard>(c => c.Id(x => x.DeptCode));
+            mapper.Class<SpecimanDict>(c => c.Id(x => x.SpecimanCode));
+            mapper.Class<CarePerformDeptDict>(c => c.Id(x => x.PerformDept));
+            mapper.Class<ChargeTypeVsIdentity>(c => c.ComponentAsId(x => x.Id));
+            mapper.Class<ExamClassDict>(c => c.Id(x => x.ExamClassCode));
+            mapper.Class<ExamRptPattern>(c => c.ComponentAsId(x => x.Id));
+            mapper.Class<ExamSubclassDict>(c => c.ComponentAsId(x => x.Id));
+            mapper.Class<Information>(c => c.ComponentAsId(x => x.Id));
+            mapper.Class<SketchClassIndex>(c => c.Id(x => x.SciUrid));
+            mapper.Class<UpdateHistory>(c => c.Id(x => x.UpdateTime));
+            mapper.Class<LabSheetMaster>(c => c.Id(x => x.LabSheetId));
+            mapper.Class<ExamPerformDeptDict>(c => c.Id(x => x.PerformDept));
+            mapper.Class<OperatingRoom>(c => c.Id(x => x.RoomNo));
+            mapper.Class<StaffDict>(c => c.Id(x => x.EmpNo));
+            mapper.Class<StaffVsGroup>(c => c.ComponentAsId(x => x.Id));
 
             HbmMapping mapping = mapper.CompileMappingFor(typeof(Mappings).Assembly.GetExportedTypes().Where(IsEntity));
             // A single-column key is named by the convention too.

@@ -233,9 +233,9 @@ namespace DataDeal.Tests
                 "insert into DRUG_DICT (DRUG_CODE, DRUG_SPEC, DRUG_INDICATOR, DOSE_PER_UNIT, DOSE_UNITS) values ('D1', '0.25g', 1, 0.25, 'g')",
                 "insert into PIVA_PASSINVOKE_DEFINITION values ('D1')", "insert into PIVA_PASSINVOKE_DEFINITION values ('D1')",
                 "delete from DRUG_PRICE_LIST", "delete from OFFICIAL_DRUG_CATALOG", "insert into OFFICIAL_DRUG_CATALOG (CHARGE_TYPE, DRUG_CODE, DRUG_SPEC) values ('医保', 'D1', '*')",
-                "insert into DRUG_PRICE_LIST values ('D1', '0.25g*24', 'F1', '粒', 1.5, 24, null)",
-                "insert into DRUG_PRICE_LIST values ('D1', '0.5g*24', 'F1', '粒', 2.5, 24, to_date('2026-01-01', 'yyyy-mm-dd'))",
-                "insert into DRUG_PRICE_LIST values ('D2', '10ml', 'F1', '支', 3, 10, null)");
+                "insert into DRUG_PRICE_LIST (DRUG_CODE, DRUG_SPEC, FIRM_ID, UNITS, RETAIL_PRICE, AMOUNT_PER_PACKAGE, STOP_DATE) values ('D1', '0.25g*24', 'F1', '粒', 1.5, 24, null)",
+                "insert into DRUG_PRICE_LIST (DRUG_CODE, DRUG_SPEC, FIRM_ID, UNITS, RETAIL_PRICE, AMOUNT_PER_PACKAGE, STOP_DATE) values ('D1', '0.5g*24', 'F1', '粒', 2.5, 24, to_date('2026-01-01', 'yyyy-mm-dd'))",
+                "insert into DRUG_PRICE_LIST (DRUG_CODE, DRUG_SPEC, FIRM_ID, UNITS, RETAIL_PRICE, AMOUNT_PER_PACKAGE, STOP_DATE) values ('D2', '10ml', 'F1', '支', 3, 10, null)");
             using (ISession session = Db.Open())
             {
                 DrugStockRules rules = new DrugStockRules(session);

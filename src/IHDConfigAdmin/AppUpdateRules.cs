@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using EMRS.DataModel;
+using DataDeal.LANNEVELConfigAdmin;
 
 namespace DataDeal.IHDConfigAdmin
 {

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using NHibernate;
 using ModelMapping;
-using NHibernate.Expression;
 
 namespace DataDeal.IHDConfigAdmin
 {

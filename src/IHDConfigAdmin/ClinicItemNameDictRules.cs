@@ -3,6 +3,7 @@ using System.Linq;
 using System.Linq.Expressions;
 using EMRS.DataModel;
 using ModelMapping;
+using DataDeal.LANNEVELConfigAdmin;
 
 namespace DataDeal.IHDConfigAdmin
 {

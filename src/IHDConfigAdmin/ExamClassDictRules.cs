@@ -3,6 +3,7 @@ using System;
 using EMRS.DataModel;
 using DataDeal;
 using DataDeal.IHDCheckDeal;
+using DataDeal.LANNEVELConfigAdmin;
 
 namespace DataDeal.IHDConfigAdmin
 {

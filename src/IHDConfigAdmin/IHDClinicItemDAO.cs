@@ -3,6 +3,7 @@ using System.Collections;
 using System.Collections.Generic;
 using NHibernate;
 using EMRS.DataModel;
+using ModelMapping;
 
 namespace DataDeal.IHDConfigAdmin
 {

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using NHibernate;
-using NHibernate.Expression;
 using EMRS.DataModel;
 using NHibernate.Linq;
 using System.Collections;

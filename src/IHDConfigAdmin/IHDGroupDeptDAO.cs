@@ -5,7 +5,6 @@ using NHibernate;
 using ModelMapping;
 using System.Collections;
 using DataDeal;
-using DataDeal.Helper;
 
 namespace DataDeal.IHDConfigAdmin
 {

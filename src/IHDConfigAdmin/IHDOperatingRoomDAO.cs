@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using EMRS.DataModel;
 using NHibernate;
-using DataDeal.IHDCheckDeal.HQLModeling;
 using System.Collections;
 
 namespace DataDeal.IHDConfigAdmin

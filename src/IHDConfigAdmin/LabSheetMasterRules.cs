@@ -42,7 +42,7 @@ namespace DataDeal.IHDConfigAdmin
             try
             {
                 string strHql = "from {0} where {1} = '{2}' order by {3}";
-                strHql = this.IHDFormatSQL.FormatSQL(strHql, 
+                strHql = IHDFormatSQL.FormatSQL(strHql, 
                     "LabSheetMaster T1", 
                     "T1.PerformedBy",
                     strDeptCode,

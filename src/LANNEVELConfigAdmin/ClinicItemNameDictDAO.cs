@@ -3,6 +3,10 @@ using NHibernate;
 using NHibernate.Criterion;
 using ModelMapping;
 using EMRS.DataModel;
+using LANNEVELClinicItemList = EMRS.DataModel.IHDClinicItemList;
+using LANNEVELClinicItem = EMRS.DataModel.IHDClinicItem;
+using LANNEVELEnumClinicItemClass = EMRS.DataModel.IHDEnumClinicItemClass;
+using LANNEVELEnumStdIndicator = EMRS.DataModel.IHDEnumStdIndicator;
 
 namespace DataDeal.LANNEVELConfigAdmin
 {

@@ -3,6 +3,8 @@ using NHibernate;
 using NHibernate.Criterion;
 using ModelMapping;
 using EMRS.DataModel;
+using LANNEVELExamClassList = EMRS.DataModel.IHDExamClassList;
+using LANNEVELExamClass = EMRS.DataModel.IHDExamClass;
 
 namespace DataDeal.LANNEVELConfigAdmin
 {

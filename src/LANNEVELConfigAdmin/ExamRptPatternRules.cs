@@ -1,6 +1,9 @@
 using System;
 using EMRS.DataModel;
 using ModelMapping;
+using DataDeal.IHDConfigAdmin;
+using LANNEVELExamItemList = EMRS.DataModel.IHDExamItemList;
+using LANNEVELDictList = EMRS.DataModel.IHDDictList;
 
 namespace DataDeal.LANNEVELConfigAdmin
 {

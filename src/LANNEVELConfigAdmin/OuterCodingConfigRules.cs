@@ -1,6 +1,7 @@
 using System;
 using EMRS.DataModel;
 using NHibernate;
+using DataDeal.IHDConfigAdmin;
 namespace DataDeal.LANNEVELConfigAdmin
 {
     public class OuterCodingConfigRules : CIHDDBBase, IValidatenable<OuterCodingConfigValidate>

@@ -1,0 +1,12 @@
+namespace ModelMapping
+{
+    /// <summary>
+    /// The key of EXAM_SUBCLASS_DICT.
+    /// </summary>
+    public class ExamSubclassDictId : CompositeKey
+    {
+        public virtual string ExamClassName { get; set; }
+
+        public virtual string ExamSubclassName { get; set; }
+    }
+}
