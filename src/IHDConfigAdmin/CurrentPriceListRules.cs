@@ -104,9 +104,8 @@ namespace DataDeal.IHDConfigAdmin
                 // returned.
                 if (null != clsPriceItemQry.strItemSpec && clsPriceItemQry.strItemSpec != string.Empty)
                 {
-                    // Single quotes are doubled, as for the other values, so a quote in the spec
-                    // stays inside the literal.
-                    strHQL += IHDFormatSQL.FormatSQL(@" and {0}='{1}'", "T1.Item_Spec", clsPriceItemQry.strItemSpec.Replace("'", "''"));
+                    // FormatSQL quotes the spec and doubles its single quotes, as for the other values.
+                    strHQL += IHDFormatSQL.FormatSQL(@" and {0}={1}", "T1.Item_Spec", clsPriceItemQry.strItemSpec);
                 }
 
                 nRet = clsDAO.Load(strHQL, ref clsListPriceItem);

@@ -41,13 +41,11 @@ namespace DataDeal.IHDConfigAdmin
                 hsql = IHDFormatSQL.FormatSQL(hsql, "DeptDict T2", "ExamPerformDeptDict T1", "T1.PerformDept", "T2.DeptCode");
                 if (clsDeptQry.strExamClass != null && clsDeptQry.strExamClass != string.Empty)
                 {
-                    string strExamClassLiteral = clsDeptQry.strExamClass.Replace("'", "''");
-                    hsql += IHDFormatSQL.FormatSQL(" and {0}='{1}'", "T1.ExamClass", strExamClassLiteral);
+                    hsql += IHDFormatSQL.FormatSQL(" and {0}={1}", "T1.ExamClass", clsDeptQry.strExamClass);
                 }
                 if (clsDeptQry.strExamSubClass != null && clsDeptQry.strExamSubClass != string.Empty)
                 {
-                    string strExamSubClassLiteral = clsDeptQry.strExamSubClass.Replace("'", "''");
-                    hsql += IHDFormatSQL.FormatSQL(" and {0}='{1}'", "T1.ExamSubClass", strExamSubClassLiteral);
+                    hsql += IHDFormatSQL.FormatSQL(" and {0}={1}", "T1.ExamSubClass", clsDeptQry.strExamSubClass);
                 }
 
                 nRetVal = clsDAO.Load(hsql, ref clsListDeptInfo);

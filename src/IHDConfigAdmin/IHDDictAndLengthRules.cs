@@ -45,7 +45,7 @@ namespace DataDeal.IHDConfigAdmin
             {
                 string strSQL = @"select DISTINCT {0},{1},{2} from {3},{4} where {5}={6} order by {7}";
 
-                strSQL = IHDFormatSQL.FormatSQL(strSQL, "T1.DeptName", "T1.DeptCode", "T1.InputCode", "DeptDict T1", "ClinicIndex T2", "T2.ClinicDept", "T1.DeptCode", "T1.InputCode");
+                strSQL = IHDFormatSQL.FormatSQL(strSQL, "T1.Dept_Name", "T1.Dept_Code", "T1.Input_Code", "Dept_Dict T1", "Clinic_Index T2", "T2.Clinic_Dept", "T1.Dept_Code", "T1.Input_Code");
 
                 iReturnValue = this.clsDAO.Load(strSQL, ref clsDictAndLength);
             }

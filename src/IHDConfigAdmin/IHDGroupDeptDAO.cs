@@ -69,6 +69,7 @@ namespace DataDeal.IHDConfigAdmin
         {
             int nResult = 0;
             nResult = session.Delete(strHql);
+            this.session.Flush();
 
             return nResult;
         }
@@ -105,6 +106,7 @@ namespace DataDeal.IHDConfigAdmin
         public void Save(StaffVsGroup clsStaffVsGroup)
         {
             this.session.Save(clsStaffVsGroup);
+            this.session.Flush();
         }
     }
 }

@@ -41,8 +41,7 @@ namespace DataDeal.IHDConfigAdmin.BillRules
                 strSql = IHDFormatSQL.FormatSQL(strSql, "SpecimanDict T1");
                 if (clsSpecimanQry.strDeptCode != null && clsSpecimanQry.strDeptCode != string.Empty)
                 {
-                    string strDeptCodeLiteral = clsSpecimanQry.strDeptCode.Replace("'", "''");
-                    strSql += IHDFormatSQL.FormatSQL(" where {0} = '{1}'", "T1.DeptCode", strDeptCodeLiteral);
+                    strSql += IHDFormatSQL.FormatSQL(" where {0} = {1}", "T1.DeptCode", clsSpecimanQry.strDeptCode);
                 }
                 strSql += IHDFormatSQL.FormatSQL(" order by {0}", "T1.SerialNo");
 
