@@ -180,16 +180,24 @@ namespace DataDeal.Tests
         }
 
         [Fact]
-        public void ExamClassDictRules_and_ExamSubclassDictRules_list_the_classes()
+        public void GetExamClassList_lists_the_exam_classes()
         {
             Fill("EXAM_CLASS_DICT", "SERIAL_NO, EXAM_CLASS_CODE, EXAM_CLASS_NAME, INPUT_CODE", "1, '01', '超声', 'CS'", "2, '02', '放射', 'FS'");
-            Fill("EXAM_SUBCLASS_DICT", "EXAM_CLASS_NAME, EXAM_SUBCLASS_NAME, SERIAL_NO, INPUT_CODE", "'超声', '腹部', 1, 'FB'", "'超声', '心脏', 2, 'XZ'", "'放射', '胸部', 1, 'XB'");
             using (ISession s = Db.Open())
             {
                 IHDExamClassList classes = new IHDExamClassList();
                 Assert.Equal(2, Rules(new ExamClassDictRules(new ExamClassDictDAO(s)), new ExamClassDictValidate()).GetExamClassList(ref classes));
                 IHDExamClass cls = classes.Single(x => x.strExamClassCode == "01");
                 Assert.Equal("1 超声 CS", string.Join(" ", cls.nSerialNo, cls.strExamClassName, cls.strInputCode));
+            }
+        }
+
+        [Fact]
+        public void GetExamSubClassList_lists_the_subclasses_of_a_class()
+        {
+            Fill("EXAM_SUBCLASS_DICT", "EXAM_CLASS_NAME, EXAM_SUBCLASS_NAME, SERIAL_NO, INPUT_CODE", "'超声', '腹部', 1, 'FB'", "'超声', '心脏', 2, 'XZ'", "'放射', '胸部', 1, 'XB'");
+            using (ISession s = Db.Open())
+            {
                 IHDExamSubClassList subs = new IHDExamSubClassList();
                 Assert.Equal(2, Rules(new ExamSubclassDictRules(new ExamSubclassDictDAO(s)), new ExamSubclassDictValidate()).GetExamSubClassList("超声", ref subs));
                 IHDExamSubClass sub = subs.Single(x => x.nSerialNo == 2);
