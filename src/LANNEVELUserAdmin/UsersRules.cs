@@ -31,7 +31,7 @@ namespace DataDeal.LANNEVELUserAdmin
                 // becomes an empty string.
                 string strSql = "select {0} from {1} where {2} ='" + (strDbuser ?? string.Empty).Replace("'", "''") + "'";
 
-                strSql = IHDFormatSQL.FormatSQL(strSql, 
+                strSql = LANNEVELFormatSQL.FormatSQL(strSql, 
                                                                         "Users.UserDept",
                                                                         "Users Users",
                                                                         "Users.DbUser");
@@ -66,7 +66,7 @@ namespace DataDeal.LANNEVELUserAdmin
             {
                 string strSql = "select {0} from {1} where {2} ='" + (strDeptCode ?? string.Empty).Replace("'", "''") + "'";
               
-                strSql = IHDFormatSQL.FormatSQL(strSql, 
+                strSql = LANNEVELFormatSQL.FormatSQL(strSql, 
                                                                         "a.UserName",
                                                                        "Users a",
                                                                         "a.UserDept");
