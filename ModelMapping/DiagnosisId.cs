@@ -1,16 +1,16 @@
 namespace ModelMapping
 {
     /// <summary>
-    /// DIAGNOSIS 的主键
+    /// The key of DIAGNOSIS.
     /// </summary>
     public class DiagnosisId : CompositeKey
     {
-        public string PatientId { get; set; }
+        public virtual string PatientId { get; set; }
 
-        public decimal? VisitId { get; set; }
+        public virtual decimal? VisitId { get; set; }
 
-        public string DiagnosisType { get; set; }
+        public virtual string DiagnosisType { get; set; }
 
-        public decimal? DiagnosisNo { get; set; }
+        public virtual decimal? DiagnosisNo { get; set; }
     }
 }

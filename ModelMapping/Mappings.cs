@@ -41,7 +41,6 @@ namespace ModelMapping
             mapper.Class<OutpPrepayRcpt>(c => c.Id(x => x.RcptNo));
             mapper.Class<ClinicPrice>(c => c.Id(x => x.ChargeType));
             mapper.Class<DiagComparing>(c => c.ComponentAsId(x => x.Id));
-            mapper.Class<Diagnosis>(c => c.ComponentAsId(x => x.Id));
             mapper.Class<DiagnosticCategory>(c => c.ComponentAsId(x => x.Id));
             mapper.Class<FollowupVisitItems>(c => c.ComponentAsId(x => x.Id));
             mapper.Class<OutpMr>(c => c.ComponentAsId(x => x.Id));
@@ -59,6 +58,16 @@ namespace ModelMapping
             mapper.Class<DeptClinicPrice>(c => c.ComponentAsId(x => x.Id));
             mapper.Class<SpecialRegistPrice>(c => c.ComponentAsId(x => x.Id));
             mapper.Class<OutpDoctorAssistant>(c => c.ComponentAsId(x => x.IdX));
+            mapper.Class<BusinessEventDetailLog>(c => c.Id(x => x.LogNo, m => m.Generator(Generators.Increment)));
+            mapper.Class<BusinessEventMasterLog>(c => c.Id(x => x.ClientId));
+            mapper.Class<BusinessOperateDict>(c => c.Id(x => x.BusinessOperateId));
+            mapper.Class<Computer>(c => c.Id(x => x.ComputerId));
+            mapper.Class<UsersPassword>(c => c.Id(x => x.DbUser));
+            mapper.Class<PatientOfDoctor>(c => c.ComponentAsId(x => x.Id));
+            mapper.Class<UserSerialNumber>(c => c.Id(x => x.UserId));
+            mapper.Class<UserSession>(c => c.Id(x => x.SessionNo));
+            mapper.Class<AppGrants>(c => c.ComponentAsId(x => x.Id));
+            mapper.Class<StaffGroupClassDict>(c => c.Id(x => x.SerialNo));
             mapper.Class<AdministrationDict>(c => c.Id(x => x.AdministrationCode));
             mapper.Class<AnaesthesiaDict>(c => c.Id(x => x.AnaesthesiaCode));
             mapper.Class<AreaDict>(c => c.Id(x => x.AreaCode));
@@ -191,6 +200,36 @@ namespace ModelMapping
             mapper.Class<VitalSignsRec>(c => c.ComponentAsId(x => x.Id));
             mapper.Class<Orders>(c => c.ComponentAsId(x => x.Id));
             mapper.Class<CareReport>(c => c.ComponentAsId(x => x.Id));
+            mapper.Class<CancelSubmitMrRec>(c => c.Id(x => x.SerialNo));
+            mapper.Class<MrOnLine>(c => c.ComponentAsId(x => x.Id));
+            mapper.Class<MrIndex>(c => c.ComponentAsId(x => x.Id));
+            mapper.Class<MedicalQcMsg>(c => c.ComponentAsId(x => x.Id));
+            mapper.Class<InfectDiagReport>(c => c.ComponentAsId(x => x.Id));
+            mapper.Class<Diagnosis>(c => c.ComponentAsId(x => x.Id));
+            mapper.Class<AppUpdateInfo>(c => c.ComponentAsId(x => x.Id));
+            mapper.Class<AppUpdate>(c => c.Id(x => x.AppName));
+            mapper.Class<DeptVsWard>(c => c.Id(x => x.DeptCode));
+            mapper.Class<SpecimanDict>(c => c.Id(x => x.SpecimanCode));
+            mapper.Class<CarePerformDeptDict>(c => c.Id(x => x.PerformDept));
+            mapper.Class<ChargeTypeVsIdentity>(c => c.ComponentAsId(x => x.Id));
+            mapper.Class<ExamClassDict>(c => c.Id(x => x.ExamClassCode));
+            mapper.Class<ExamRptPattern>(c => c.ComponentAsId(x => x.Id));
+            mapper.Class<ExamSubclassDict>(c => c.ComponentAsId(x => x.Id));
+            mapper.Class<Information>(c => c.ComponentAsId(x => x.Id));
+            mapper.Class<SketchClassIndex>(c => c.Id(x => x.SciUrid));
+            mapper.Class<UpdateHistory>(c => c.Id(x => x.UpdateTime));
+            mapper.Class<ExamPerformDeptDict>(c => c.Id(x => x.PerformDept));
+            mapper.Class<OperatingRoom>(c => c.Id(x => x.RoomNo));
+            mapper.Class<StaffDict>(c => c.Id(x => x.EmpNo));
+            mapper.Class<StaffVsGroup>(c => c.ComponentAsId(x => x.Id));
+            mapper.Class<OperationApply>(c => c.ComponentAsId(x => x.Id));
+            mapper.Class<OperationItemData>(c => c.Id(x => x.SerialNo));
+            mapper.Class<OperationMaster>(c => c.ComponentAsId(x => x.Id));
+            mapper.Class<OperationName>(c => c.ComponentAsId(x => x.Id));
+            mapper.Class<OperationNamePerformed>(c => c.ComponentAsId(x => x.Id));
+            mapper.Class<OperationReport>(c => c.ComponentAsId(x => x.Id));
+            mapper.Class<Operation>(c => c.ComponentAsId(x => x.Id));
+            mapper.Class<ScheduledOperationName>(c => c.ComponentAsId(x => x.Id));
             mapper.Class<LabTestMaster>(c => c.Id(x => x.TestNo));
             mapper.Class<LabTestTemplateMaster>(c => c.Id(x => x.LabTestTemplateId));
             mapper.Class<LabSheetMaster>(c => c.Id(x => x.LabSheetId));
@@ -214,7 +253,19 @@ namespace ModelMapping
             // A single-column key is named by the convention too.
             foreach (HbmId id in mapping.RootClasses.Select(c => c.Item).OfType<HbmId>())
                 id.column1 = ToDbName(id.name);
+            // The named queries that the DAOs call: the database's stored procedures (db/procedures).
+            mapping.Items1 = new object[]
+            {
+                NamedSql("cess_act_index_temp_order", "call cess_act_index_temp_order()"),
+                NamedSql("set_client_id_proc", "call set_client_id_proc(:clientId)"),
+                NamedSql("set_ihd_app_ctx", "call set_ihd_app_ctx(:appFilter, :computerSecretLevel)"),
+            };
             return mapping;
+        }
+
+        private static HbmSqlQuery NamedSql(string name, string sql)
+        {
+            return new HbmSqlQuery { name = name, Text = new[] { sql } };
         }
     }
 }

@@ -12,6 +12,8 @@ namespace ModelMapping
 
         public virtual string Sex { get; set; }
 
+        public virtual string NamePhonetic { get; set; }
+
         public virtual DateTime? DateOfBirth { get; set; }
 
         public virtual string InpNo { get; set; }
@@ -19,8 +21,6 @@ namespace ModelMapping
         public virtual string UnitInContract { get; set; }
 
         public virtual string ChargeType { get; set; }
-
-        public virtual string NamePhonetic { get; set; }
 
         public virtual string BirthPlace { get; set; }
 

@@ -7,6 +7,8 @@ namespace ModelMapping
     {
         public virtual string DbUser { get; set; }
 
+        public virtual string UserId { get; set; }
+
         public virtual string UserName { get; set; }
 
         public virtual string UserDept { get; set; }

@@ -233,9 +233,9 @@ namespace DataDeal.Tests
                 "insert into DRUG_DICT (DRUG_CODE, DRUG_SPEC, DRUG_INDICATOR, DOSE_PER_UNIT, DOSE_UNITS) values ('D1', '0.25g', 1, 0.25, 'g')",
                 "insert into PIVA_PASSINVOKE_DEFINITION values ('D1')", "insert into PIVA_PASSINVOKE_DEFINITION values ('D1')",
                 "delete from DRUG_PRICE_LIST", "delete from OFFICIAL_DRUG_CATALOG", "insert into OFFICIAL_DRUG_CATALOG (CHARGE_TYPE, DRUG_CODE, DRUG_SPEC) values ('医保', 'D1', '*')",
-                "insert into DRUG_PRICE_LIST values ('D1', '0.25g*24', 'F1', '粒', 1.5, 24, null)",
-                "insert into DRUG_PRICE_LIST values ('D1', '0.5g*24', 'F1', '粒', 2.5, 24, to_date('2026-01-01', 'yyyy-mm-dd'))",
-                "insert into DRUG_PRICE_LIST values ('D2', '10ml', 'F1', '支', 3, 10, null)");
+                "insert into DRUG_PRICE_LIST (DRUG_CODE, DRUG_SPEC, FIRM_ID, UNITS, RETAIL_PRICE, AMOUNT_PER_PACKAGE, STOP_DATE) values ('D1', '0.25g*24', 'F1', '粒', 1.5, 24, null)",
+                "insert into DRUG_PRICE_LIST (DRUG_CODE, DRUG_SPEC, FIRM_ID, UNITS, RETAIL_PRICE, AMOUNT_PER_PACKAGE, STOP_DATE) values ('D1', '0.5g*24', 'F1', '粒', 2.5, 24, to_date('2026-01-01', 'yyyy-mm-dd'))",
+                "insert into DRUG_PRICE_LIST (DRUG_CODE, DRUG_SPEC, FIRM_ID, UNITS, RETAIL_PRICE, AMOUNT_PER_PACKAGE, STOP_DATE) values ('D2', '10ml', 'F1', '支', 3, 10, null)");
             using (ISession session = Db.Open())
             {
                 DrugStockRules rules = new DrugStockRules(session);
@@ -263,7 +263,7 @@ namespace DataDeal.Tests
         public void SearchDoctorDrugProportion_sums_the_months_of_the_doctors_of_a_dept()
         {
             Db.Exec("delete from QUERY_DOCTOR_DRUG", "delete from USERS",
-                "insert into USERS values ('ZS', '张三', '0101')", "insert into USERS values ('LS', '李四', '0202')",
+                "insert into USERS (DB_USER, USER_NAME, USER_DEPT) values ('ZS', '张三', '0101')", "insert into USERS (DB_USER, USER_NAME, USER_DEPT) values ('LS', '李四', '0202')",
                 "insert into QUERY_DOCTOR_DRUG values ('张三', to_date('2026-01-01', 'yyyy-mm-dd'), 100, 300, 120, 400)",
                 "insert into QUERY_DOCTOR_DRUG values ('张三', to_date('2026-02-01', 'yyyy-mm-dd'), 50, 100, 60, 150)",
                 "insert into QUERY_DOCTOR_DRUG values ('张三', to_date('2026-05-01', 'yyyy-mm-dd'), 9, 9, 9, 9)",

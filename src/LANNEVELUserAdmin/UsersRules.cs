@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using EMRS.DataModel;
-using RealiseDAO;
+using DataDeal.IHDDBUserAgent;
 
 namespace DataDeal.LANNEVELUserAdmin
 {
@@ -33,7 +33,7 @@ namespace DataDeal.LANNEVELUserAdmin
 
                 strSql = LANNEVELFormatSQL.FormatSQL(strSql, 
                                                                         "Users.UserDept",
-                                                                        "Users",
+                                                                        "Users Users",
                                                                         "Users.DbUser");
 
                 try
