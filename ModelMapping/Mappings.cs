@@ -47,6 +47,17 @@ namespace ModelMapping
             mapper.Class<Orders>(c => c.ComponentAsId(x => x.Id));
             mapper.Class<PatsInHospital>(c => c.Id(x => x.PatientId));
             mapper.Class<CareReport>(c => c.ComponentAsId(x => x.Id));
+            mapper.Class<AdtLog>(c => c.ComponentAsId(x => x.Id));
+            mapper.Class<Diagnosis>(c => c.ComponentAsId(x => x.Id));
+            mapper.Class<PatMasterIndex>(c => c.Id(x => x.PatientId));
+            mapper.Class<PreDischgedPats>(c => c.Id(x => x.PatientId));
+            mapper.Class<BedRec>(c => c.ComponentAsId(x => x.Id));
+            mapper.Class<DeptDict>(c => c.Id(x => x.DeptCode));
+            mapper.Class<HospitalIndex>(c => c.Id(x => x.HospitalCode));
+            mapper.Class<Transfer>(c => c.ComponentAsId(x => x.Id));
+            mapper.Class<PatsInTransferring>(c => c.Id(x => x.PatientId));
+            mapper.Class<WaitBedPats>(c => c.Id(x => x.WaitNo));
+            mapper.Class<Referal>(c => c.Id(x => x.SerialNo));
 
             HbmMapping mapping = mapper.CompileMappingFor(typeof(Mappings).Assembly.GetExportedTypes().Where(IsEntity));
             // A single-column key is named by the convention too.

@@ -1,3 +1,5 @@
+using System;
+
 namespace ModelMapping
 {
     /// <summary>
@@ -8,5 +10,11 @@ namespace ModelMapping
         public virtual string PatientId { get; set; }
 
         public virtual string WardCode { get; set; }
+
+        public virtual decimal? BedNo { get; set; }
+
+        public virtual DateTime? AdmissionDateTime { get; set; }
+
+        public virtual string Diagnosis { get; set; }
     }
 }

@@ -6,7 +6,6 @@ using NHibernate;
 using EMRS.DataModel;
 using ModelMapping;
 using NHibernate.AdoNet;
-using Common;
 
 namespace DataDeal.IHDADT
 {

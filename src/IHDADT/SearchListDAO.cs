@@ -1,6 +1,7 @@
 using System.Collections;
 
 using EMRS.DataModel;
+using ModelMapping;
 
 using NHibernate;
 

@@ -1,4 +1,5 @@
 using System;
+using ModelMapping;
 
 
 namespace DataDeal.IHDADT
@@ -85,7 +86,7 @@ namespace DataDeal.IHDADT
 
                 clsModelWaitBefPats.NotifyTimes = (decimal?)clsIHDWaitBedPats.nNotifyTimes;
 
-                clsModelWaitBefPats.PatientCondition = DataTransactionMethod.GetStrValue(DataTransactionMethod.GetEnumValue<EMRS.DataModel.IHDEnumPatAdmCondition>(DataTransactionMethod.GetCharValue(clsIHDWaitBedPats.ePatAdmCondition)));
+                clsModelWaitBefPats.PatientCondition = DataTransactionMethod.GetStrValue((char?)clsIHDWaitBedPats.ePatAdmCondition);
 
                 clsModelWaitBefPats.PatientId = clsIHDWaitBedPats.strPatientID;
 
@@ -191,7 +192,7 @@ namespace DataDeal.IHDADT
 
                         clsModelWaitBefPats.NotifyTimes = (decimal?)clsIHDWaitBedPats.nNotifyTimes;
 
-                        clsModelWaitBefPats.PatientCondition = clsIHDWaitBedPats.ePatAdmCondition.ToString();
+                        clsModelWaitBefPats.PatientCondition = DataTransactionMethod.GetStrValue((char?)clsIHDWaitBedPats.ePatAdmCondition);
 
                         clsModelWaitBefPats.PatientId = clsIHDWaitBedPats.strPatientID;
 

@@ -1,0 +1,10 @@
+namespace DataDeal.IHDADT
+{
+    public class IHDPreDischargePatListValidate : BaseValidate
+    {
+        public IHDPreDischargePatListValidate()
+        {
+
+        }
+    }
+}
