@@ -41,8 +41,8 @@ namespace DataDeal.IHDADT
                 foreach (ModelMapping.DeptDict hbmDeptInfo in hbmUsers)
                 {
                     clsDeptInfo = new IHDDeptInfo();
-                    clsDeptInfo.eClinicAttr = DataTransactionMethod.GetEnumValue<IHDEnumDeptClinicAttr>(DataTransactionMethod.GetCharValue(hbmDeptInfo.ClinicAttr));
-                    clsDeptInfo.eOutpOrInp = DataTransactionMethod.GetEnumValue<IHDEnumDeptOutpOrInp>(DataTransactionMethod.GetCharValue(hbmDeptInfo.OutpOrInp));
+                    clsDeptInfo.eClinicAttr = DataTransactionMethod.GetEnumValue<IHDEnumDeptClinicAttr>(DataTransactionMethod.GetIntValue(hbmDeptInfo.ClinicAttr));
+                    clsDeptInfo.eOutpOrInp = DataTransactionMethod.GetEnumValue<IHDEnumDeptOutpOrInp>(DataTransactionMethod.GetIntValue(hbmDeptInfo.OutpOrInp));
                     clsDeptInfo.nInternalOrSergery = DataTransactionMethod.GetIntValue(hbmDeptInfo.InternalOrSergery);
                     clsDeptInfo.strDeptAlias = DataTransactionMethod.GetStrValue(hbmDeptInfo.DeptAlias);
                     clsDeptInfo.strDeptCode = DataTransactionMethod.GetStrValue(hbmDeptInfo.DeptCode);

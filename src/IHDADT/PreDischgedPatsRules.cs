@@ -38,8 +38,9 @@ namespace DataDeal.IHDADT
                 // string literal; a null ID becomes an empty literal.
                 string strHQL = "from {0} where {1} ='" + (strPatientID ?? string.Empty).Replace("'", "''") + "'";
                 // The {0} and {1} placeholders are filled here with the entity alias and the
-                // PatientId column.
-                strHQL = IHDFormatSQL.FormatSQL(strHQL, "PreDischgedPats a", "a.PatientId");
+                // PatientId column; as an object array, since two strings would pick the overload
+                // that quotes its second argument as a value.
+                strHQL = IHDFormatSQL.FormatSQL(strHQL, new object[] { "PreDischgedPats a", "a.PatientId" });
                 try
                 {
                     ModelMapping.PreDischgedPats Entity = clsPreDischgedPatsDAO.GetBasicPreDischargedPats(strHQL);

@@ -1,0 +1,190 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using DataDeal.IHDADT;
+using EMRS.DataModel;
+using ModelMapping;
+using NHibernate;
+using Xunit;
+
+namespace DataDeal.Tests
+{
+    public class AdtTests
+    {
+        private static readonly DateTime Day = new DateTime(2026, 3, 1);
+
+        private static readonly IHDEnumPatStatusChg In = (IHDEnumPatStatusChg)'A', Out = (IHDEnumPatStatusChg)'B';
+
+        private static object Scalar(string sql)
+        {
+            using (ISession session = Db.Open())
+                return session.CreateSQLQuery(sql).UniqueResult();
+        }
+
+        private static int Count(string table, string where = "1=1")
+        {
+            return Convert.ToInt32(Scalar("select count(*) from " + table + " where " + where));
+        }
+
+        [Fact]
+        public void AdtLogRules_inserts_searches_counts_days_and_deletes()
+        {
+            Db.Exec("delete from ADT_LOG");
+            DateTime now = DateTime.Now, tIn = new DateTime(now.Year, now.Month, now.Day, now.Hour, now.Minute, now.Second).AddDays(-3), tOut = tIn.AddDays(2);
+            using (ISession session = Db.Open())
+            {
+                AdtLogRules rules = new AdtLogRules(new AdtLogDAO(session));
+                rules.SetValidate(new AdtLogValidate());
+                IHDPatAdtLog login = new IHDPatAdtLog { strPatientID = "P1", nVisitID = 1, strWardCode = "W1", strDeptCode = "D1", dtLogDateTime = tIn, eAction = In };
+                Assert.Equal(1, rules.InsertPatAdtLog(login));
+                rules.InsertPatAdtLog(new IHDPatAdtLog { strPatientID = "P1", nVisitID = 1, strWardCode = "W1", strDeptCode = "D1", dtLogDateTime = tOut, eAction = Out });
+                IHDEnumPatStatusChgList both = new IHDEnumPatStatusChgList { In, Out };
+                IHDPatAdtLog last = null;
+                Assert.Equal(1, rules.SearchPatAdtLog("P1", 1, both, ref last));
+                Assert.Equal(Out, last.eAction);
+                Assert.Equal(tOut, last.dtLogDateTime);
+                IHDPatAdtLogList list = null;
+                Assert.Equal(1, rules.GetPatAdtLog("P1", 1, new IHDEnumPatStatusChgList { In }, ref list));
+                list = null;
+                Assert.Equal(2, rules.GetPatAdtLog("P1", 1, both, tIn, tOut, ref list));
+                Assert.Equal(In, list[0].eAction);
+                list = null;
+                Assert.Equal(1, rules.GetPatAdtLog("W1", "D1", both, tIn.AddDays(1), tOut, ref list));
+                IHDPatAdtLogDiagList diag = null;
+                Assert.Equal(2, rules.SearchInAdtLog("W1", "D1", both, tIn, tOut, ref diag));
+                Assert.Equal(2, rules.GetPatAdtLogCount("P1", 1, "A", "B"));
+                Assert.Equal(2, rules.GetPatAdtLogEvenCount("P1", 1, "A", "B"));
+                Assert.Equal(3, rules.GetPatAdtLogOddCount("P1", 1, 2, "A", "B"));
+                Assert.Equal(2, rules.GetPatAdtLogLastCount("P1", 1, "A", "B"));
+                Assert.Equal(1, rules.DeletePatAdtLog(login));
+            }
+            Assert.Equal(1, Count("ADT_LOG"));
+        }
+
+        [Fact]
+        public void DeptDictRules_lists_departments_and_gets_one()
+        {
+            Db.Exec("delete from DEPT_DICT",
+                "insert into DEPT_DICT (DEPT_CODE, DEPT_NAME, DEPT_ALIAS, CLINIC_ATTR, OUTP_OR_INP, INTERNAL_OR_SERGERY, INPUT_CODE) values ('D1', '内科', 'NK', 1, 2, 0, 'nk')",
+                "insert into DEPT_DICT (DEPT_CODE, DEPT_NAME) values ('D2', '外科')");
+            using (ISession session = Db.Open())
+            {
+                DeptDictRules rules = new DeptDictRules(new DeptDictDAO(session));
+                rules.SetValidate(new DeptDictValidate());
+                IHDDeptInfoList list = null;
+                Assert.Equal(2, rules.GetEHRDeptList(ref list));
+                IHDDeptInfo d1 = list.Find(d => d.strDeptCode == "D1");
+                Assert.Equal("内科", d1.strDeptName);
+                Assert.Equal((IHDEnumDeptClinicAttr)1, d1.eClinicAttr);
+                Assert.Equal((IHDEnumDeptOutpOrInp)2, d1.eOutpOrInp);
+                Assert.Equal(0, d1.nInternalOrSergery);
+                DeptDict dept = null;
+                Assert.Equal(1, rules.getDeptDictInfo("D2", ref dept));
+                Assert.Equal("外科", dept.DeptName);
+                Assert.Equal(0, rules.getDeptDictInfo("D9", ref dept));
+            }
+        }
+
+        [Fact]
+        public void HospitalIndexRules_gets_one_hospital_or_all()
+        {
+            Db.Exec("delete from HOSPITAL_INDEX",
+                "insert into HOSPITAL_INDEX (HOSPITAL_CODE, HOSPITAL, HOSPITAL_ALIAS) values ('H01', '第一医院', '一院')",
+                "insert into HOSPITAL_INDEX (HOSPITAL_CODE, HOSPITAL) values ('H02', '第二医院')");
+            using (ISession session = Db.Open())
+            {
+                HospitalIndexRules rules = new HospitalIndexRules(new HospitalIndexDAO(session));
+                rules.SetValidate(new HospitalIndexValidate());
+                IHDHospitalIndexList list = null;
+                Assert.Equal(1, rules.GetHospitalIndex("H01", ref list));
+                Assert.Equal("一院", list[0].strHospital_Alias);
+                list = null;
+                Assert.Equal(2, rules.GetHospitalIndex(null, ref list));
+            }
+        }
+
+        [Fact]
+        public void IHDPatAdtLogDiagListRules_joins_log_patient_and_admission_diagnosis()
+        {
+            Db.Exec("delete from ADT_LOG", "delete from DIAGNOSIS", "delete from PAT_MASTER_INDEX",
+                "insert into ADT_LOG (PATIENT_ID, VISIT_ID, WARD_CODE, DEPT_CODE, LOG_DATE_TIME, ACTION) values ('P1', 1, 'W1', 'D1', '2026-03-01 08:00:00', 'A')",
+                "insert into ADT_LOG (PATIENT_ID, VISIT_ID, WARD_CODE, DEPT_CODE, LOG_DATE_TIME, ACTION) values ('P1', 1, 'W1', 'D1', '2026-03-02 08:00:00', 'C')",
+                "insert into PAT_MASTER_INDEX (PATIENT_ID, NAME, IDENTITY) values ('P1', '张三', '干部')",
+                "insert into DIAGNOSIS (PATIENT_ID, VISIT_ID, DIAGNOSIS_TYPE, DIAGNOSIS_NO, DIAGNOSIS_DESC) values ('P1', 1, '1', 1, '肺炎')",
+                "insert into DIAGNOSIS (PATIENT_ID, VISIT_ID, DIAGNOSIS_TYPE, DIAGNOSIS_NO, DIAGNOSIS_DESC) values ('P1', 1, '3', 1, '出院诊断')");
+            using (ISession session = Db.Open())
+            {
+                IHDPatAdtLogDiagListRules rules = new IHDPatAdtLogDiagListRules(new IHDPatAdtLogDiagListDAO(session));
+                rules.SetValidate(new IHDPatAdtLogDiagListValidate());
+                IHDPatAdtLogDiagList list = new IHDPatAdtLogDiagList();
+                Assert.Equal(1, rules.GetPatDiagAdtLog("W1", "D1", new IHDEnumPatStatusChgList { In }, Day, Day.AddDays(2), ref list));
+                Assert.Equal("张三", list[0].strName);
+                Assert.Equal("肺炎", list[0].strDiagnosisDesc);
+                Assert.Equal('1', list[0].chDiagnosisType);
+                Assert.Equal("干部", list[0].strIdentity);
+                Assert.Equal(In, list[0].eAction);
+                Assert.Equal(Day.AddHours(8), list[0].dtLogDateTime);
+            }
+        }
+
+        [Fact]
+        public void IHDPreDischargePatListRules_lists_the_wards_pre_discharged_patients()
+        {
+            Db.Exec("delete from PAT_MASTER_INDEX", "delete from PRE_DISCHGED_PATS", "delete from PATS_IN_HOSPITAL", "delete from BED_REC",
+                "insert into PAT_MASTER_INDEX (PATIENT_ID, NAME, SEX) values ('P1', '张三', '男')",
+                "insert into PAT_MASTER_INDEX (PATIENT_ID, NAME, SEX) values ('P2', '李四', '女')",
+                "insert into PRE_DISCHGED_PATS (PATIENT_ID, DISCHARGE_DATE_EXPCTED, CREATE_DATE_TIME) values ('P1', '2026-03-05 00:00:00', '2026-03-01 09:00:00')",
+                "insert into PATS_IN_HOSPITAL (PATIENT_ID, WARD_CODE, BED_NO, ADMISSION_DATE_TIME, DIAGNOSIS) values ('P1', 'W1', 3, '2026-02-20 10:00:00', '肺炎')",
+                "insert into PATS_IN_HOSPITAL (PATIENT_ID, WARD_CODE, BED_NO) values ('P2', 'W1', 4)",
+                "insert into BED_REC (WARD_CODE, BED_NO, BED_LABEL) values ('W1', 3, '+3')",
+                "insert into BED_REC (WARD_CODE, BED_NO, BED_LABEL) values ('W1', 4, '+4')");
+            using (ISession session = Db.Open())
+            {
+                IHDPreDischargePatListRules rules = new IHDPreDischargePatListRules(new IHDPreDischargePatListDAO(session));
+                rules.SetValidate(new IHDPreDischargePatListValidate());
+                IHDPreDischargePatList list = new IHDPreDischargePatList();
+                Assert.Equal(1, rules.GetPreDischargePatList("W1", ref list));
+                Assert.Equal("P1", list[0].strPatientID);
+                Assert.Equal(3, list[0].nBedNo);
+                Assert.Equal("+3", list[0].strBedLabel);
+                Assert.Equal("张三", list[0].strName);
+                Assert.Equal(new DateTime(2026, 3, 5), list[0].dtDischargeDateExpected);
+                Assert.Equal("肺炎", list[0].strDiagnosis);
+            }
+        }
+
+        [Fact]
+        public void OrdersRules_changes_the_status_of_orders_stopped_at_the_time()
+        {
+            Db.Exec("delete from ORDERS",
+                "insert into ORDERS (PATIENT_ID, VISIT_ID, ORDER_NO, ORDER_SUB_NO, ORDER_STATUS, STOP_ORDER_DATE_TIME) values ('P1', 1, 1, 1, '2', '2026-03-01 09:05:03')",
+                "insert into ORDERS (PATIENT_ID, VISIT_ID, ORDER_NO, ORDER_SUB_NO, ORDER_STATUS, STOP_ORDER_DATE_TIME) values ('P1', 1, 2, 1, '2', '2026-03-02 09:05:03')");
+            using (ISession session = Db.Open())
+            {
+                OrdersRules rules = new OrdersRules(new OrdersDAO(session));
+                rules.SetValidate(new OrdersValidate());
+                Assert.Equal(1, rules.UpdateOrderStatus("P1", 1, (IHDEnumOrderStatus)'2', (IHDEnumOrderStatus)'3', new DateTime(2026, 3, 1, 9, 5, 3)));
+            }
+            Assert.Equal(1, Count("ORDERS", "ORDER_STATUS = '3' and ORDER_NO = 1"));
+            Assert.Equal(1, Count("ORDERS", "ORDER_STATUS = '2'"));
+        }
+
+        [Fact]
+        public void PreDischgedPatsRules_inserts_updates_and_deletes()
+        {
+            Db.Exec("delete from PRE_DISCHGED_PATS");
+            using (ISession session = Db.Open())
+            {
+                PreDischgedPatsRules rules = new PreDischgedPatsRules(new PreDischgedPatsDAO(session));
+                rules.SetValidate(new PreDischgedPatsValidate());
+                Assert.Equal(1, rules.InsertBasicPreDischargePat(new IHDBasicPreDischargePat { strPatientID = "P1", dtCreateDatetime = Day, dtDischargedDateExpected = Day.AddDays(3) }));
+                rules.InsertBasicPreDischargePat(new IHDBasicPreDischargePat { strPatientID = "P2", dtCreateDatetime = Day });
+                Assert.Equal(1, rules.UpdateBasicPreDischargedPats(new IHDBasicPreDischargePat { strPatientID = "P1", dtCreateDatetime = Day, dtDischargedDateExpected = Day.AddDays(4) }));
+                Assert.Equal(1, Count("PRE_DISCHGED_PATS", "DISCHARGE_DATE_EXPCTED = '2026-03-05'"));
+                Assert.Equal(1, rules.DeletePreDischgedPats("P1"));
+                Assert.Equal(1, rules.DeletePreDischargedPats("P2"));
+            }
+            Assert.Equal(0, Count("PRE_DISCHGED_PATS"));
+        }
+    }
+}
