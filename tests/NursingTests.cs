@@ -80,7 +80,7 @@ namespace DataDeal.Tests
         [Fact]
         public void IHDCriticalTendPlanTemplateListRules_finds_templates_by_share_level_with_the_ward_name()
         {
-            Db.Exec("delete from CRITICALTEND_PLAN_TEMPLATE", "delete from DEPT_DICT", "insert into DEPT_DICT values ('W1', '一病区')",
+            Db.Exec("delete from CRITICALTEND_PLAN_TEMPLATE", "delete from DEPT_DICT", "insert into DEPT_DICT (DEPT_CODE, DEPT_NAME) values ('W1', '一病区')",
                 "insert into CRITICALTEND_PLAN_TEMPLATE (SERIAL_NO, CREATOR_NAME, SECTION_NAME, SHARE_LEVEL) values (1, 'A', 'S', '1')",
                 "insert into CRITICALTEND_PLAN_TEMPLATE (SERIAL_NO, CREATOR_NAME, SECTION_NAME, SHARE_LEVEL) values (2, 'B', 'S', '1')",
                 "insert into CRITICALTEND_PLAN_TEMPLATE (SERIAL_NO, WARD_CODE, SECTION_NAME, SHARE_LEVEL, TEMPLATE_TEXT) values (3, 'W1', 'S', '2', 'X')",
@@ -234,7 +234,7 @@ namespace DataDeal.Tests
         {
             const string strIn = "2026-03-01 10:00:00", strBefore = "2026-02-20 10:00:00";
             Db.Exec("delete from PATS_IN_HOSPITAL", "delete from ORDERS",
-                "insert into PATS_IN_HOSPITAL values ('P1', 'W1')", "insert into PATS_IN_HOSPITAL values ('P2', 'W1')", "insert into PATS_IN_HOSPITAL values ('P3', 'W2')",
+                "insert into PATS_IN_HOSPITAL (PATIENT_ID, WARD_CODE) values ('P1', 'W1')", "insert into PATS_IN_HOSPITAL (PATIENT_ID, WARD_CODE) values ('P2', 'W1')", "insert into PATS_IN_HOSPITAL (PATIENT_ID, WARD_CODE) values ('P3', 'W2')",
                 Order("P1", 1, "F", "拟行阑尾切除术", "2", 0, strIn), Order("P3", 1, "F", "拟行清创术", "2", 0, strIn),
                 Order("P1", 2, "F", "阑尾切除术", "2", 0, strIn), Order("P1", 3, "F", "清创术", "2", 0, strIn), Order("P2", 1, "F", "胆囊切除术", "2", 0, strBefore),
                 Order("P2", 2, "E", "接生", "2", 0, strIn), Order("P3", 2, "E", "接生", "2", 0, strIn), Order("P1", 9, "E", "接生", "3", 0, strIn),
@@ -432,7 +432,7 @@ namespace DataDeal.Tests
         [Fact]
         public void IHDNurseMealListDAO_reads_meals_and_card_orders_by_position()
         {
-            Db.Exec("delete from PATS_IN_HOSPITAL", "delete from ORDERS", "insert into PATS_IN_HOSPITAL values ('P1', 'W1')",
+            Db.Exec("delete from PATS_IN_HOSPITAL", "delete from ORDERS", "insert into PATS_IN_HOSPITAL (PATIENT_ID, WARD_CODE) values ('P1', 'W1')",
                 "insert into ORDERS (PATIENT_ID, VISIT_ID, ORDER_NO, ORDER_SUB_NO, ORDER_CLASS, ORDER_TEXT, FREQUENCY, DOSAGE, START_DATE_TIME) values ('P1', 1, 3, 1, 'H', '流质', 'bid', 2.5, '2026-03-01 08:00:00')");
             using (ISession session = Db.Open())
             {

@@ -39,7 +39,7 @@ namespace DataDeal.IHDADT
                 transfer.Id.PatientId = clsPatTransferInfo.strPatientID;
                 transfer.Id.VisitId = clsPatTransferInfo.nVisitID.Value;
                 transfer.DeptStayed = clsPatTransferInfo.strDeptStayed;
-                transfer.DeptTransferedTo = clsPatTransferInfo.strDeptNameTransferedTo;
+                transfer.DeptTransferedTo = clsPatTransferInfo.strDeptTransferedTo;
                 transfer.DischargeDateTime = clsPatTransferInfo.dtDischargeDateTime;
                 transfer.DoctorDept = clsPatTransferInfo.strDoctorDept;
                 transfer.DoctorInCharge = clsPatTransferInfo.strDoctorInCharge;
@@ -242,8 +242,8 @@ namespace DataDeal.IHDADT
             {
                 string strSql = "from {0} where {1}='{2}'";
                 strSql = IHDFormatSQL.FormatSQL(strSql
-                  , "Transfer"
-                  , "Transfer.Id.PatientId"
+                  , "PatsInTransferring PatsInTransferring"
+                  , "PatsInTransferring.PatientId"
                   , EscapeHqlValue(strPatientID));
                 try
                 {

@@ -12,7 +12,9 @@ namespace OracleStandIn
     /// - outer joins written with (+) in the where clause become LEFT JOINs whose ON holds the
     ///   conditions that carry the (+) of that table;
     /// - date arithmetic: date +/- days gives a date, date - date gives days (with the fraction);
-    /// - to_char goes to the stored function ora_to_char, which also formats numbers.
+    /// - to_char goes to the stored function ora_to_char, which also formats numbers;
+    /// - a table named with the Oracle user that owns it (MEDREC.TRANSFER) is the table of the
+    ///   connected database, which holds the tables of all those users.
     /// A date is sysdate, to_date(...), a date parameter, trunc/decode/nvl of a date, or a column
     /// of a derived table that is one of these.
     /// </summary>
@@ -51,6 +53,11 @@ namespace OracleStandIn
             "WHEN", "ELSE", "END", "CASE", "IS", "IN", "BETWEEN", "LIKE", "SET", "VALUES", "HAVING", "GROUP", "ORDER", "UNION", "MINUS",
             "INTERSECT", "ALL", "DISTINCT", "JOIN", "LEFT", "CROSS", "INNER", "ASC", "DESC", "=", "<", ">", "<=", ">=", "<>", "!=", "||", ",", ";" };
 
+        /// <summary>
+        /// The Oracle users whose tables the code names with the owner, as MEDREC.TRANSFER.
+        /// </summary>
+        private static readonly string[] Owners = { "COMM", "MEDREC" };
+
         private static readonly string[] DateOfAnyArgument = { "DECODE", "NVL", "NVL2", "COALESCE", "GREATEST", "LEAST", "TRUNC" };
 
         /// <summary>
@@ -63,6 +70,7 @@ namespace OracleStandIn
             List<Tok> tokens = Parse(sql, ref pos, isDateParameter);
             if (pos < sql.Length)
                 return sql;
+            DropOwners(tokens);
             Statement(tokens);
             StringBuilder text = new StringBuilder();
             Render(tokens, text);
@@ -91,6 +99,24 @@ namespace OracleStandIn
                 list.Add(tok);
             }
             return list;
+        }
+
+        /// <summary>
+        /// OWNER.TABLE and OWNER.TABLE.COLUMN lose the OWNER of the Owners.
+        /// </summary>
+        private static void DropOwners(List<Tok> tokens)
+        {
+            for (int i = 0; i < tokens.Count; i++)
+            {
+                if (tokens[i].Group != null)
+                    DropOwners(tokens[i].Group);
+                else if (Owners.Any(tokens[i].Is) && i + 2 < tokens.Count && tokens[i + 1].Text == "." && tokens[i + 2].IsWord
+                    && (i == 0 || tokens[i - 1].Text != "."))
+                {
+                    tokens[i + 2].Space = tokens[i].Space;
+                    tokens.RemoveRange(i, 2);
+                }
+            }
         }
 
         private static void Render(List<Tok> tokens, StringBuilder text)
