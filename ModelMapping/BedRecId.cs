@@ -1,12 +1,12 @@
 namespace ModelMapping
 {
     /// <summary>
-    /// The key of BED_REC.
+    /// BED_REC的键
     /// </summary>
     public class BedRecId : CompositeKey
     {
-        public virtual string WardCode { get; set; }
+        public string WardCode { get; set; }
 
-        public virtual decimal BedNo { get; set; }
+        public decimal BedNo { get; set; }
     }
 }

@@ -1,7 +1,8 @@
+using System;
 namespace ModelMapping
 {
     /// <summary>
-    /// PAT_MASTER_INDEX: 病人主索引
+    /// PAT_MASTER_INDEX: 病人主索引，键为病人ID
     /// </summary>
     public class PatMasterIndex
     {
@@ -11,6 +12,13 @@ namespace ModelMapping
 
         public virtual string Sex { get; set; }
 
+        public virtual DateTime? DateOfBirth { get; set; }
+
+        public virtual string InpNo { get; set; }
+
+        public virtual string UnitInContract { get; set; }
+
+        public virtual string ChargeType { get; set; }
         public virtual string Identity { get; set; }
     }
 }
