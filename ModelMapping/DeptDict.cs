@@ -5,6 +5,8 @@ namespace ModelMapping
     /// </summary>
     public class DeptDict
     {
+        public virtual decimal? SerialNo { get; set; }
+
         public virtual string DeptCode { get; set; }
 
         public virtual string DeptName { get; set; }

@@ -74,7 +74,7 @@ namespace DataDeal.Tests
         [Fact]
         public void GetPriceIndicator_reads_the_indicator_and_leaves_the_value_when_it_is_null()
         {
-            Db.Exec("delete from CHARGE_TYPE_DICT", "insert into CHARGE_TYPE_DICT values ('公费', 1)", "insert into CHARGE_TYPE_DICT values ('自费', null)");
+            Db.Exec("delete from CHARGE_TYPE_DICT", "insert into CHARGE_TYPE_DICT (CHARGE_TYPE_NAME, CHARGE_PRICE_INDICATOR) values ('公费', 1)", "insert into CHARGE_TYPE_DICT (CHARGE_TYPE_NAME, CHARGE_PRICE_INDICATOR) values ('自费', null)");
             using (ISession session = Db.Open())
             {
                 DataDeal.IHDChargeInfo.ChargeTypeDictRules rules = new DataDeal.IHDChargeInfo.ChargeTypeDictRules(new DataDeal.IHDChargeInfo.ChargeTypeDictDAO(session));
@@ -232,7 +232,7 @@ namespace DataDeal.Tests
                 "insert into DRUG_STOCK (STORAGE, DRUG_CODE, DRUG_SPEC, FIRM_ID, PACKAGE_SPEC, BATCH_NO, UNITS, QUANTITY, SUPPLY_INDICATOR) values ('S2', 'D1', '0.25g', 'F1', '0.25g*24', 'B1', '粒', 50, 0)",
                 "insert into DRUG_DICT (DRUG_CODE, DRUG_SPEC, DRUG_INDICATOR, DOSE_PER_UNIT, DOSE_UNITS) values ('D1', '0.25g', 1, 0.25, 'g')",
                 "insert into PIVA_PASSINVOKE_DEFINITION values ('D1')", "insert into PIVA_PASSINVOKE_DEFINITION values ('D1')",
-                "delete from DRUG_PRICE_LIST", "delete from OFFICIAL_DRUG_CATALOG", "insert into OFFICIAL_DRUG_CATALOG values ('医保', 'D1')",
+                "delete from DRUG_PRICE_LIST", "delete from OFFICIAL_DRUG_CATALOG", "insert into OFFICIAL_DRUG_CATALOG (CHARGE_TYPE, DRUG_CODE, DRUG_SPEC) values ('医保', 'D1', '*')",
                 "insert into DRUG_PRICE_LIST values ('D1', '0.25g*24', 'F1', '粒', 1.5, 24, null)",
                 "insert into DRUG_PRICE_LIST values ('D1', '0.5g*24', 'F1', '粒', 2.5, 24, to_date('2026-01-01', 'yyyy-mm-dd'))",
                 "insert into DRUG_PRICE_LIST values ('D2', '10ml', 'F1', '支', 3, 10, null)");
@@ -428,7 +428,7 @@ namespace DataDeal.Tests
             FillBill();
             Db.Exec("delete from CUR_PRICES", "delete from CHARGE_TYPE_DICT", "delete from CHARGE_PRICE_SCHEDULE", "delete from PREPAYMENT_RCPT",
                 "delete from TEMPLATE_BILL_MASTER", "delete from TEMPLATE_BILL_ITEMS", "delete from INSUR_CODE_DICT",
-                "insert into CUR_PRICES values ('E', 'T1', '/', '次', 20, 16, 40)", "insert into CHARGE_TYPE_DICT values ('优惠', 1)",
+                "insert into CUR_PRICES values ('E', 'T1', '/', '次', 20, 16, 40)", "insert into CHARGE_TYPE_DICT (CHARGE_TYPE_NAME, CHARGE_PRICE_INDICATOR) values ('优惠', 1)",
                 "insert into CHARGE_PRICE_SCHEDULE values ('优惠', 0, 50, 100)", "insert into PREPAYMENT_RCPT values ('R1', 'P1', 30, '交款')",
                 "insert into TEMPLATE_BILL_MASTER values ('B1', '换药模板', '0101')", "insert into TEMPLATE_BILL_MASTER values ('B2', '输液模板', '0101')",
                 "insert into TEMPLATE_BILL_ITEMS values ('B1', 1, 'E', 'T1', '换药', '/', '次', 1, '0102')",
