@@ -1,7 +1,7 @@
 namespace ModelMapping
 {
     /// <summary>
-    /// 科室字典 DEPT_DICT
+    /// DEPT_DICT: 科室字典
     /// </summary>
     public class DeptDict
     {

@@ -176,6 +176,13 @@ namespace ModelMapping
             mapper.Class<VitalSignsRec>(c => c.ComponentAsId(x => x.Id));
             mapper.Class<Orders>(c => c.ComponentAsId(x => x.Id));
             mapper.Class<CareReport>(c => c.ComponentAsId(x => x.Id));
+            mapper.Class<AdtLog>(c => c.ComponentAsId(x => x.Id));
+            mapper.Class<PreDischgedPats>(c => c.Id(x => x.PatientId));
+            mapper.Class<HospitalIndex>(c => c.Id(x => x.HospitalCode));
+            mapper.Class<Transfer>(c => c.ComponentAsId(x => x.Id));
+            mapper.Class<PatsInTransferring>(c => c.Id(x => x.PatientId));
+            mapper.Class<WaitBedPats>(c => c.Id(x => x.WaitNo));
+            mapper.Class<Referal>(c => c.Id(x => x.SerialNo));
             mapper.Class<CancelSubmitMrRec>(c => c.Id(x => x.SerialNo));
             mapper.Class<MrOnLine>(c => c.ComponentAsId(x => x.Id));
             mapper.Class<MrIndex>(c => c.ComponentAsId(x => x.Id));

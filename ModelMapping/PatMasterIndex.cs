@@ -21,5 +21,6 @@ namespace ModelMapping
         public virtual string UnitInContract { get; set; }
 
         public virtual string ChargeType { get; set; }
+        public virtual string Identity { get; set; }
     }
 }
