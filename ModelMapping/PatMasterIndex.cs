@@ -21,6 +21,7 @@ namespace ModelMapping
         public virtual string UnitInContract { get; set; }
 
         public virtual string ChargeType { get; set; }
+        public virtual string Identity { get; set; }
 
         public virtual string BirthPlace { get; set; }
 
