@@ -96,6 +96,19 @@ namespace ModelMapping
             mapper.Class<VitalSignsRec>(c => c.ComponentAsId(x => x.Id));
             mapper.Class<Orders>(c => c.ComponentAsId(x => x.Id));
             mapper.Class<CareReport>(c => c.ComponentAsId(x => x.Id));
+            mapper.Class<ActClassDict>(c => c.Id(x => x.ActClassCode));
+            mapper.Class<ActDatasourceDict>(c => c.Id(x => x.ActDatasourceId));
+            mapper.Class<ActDatasourceIndex>(c => c.ComponentAsId(x => x.Id));
+            mapper.Class<ActDict>(c => c.Id(x => x.ActCode));
+            mapper.Class<ActSubclassDict>(c => c.Id(x => x.ActSubclassCode));
+            mapper.Class<ActLinkDict>(c => c.Id(x => x.ActLinkCode));
+            mapper.Class<ActLink>(c => c.ComponentAsId(x => x.Id));
+            mapper.Class<ActIndex>(c => c.Id(x => x.ActId));
+            mapper.Class<ActIndexTemp>(c => c.Id(x => x.SerialNo));
+            mapper.Class<EmrTimelineDict>(c => c.Id(x => x.EmrTypeId));
+            mapper.Class<TrailItems>(c => c.Id(x => x.ItemId));
+            mapper.Class<Remind>(c => c.Id(x => x.RemindId));
+            mapper.Class<MedicalWordRec>(c => c.Id(x => x.RecNo));
 
             HbmMapping mapping = mapper.CompileMappingFor(typeof(Mappings).Assembly.GetExportedTypes().Where(IsEntity));
             // A single-column key is named by the convention too.

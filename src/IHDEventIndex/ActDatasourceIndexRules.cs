@@ -96,9 +96,8 @@ namespace DataDeal.IHDEventIndex
             try
             {
                 // Single quotes are doubled so the id can sit inside the HQL literal; a null id
-                // becomes an empty literal. The filter property is Id.ActDatasourceIndexId, not
-                // the ActDatasourceId the mapping above reads.
-                string strHql = "from ActDatasourceIndex m where m.Id.ActDatasourceIndexId='" + (strDataSourceID ?? string.Empty).Replace("'", "''") + "'";
+                // becomes an empty literal.
+                string strHql = "from ActDatasourceIndex m where m.Id.ActDatasourceId='" + (strDataSourceID ?? string.Empty).Replace("'", "''") + "'";
                 IList<ActDatasourceIndex> clsListActIndex = clsDAO.Load(strHql);
                 // The list is replaced, so on an exception the caller's previous list stays
                 // unchanged.

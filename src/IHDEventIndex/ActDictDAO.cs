@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using ModelMapping;
-using NHibernate.Expression;
 using System.Web.Security;
 using NHibernate;
 

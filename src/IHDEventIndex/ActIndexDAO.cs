@@ -5,6 +5,7 @@ using System.Data;
 using NHibernate;
 using NHibernate.Criterion;
 using EMRS.DataModel;
+using ModelMapping;
 using NHibernate.Hql.Ast.ANTLR;
 
 namespace DataDeal.IHDEventIndex
@@ -91,9 +92,8 @@ namespace DataDeal.IHDEventIndex
         {
             int nRet = 0;
 
-            // The key is passed as a string, so the mapped id type must be string; if no row
-            // exists Get returns null and the next lines throw.
-            ModelMapping.ActIndex modelActIndexInfo = session.Get<ModelMapping.ActIndex>(lActId.ToString());
+            // If no row exists Get returns null and the next lines throw.
+            ModelMapping.ActIndex modelActIndexInfo = session.Get<ModelMapping.ActIndex>((decimal)lActId);
             clsActIndexInfo = new IHDActIndexInfo();
             clsActIndexInfo.lActID = (long)modelActIndexInfo.ActId;
             clsActIndexInfo.strActClassCode = modelActIndexInfo.ActClassCode;

@@ -290,7 +290,7 @@ namespace DataDeal.IHDEventIndex
             try
             {
                 string strSQL = "select {0} from {1} where 1=1";
-                strSQL = IHDFormatSQL.FormatSQL(strSQL, "T1.ActTime", "ActIndex T1");
+                strSQL = string.Format(strSQL, "T1", "ActIndex T1");
 
                 string strDtTo, strDtFrom;
                 if (clsActDateQry.dtActTimeFrom != null)
@@ -324,7 +324,7 @@ namespace DataDeal.IHDEventIndex
                 {
                     strDtFrom = clsActDateQry.dtVisitDate.Value.Date.ToString(DATE_TIME_FORMAT);
                     strDtTo = clsActDateQry.dtVisitDate.Value.Date.AddDays(1).ToString(DATE_TIME_FORMAT);
-                    strSQL = strSQL + IHDFormatSQL.FormatSQL(
+                    strSQL = strSQL + string.Format(
                         " and {0}>=to_date('" + strDtFrom + "','yyyy-MM-dd hh24:mi:ss')" +
                         " and {1}<to_date('" + strDtTo + "','yyyy-MM-dd hh24:mi:ss')",
                         "T1.VisitDate",
@@ -557,27 +557,27 @@ namespace DataDeal.IHDEventIndex
 
                     string substr = string.Empty;
 
-                    if ((clsActQry.strObjectID != null)
-                        && (clsActQry.strObjectID != string.Empty))
+                    if ((clsActQry.strObjectID == null)
+                        || (clsActQry.strObjectID == string.Empty))
                     {
                         throw new CIHDDBInvalidParamExp("clsActQry.strObjectID");
                     }
-                    if ((clsActQry.strIndex1 != null)
-                        && (clsActQry.strIndex1 != string.Empty))
+                    if ((clsActQry.strIndex1 == null)
+                        || (clsActQry.strIndex1 == string.Empty))
                     {
                         throw new CIHDDBInvalidParamExp("clsActQry.strIndex1");
                     }
-                    if ((clsActQry.strIndex2 != null)
-                        && (clsActQry.strIndex2 != string.Empty))
+                    if ((clsActQry.strIndex2 == null)
+                        || (clsActQry.strIndex2 == string.Empty))
                     {
                         throw new CIHDDBInvalidParamExp("clsActQry.strIndex2");
                     }
-                    if ((clsActQry.strIndex3 != null)
-                        && (clsActQry.strIndex3 != string.Empty))
+                    if ((clsActQry.strIndex3 == null)
+                        || (clsActQry.strIndex3 == string.Empty))
                     {
                         throw new CIHDDBInvalidParamExp("clsActQry.strIndex3");
                     }
-                    if (clsActQry.nVisitID != null)
+                    if (clsActQry.nVisitID == null)
                     {
                         throw new CIHDDBInvalidParamExp("clsActQry.nVisitID");
                     }
@@ -591,7 +591,7 @@ namespace DataDeal.IHDEventIndex
                     substr = substr + IHDFormatSQL.FormatSQL(
                        " and {0}={1}", "T1.Index3", clsActQry.strIndex3);
                     substr = substr + IHDFormatSQL.FormatSQL(
-                       " and {0}=" + clsActQry.nVisitID, "T1.VisitId) or");
+                       " and {0}=" + clsActQry.nVisitID + ") or", "T1.VisitId");
 
                     strTmp += substr;
                     

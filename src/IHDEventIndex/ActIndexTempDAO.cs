@@ -6,6 +6,7 @@ using EMRS.DataModel;
 using ModelMapping;
 using System.Linq;
 using System.Data;
+using System.Data.Common;
 
 namespace DataDeal.IHDEventIndex
 {
@@ -280,7 +281,7 @@ namespace DataDeal.IHDEventIndex
             IDbCommand cmd = session.Connection.CreateCommand();
             // Without enlisting, the command would run outside the session's active transaction.
             if (session.Transaction != null && session.Transaction.IsActive)
-                session.Transaction.Enlist(cmd);
+                session.Transaction.Enlist((DbCommand)cmd);
             cmd.CommandText = strProcName;
             cmd.CommandType = CommandType.StoredProcedure;
             //输入参数

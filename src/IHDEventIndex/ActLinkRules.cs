@@ -134,10 +134,9 @@ namespace DataDeal.IHDEventIndex
             {                
                 // "1 = 1" lets every later filter start with " and " whether or not an earlier
                 // filter was added.
-                string strSql = "select {0},{1},{2} from {3} where 1 = 1";
+                string strSql = "from {0} where 1 = 1";
                 StringBuilder sbSql = new StringBuilder();
-                sbSql.Append(IHDFormatSQL.FormatSQL(strSql, "ActLink.ActId", "ActLink.LinkTypeCode", 
-                    "ActLink.TargetActId", "ActLink"));
+                sbSql.Append(IHDFormatSQL.FormatSQL(strSql, "ActLink ActLink"));
                 switch (clsActLinkQry.eSourceOrTarget)
                 {
                     case IHDEnumActorLabel.enumTargetActID:
@@ -153,7 +152,7 @@ namespace DataDeal.IHDEventIndex
                         if (clsActLinkQry.lActID.HasValue)
                         {
                             sbSql.Append(IHDFormatSQL.FormatSQL(" and {0}='" + clsActLinkQry.lActID + "' ", 
-                                "ActLink.ActId"));
+                                "ActLink.Id.ActId"));
                         }
                         break;
                     // Any other eSourceOrTarget value matches the ID on either side of the link.
@@ -162,9 +161,9 @@ namespace DataDeal.IHDEventIndex
                         // filtered by link code only.
                         if (clsActLinkQry.lActID.HasValue)
                         {
-                            sbSql.Append(IHDFormatSQL.FormatSQL(" and " + "({0}='" + clsActLinkQry.lActID + "' or {1} = '" 
+                            sbSql.Append(string.Format(" and " + "({0}='" + clsActLinkQry.lActID + "' or {1} = '" 
                                 + clsActLinkQry.lActID + "')",
-                                "ActLink.ActId", "ActLink.TargetActId"));
+                                "ActLink.Id.ActId", "ActLink.TargetActId"));
                         }
                         break;
                 }
@@ -173,7 +172,7 @@ namespace DataDeal.IHDEventIndex
                 // a'b becomes a''b.
                 if (clsActLinkQry.strLinkCode != null && clsActLinkQry.strLinkCode != string.Empty)
                 {
-                    sbSql.Append(IHDFormatSQL.FormatSQL(" and {0}='{1}'", "ActLink.LinkTypeCode",
+                    sbSql.Append(string.Format(" and {0}='{1}'", "ActLink.LinkTypeCode",
                         clsActLinkQry.strLinkCode.Replace("'", "''")));
                 }
                 iActCount = this.clsDAO.Load(sbSql.ToString(), ref clsListActLinkInfo);

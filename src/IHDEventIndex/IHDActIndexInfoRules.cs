@@ -39,22 +39,22 @@ namespace DataDeal.IHDEventIndex
                 strBSQL.Append(IHDFormatSQL.FormatSQL(strFormat, "ACT_INDEX T1", "HOSPITAL_INDEX T2", "T1.HOSPITAL_CODE", "T2.HOSPITAL_CODE"));
                 if (clsActQry.dtActTimeFrom != null)
                 {
-                    string strActTimeFrom = clsActQry.dtActTimeFrom.Value.ToString(this.DATE_TIME_FORMAT);
+                    string strActTimeFrom = clsActQry.dtActTimeFrom.Value.ToString(DATE_TIME_FORMAT);
                     strBSQL.Append(IHDFormatSQL.FormatSQL(" and {0}>=to_date('" + strActTimeFrom + "','yyyy-MM-dd hh24:mi:ss')", "T1.ACT_TIME"));
                 }
                 if (clsActQry.dtActTimeTo != null)
                 {
-                    string strActTimeTo = clsActQry.dtActTimeTo.Value.ToString(this.DATE_TIME_FORMAT);
+                    string strActTimeTo = clsActQry.dtActTimeTo.Value.ToString(DATE_TIME_FORMAT);
                     strBSQL.Append(IHDFormatSQL.FormatSQL(" and {0}<to_date('" + strActTimeTo + "','yyyy-MM-dd hh24:mi:ss')", "T1.ACT_TIME"));
                 }
                 if (clsActQry.dtModifyTimeFrom != null)
                 {
-                    string strModifyTimeFrom = clsActQry.dtModifyTimeFrom.Value.ToString(this.DATE_TIME_FORMAT);
+                    string strModifyTimeFrom = clsActQry.dtModifyTimeFrom.Value.ToString(DATE_TIME_FORMAT);
                     strBSQL.Append(IHDFormatSQL.FormatSQL(" and {0}>=to_date('" + strModifyTimeFrom + "','yyyy-MM-dd hh24:mi:ss')", "T1.ACT_LAST_MODIFY_TIME"));
                 }
                 if (clsActQry.dtModifyTimeTo != null)
                 {
-                    string strModifyTimeTo = clsActQry.dtModifyTimeTo.Value.ToString(this.DATE_TIME_FORMAT);
+                    string strModifyTimeTo = clsActQry.dtModifyTimeTo.Value.ToString(DATE_TIME_FORMAT);
                     strBSQL.Append(IHDFormatSQL.FormatSQL(" and {0}<to_date('" + strModifyTimeTo + "','yyyy-MM-dd hh24:mi:ss')", "T1.ACT_LAST_MODIFY_TIME"));
                 }
                 if (clsActQry.strObjectID != null && clsActQry.strObjectID != string.Empty)
@@ -100,7 +100,7 @@ namespace DataDeal.IHDEventIndex
                 {
                     strBSQL.Append(IHDFormatSQL.FormatSQL(" and {0}=" + clsActQry.lActID, "T1.ACT_ID"));
                 }
-                strBSQL.Append(IHDFormatSQL.FormatSQL(" order by {0},{1}", "T1.ACT_TIME", "T1.ACT_ID"));
+                strBSQL.Append(string.Format(" order by {0},{1}", "T1.ACT_TIME", "T1.ACT_ID"));
                 nResult = clsDAO.Load_forEHR(strBSQL.ToString(), ref clsListActIndexInfo);
 
             }

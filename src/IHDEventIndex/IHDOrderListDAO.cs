@@ -24,9 +24,9 @@ namespace DataDeal.IHDEventIndex
             clsListOrder = new IHDOrderList();
             Orders entity;
             IHDOrder clsOrder;
-            foreach (IList objList in objs)
+            foreach (object obj in objs)
             {
-                entity = objList[0] as Orders;
+                entity = obj as Orders;
                 clsOrder = new IHDOrder();
                 // Key parts are narrowed to int; values outside the int range would overflow
                 // rather than be rejected.

@@ -63,7 +63,7 @@ namespace DataDeal.IHDEventIndex
             {
                 strSql += IHDFormatSQL.FormatSQL(" and {0}={1}", "T2.ObjectId", clsOrderActQry.strObjectID);
             }
-            strSql += IHDFormatSQL.FormatSQL(" order by {0},{1}", "T1.Id.OrderNo", "T1.Id.OrderSubNo");
+            strSql += string.Format(" order by {0},{1}", "T1.Id.OrderNo", "T1.Id.OrderSubNo");
             returnValue = clsDAO.Load(strSql, ref clsListOrder);
         }
         catch (Exception ex)

@@ -1,0 +1,59 @@
+using System;
+namespace EMRS.DataModel
+{
+    /// <summary>
+    /// 活动索引
+    /// </summary>
+    public class IHDActIndexInfo
+    {
+        public long? lActID { get; set; }
+
+        public string strActClassCode { get; set; }
+
+        public string strActSubClassCode { get; set; }
+
+        public string strActCode { get; set; }
+
+        public string strActDepict { get; set; }
+
+        public DateTime? dtActTime { get; set; }
+
+        public DateTime? dtActEndTime { get; set; }
+
+        public DateTime? dtActRecordTime { get; set; }
+
+        public DateTime? dtActLastModifyTime { get; set; }
+
+        public string strSubjectID { get; set; }
+
+        public string strSubject { get; set; }
+
+        public string strObjectID { get; set; }
+
+        public string strObject { get; set; }
+
+        public string strActLocation { get; set; }
+
+        public string strIndex1 { get; set; }
+
+        public string strIndex2 { get; set; }
+
+        public string strIndex3 { get; set; }
+
+        public DateTime? dtVisitDate { get; set; }
+
+        public int? nVisitID { get; set; }
+
+        public string strActStatusCode { get; set; }
+
+        public string strActStatusDepict { get; set; }
+
+        public string strActKeyWord { get; set; }
+
+        public string strActTitle { get; set; }
+
+        public string strHospitalID { get; set; }
+
+        public string strHospitalName { get; set; }
+    }
+}
