@@ -5,8 +5,16 @@ namespace ModelMapping
     /// </summary>
     public class ChargeTypeDict
     {
+        public virtual decimal? SerialNo { get; set; }
+
+        public virtual string ChargeTypeCode { get; set; }
+
         public virtual string ChargeTypeName { get; set; }
 
         public virtual decimal? ChargePriceIndicator { get; set; }
+
+        public virtual decimal? ChargeWay { get; set; }
+
+        public virtual string CheckDrug { get; set; }
     }
 }
