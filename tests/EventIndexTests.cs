@@ -145,7 +145,7 @@ namespace DataDeal.Tests
                 Assert.Equal(1, rules.GetOrderCheckActIndexByQueryList(qry, ref list));
                 Assert.Equal(l1, list[0].lActID);
 
-                rules.ImportHistoryData("P9");
+                Assert.Equal(1, rules.ImportHistoryData("P9"));
             }
             Assert.Equal("3|1", Scalar("select INDEX1 from ACT_INDEX where OBJECT_ID = 'P9' and ACT_CLASS_CODE = '1' and ACT_CODE = 'O1'"));
         }
