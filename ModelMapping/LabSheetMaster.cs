@@ -8,5 +8,7 @@ namespace ModelMapping
         public virtual string LabSheetId { get; set; }
 
         public virtual string ClassName { get; set; }
+
+        public virtual string PerformedBy { get; set; }
     }
 }

@@ -23,5 +23,7 @@ namespace ModelMapping
         public virtual decimal? Prepayments { get; set; }
 
         public virtual string NursingClass { get; set; }
+
+        public virtual decimal? TotalCosts { get; set; }
     }
 }

@@ -5,7 +5,6 @@ using NHibernate;
 using ModelMapping;
 using System.Collections;
 using DataDeal;
-using DataDeal.Helper;
 
 namespace DataDeal.IHDConfigAdmin
 {
@@ -70,6 +69,7 @@ namespace DataDeal.IHDConfigAdmin
         {
             int nResult = 0;
             nResult = session.Delete(strHql);
+            this.session.Flush();
 
             return nResult;
         }
@@ -106,6 +106,7 @@ namespace DataDeal.IHDConfigAdmin
         public void Save(StaffVsGroup clsStaffVsGroup)
         {
             this.session.Save(clsStaffVsGroup);
+            this.session.Flush();
         }
     }
 }
