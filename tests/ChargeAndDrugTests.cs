@@ -263,7 +263,7 @@ namespace DataDeal.Tests
         public void SearchDoctorDrugProportion_sums_the_months_of_the_doctors_of_a_dept()
         {
             Db.Exec("delete from QUERY_DOCTOR_DRUG", "delete from USERS",
-                "insert into USERS values ('ZS', '张三', '0101')", "insert into USERS values ('LS', '李四', '0202')",
+                "insert into USERS (DB_USER, USER_NAME, USER_DEPT) values ('ZS', '张三', '0101')", "insert into USERS (DB_USER, USER_NAME, USER_DEPT) values ('LS', '李四', '0202')",
                 "insert into QUERY_DOCTOR_DRUG values ('张三', to_date('2026-01-01', 'yyyy-mm-dd'), 100, 300, 120, 400)",
                 "insert into QUERY_DOCTOR_DRUG values ('张三', to_date('2026-02-01', 'yyyy-mm-dd'), 50, 100, 60, 150)",
                 "insert into QUERY_DOCTOR_DRUG values ('张三', to_date('2026-05-01', 'yyyy-mm-dd'), 9, 9, 9, 9)",
