@@ -2,8 +2,7 @@ using NHibernate;
 using EMRS.DataModel;
 using DataDeal.ELVARELDictAdmin;
 using DataDeal.IHDDiagTreatAdmin;
-using DataDeal.IHDMedicalNote;
-using DataDeal.IHDMedicalPlanAdmin;
+using DataDeal.IHDExamInfo;
 using DataDeal.IHDEventIndex;
 namespace DataDeal
 {
@@ -24,7 +23,7 @@ namespace DataDeal
 
   public interface IHDTreatingResult1
   {
-    TreatingResultRules GetTreatingResultRules { get; }
+    TreatingResultDictRules GetTreatingResultRules { get; }
   }
 
   public interface IHDPatAdmCondition1
@@ -34,7 +33,7 @@ namespace DataDeal
 
   public interface IHDIsolationIndicator1
   {
-    IsolationIndicatorRules GetIsolationIndicatorRules { get; }
+    IsolationIndicatorDictRules GetIsolationIndicatorRules { get; }
   }
 
   public interface IHDHeal1
@@ -44,7 +43,7 @@ namespace DataDeal
 
   public interface IHDDischargeDisposition1
   {
-    DischargeDispositionRules GetDischargeDispositionRules { get; }
+    DischargeDispositionDictRules GetDischargeDispositionRules { get; }
   }
 
   public interface IHDDictBloodComponent
@@ -60,7 +59,7 @@ namespace DataDeal
 
   public interface IHDVisitOrderOfOrders
   {
-    OrderListRules GetOrderListRules { get; }
+    IHDOrderListRules GetOrderListRules { get; }
   }
 
   public interface IHDDictOrderListFunction2
@@ -87,7 +86,7 @@ namespace DataDeal
 
   public interface ICIHDDBIFDiag
   {
-    FollowupVisitPlanRules GetFollowupVisitPlanRules { get; }
+    IHDFollowupVisitPlanRules GetFollowupVisitPlanRules { get; }
     OutpPrescRules GetOutpPrescRules { get; }
     DoctorMessageInfoRules GetELVARELDoctorMessageInfoRule { get; }
 

@@ -932,25 +932,29 @@ namespace DataDeal.Tests
         }
 
         [Fact]
-        public void HealDictDAO_reads_serial_code_name_and_input_code()
+        public void HealRules_reads_serial_code_name_and_input_code()
         {
             Fill("HEAL_DICT", "SERIAL_NO, HEAL_CODE, HEAL_NAME, INPUT_CODE", "1, '甲', '甲级愈合', 'JJYH'");
             using (ISession s = Db.Open())
             {
+                HealRules rules = new HealRules(new HealDictDAO(s));
+                rules.SetValidate(new HealDictValidate());
                 IHDHealList list = new IHDHealList();
-                Assert.Equal(1, new HealDictDAO(s).Load("select t.SerialNo, t.HealCode, t.HealName, t.InputCode from HealDict t", ref list));
+                Assert.Equal(1, rules.GetHealList(ref list));
                 Assert.Equal(Row(1, '甲', "甲级愈合", "JJYH"), Row(list[0].nSerialNO, list[0].chHealCode, list[0].strHealName, list[0].strInputCode));
             }
         }
 
         [Fact]
-        public void PatAdmConditionDictDAO_reads_the_code_as_the_enum()
+        public void PatAdmConditionRules_reads_the_code_as_the_enum()
         {
             Fill("PAT_ADM_CONDITION_DICT", "SERIAL_NO, PAT_CONDITION_CODE, PAT_CONDITION_NAME, INPUT_CODE", "1, '1', '危', 'W'");
             using (ISession s = Db.Open())
             {
+                PatAdmConditionRules rules = new PatAdmConditionRules(new PatAdmConditionDictDAO(s));
+                rules.SetValidate(new PatAdmConditionDictValidate());
                 IHDPatAdmConditionList list = new IHDPatAdmConditionList();
-                Assert.Equal(1, new PatAdmConditionDictDAO(s).Load("from PatAdmConditionDict t", ref list));
+                Assert.Equal(1, rules.GetPatAdmConditionList(ref list));
                 Assert.Equal(Row('1', 1, "危", "W"), Row((char)list[0].ePatAdmCondition.Value, list[0].nSerialNo, list[0].strPatientStatusName, list[0].strInputCode));
             }
         }
