@@ -4,6 +4,7 @@ using EMRS.DataModel;
 using NHibernate.Criterion;
 using ModelMapping;
 using System.Configuration;
+using static DataDeal.LANNEVELFormatSQL;
 
 namespace DataDeal.IHDNurseTreat
 {
@@ -65,14 +66,6 @@ namespace DataDeal.IHDNurseTreat
             entity.VitalSignsValues = DataTransactionMethod.GetDecimalValue(clsVitalSignsRec.dVitalSignsValues);
             entity.Units = clsVitalSignsRec.strUnits;
             return entity;
-        }
-
-        /// <summary>
-        /// 拼接语句：参数按原样填入{}，值的引号由调用处给出
-        /// </summary>
-        private static string FormatSQL(string sql, params object[] tblcols)
-        {
-            return IHDFormatSQL.FormatSQL(sql, tblcols);
         }
 
         /// <summary>
