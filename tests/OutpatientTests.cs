@@ -140,6 +140,13 @@ namespace DataDeal.Tests
                 Assert.Equal("5/12.5", lst[0].ClinicFee + "/" + lst[0].ClinicCharge);
                 Assert.Equal("1", lst[0].PayWay);
                 Assert.Equal(0, rules.GetClinicMaterInfo("P1", new DateTime(2026, 3, 3), ref lst));
+                // A visit with no pay way stores none (Oracle stores '' as null), so it is no first visit.
+                Assert.Equal(1, rules.InsertClinlicMaster(new IHDClinicMaster { strPatientID = "P2", dtVisitDate = new DateTime(2026, 3, 2), nVisitNO = 6 }));
+                OutpToRegisterRules register = new OutpToRegisterRules(new OutpToRegisterDAO(session));
+                register.SetValidate(new OutpToRegisterValidate());
+                int n = -1;
+                Assert.Equal(0, register.IsFirstSeeDoctor("P2", ref n));
+                Assert.Equal(0, n);
             }
         }
 

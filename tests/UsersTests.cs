@@ -6,6 +6,7 @@ using System.Web.Security;
 using DataDeal.IHDDBUserAgent;
 using DataDeal.IHDDBUserAgent.BillRules.SearchList;
 using DataDeal.IHDDoctorAdmin;
+using DataDeal.IHDEventIndex;
 using DataDeal.IHDUserAdmin;
 using EMRS.DataModel;
 using NHibernate;
@@ -141,13 +142,32 @@ namespace DataDeal.Tests
         }
 
         [Fact]
+        public void ProcessActIndexTempOrder_moves_the_waiting_entries_into_the_event_index()
+        {
+            Db.Exec("delete from ACT_INDEX_TEMP", "delete from ACT_INDEX");
+            using (ISession session = Db.Open())
+            {
+                ActIndexTempRules temp = new ActIndexTempRules(new ActIndexTempDAO(session));
+                temp.SetValidate(new ActIndexTempValidate());
+                Assert.Equal(2, temp.InsertActIndexTemp1(new IHDActIndexTempList
+                {
+                    new IHDActIndexTemp { strActClientId = "C1", strActClassCode = "1", strActCode = "B1", strObjectId = "P1", nVisitID = 2 },
+                    new IHDActIndexTemp { strActClientId = "C1", strActClassCode = "1", strActCode = "B2", strObjectId = "P1", nVisitID = 2 }
+                }));
+                HDDBUserAgentProceduresRule rule = new HDDBUserAgentProceduresRule(new HDDBUserAgentProceduresDAO(session));
+                Assert.Equal(2, rule.ProcessActIndexTempOrder());
+                Assert.Equal("1|B1|P1|2,1|B2|P1|2", Scalar(session, "select group_concat(ACT_CLASS_CODE || '|' || ACT_CODE || '|' || OBJECT_ID || '|' || VISIT_ID order by ACT_ID) from ACT_INDEX"));
+            }
+            Assert.Equal(0, Count("ACT_INDEX_TEMP"));
+        }
+
+        [Fact]
         public void HDDBUserAgentProceduresRule_runs_the_procedures_on_the_session()
         {
             using (ISession session = Db.Open())
             using (ITransaction tx = session.BeginTransaction())
             {
                 HDDBUserAgentProceduresRule rule = new HDDBUserAgentProceduresRule(new HDDBUserAgentProceduresDAO(session));
-                Assert.Equal(0, rule.ProcessActIndexTempOrder());
                 Assert.Equal(0, rule.ChangeClientId("C7"));
                 Assert.Equal(0, rule.SetMyAppContext("EMR", (IHDEnumSecretLevel)2));
                 Assert.Equal("EMR|C7|2", Scalar(session, "select group_concat(VARIABLE_VALUE order by VARIABLE_NAME separator '|') from "
