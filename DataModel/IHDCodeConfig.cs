@@ -20,6 +20,6 @@ namespace EMRS.DataModel
 
         public string strTextField { get; set; }
 
-        public List<IHDItemInfo> clsListItemInfo { get; set; }
+        public List<IHDItemInfo> clsListItemInfo { get; set; } = new List<IHDItemInfo>();
     }
 }

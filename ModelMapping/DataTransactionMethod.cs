@@ -62,7 +62,8 @@ namespace ModelMapping
 
         /// <summary>
         /// The enum member whose value is the number, or the character's code for enums whose
-        /// members stand for one-letter codes.
+        /// members stand for one-character codes: a one-character text is that character, as a
+        /// code written through ((char)e).ToString() reads back.
         /// </summary>
         public static T? GetEnumValue<T>(object value) where T : struct
         {
@@ -70,7 +71,7 @@ namespace ModelMapping
                 return null;
             string text = value as string;
             if (text != null)
-                value = text.Length == 1 && !char.IsDigit(text[0]) ? (object)text[0] : int.Parse(text);
+                value = text.Length == 1 ? (object)text[0] : int.Parse(text);
             return (T)Enum.ToObject(typeof(T), Convert.ToInt32(value));
         }
 

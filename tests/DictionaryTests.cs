@@ -422,7 +422,6 @@ namespace DataDeal.Tests
                 Assert.Equal(1, rules.GetCodeConfig((IHDEnumOuterCodingIndex)3, ref cfg));
                 Assert.Equal(Row(8, 2, 20, "SERIAL_NO < 9", "SEX_DICT", "INPUT_CODE", "SEX_CODE", "SEX_NAME"), Row(cfg.nOuterCodeLength, cfg.nStdCodeLength,
                     cfg.nTextLength, cfg.strDataFilter, cfg.strDictTableName, cfg.strOutCodeField, cfg.strSTDCodeField, cfg.strTextField));
-                cfg.clsListItemInfo = new List<IHDItemInfo>();
                 Assert.Equal(1, rules.GetDictInfoByTableName(ref cfg));
                 Assert.Equal(new[] { "N|1|男", "NV|2|女" }, cfg.clsListItemInfo.Select(i => i.strInputCode + "|" + i.strItemCode + "|" + i.strItemName));
             }
@@ -662,14 +661,14 @@ namespace DataDeal.Tests
         public void GetOperationResultStatus_orders_by_serial_and_reads_the_code_as_the_enum()
         {
             Fill("OPERATION_RESULT_STATUS_DICT", "SERIAL_NO, OPERATION_RESULT_STATUS_CODE, OPERATION_RESULT_STATUS_NAME, INPUT_CODE",
-                "2, '2', '已完成', 'YWC'", "1, '1', '已安排', 'YAP'");
+                "2, '2', '已安排', 'YAP'", "1, '1', '未安排', 'WAP'");
             using (ISession s = Db.Open())
             {
                 OperationResultStatusDictRules rules = new OperationResultStatusDictRules(new OperationResultStatusDictDAO(s));
                 rules.SetValidate(new OperationResultStatusDictValidate());
                 IHDOperationResultStatusList list = new IHDOperationResultStatusList();
                 Assert.Equal(2, rules.GetOperationResultStatus(ref list));
-                Assert.Equal(Row('1', 1, "已安排", "YAP"), Row((char)list[0].eOperationSResultStatus.Value, list[0].nSerialNo, list[0].strOperationResultStatusName, list[0].strInputCode));
+                Assert.Equal(Row(IHDEnumOperationResultStatus.NotArranged, 1, "未安排", "WAP"), Row(list[0].eOperationSResultStatus, list[0].nSerialNo, list[0].strOperationResultStatusName, list[0].strInputCode));
             }
         }
 

@@ -238,11 +238,18 @@ namespace DataDeal.Tests
                 "insert into CLINIC_MASTER (PATIENT_ID, VISIT_DATE, VISIT_NO, NAME, SEX, AGE, SERIAL_NO) values ('P1', to_date('2025-01-02 09:00:00', 'yyyy-MM-dd hh24:mi:ss'), 1, '张三', '男', 30, null)");
             using (ISession session = Db.Open())
             {
+                OutpWaitQueueRules rules = new OutpWaitQueueRules(new OutpWaitQueueDAO(session));
+                rules.SetValidate(new OutpWaitQueueValidate());
+                Assert.Equal(1, rules.UpdateWaitQueueStatusAndDoctor(new LANNEVELWaitQueueInfo { dtRegisterDate = new DateTime(2025, 1, 2), strRegisterDept = "D1",
+                    strQueueName = "Q1", nQueueSequence = 1, eState = (LANNEVELEnumWaitQueueState)'1', strDoctor = "DrB" }));
+            }
+            using (ISession session = Db.Open())
+            {
                 IHDWaitQueueInfoList lst = null;
                 Assert.Equal(1, new IHDWaitQueueInfoDAO(session).Load("select T1, T2 from OutpWaitQueue T1, ClinicMaster T2 where T1.VisitDate = T2.Id.VisitDate and T1.VisitNo = T2.Id.VisitNo", ref lst));
                 Assert.Equal("P1", lst[0].strPatientID);
-                Assert.Equal("DrA", lst[0].strDoctor);
-                Assert.Equal((IHDEnumWaitQueueState)'A', lst[0].eState);
+                Assert.Equal("DrB", lst[0].strDoctor);
+                Assert.Equal((IHDEnumWaitQueueState)'1', lst[0].eState);
                 Assert.Equal(30, lst[0].nAge);
                 Assert.Null(lst[0].nSerialNO);
                 Assert.Equal(dtVisit, lst[0].dtVisitDate);

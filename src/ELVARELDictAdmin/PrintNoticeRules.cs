@@ -6,7 +6,7 @@ namespace DataDeal.ELVARELDictAdmin
   /// <summary>
   /// 打印须知,及术前谈话记录打印模板规则
   /// </summary>
-  public class PrintNoticeRules : CIHDDBBase, IValidatenable<PrintNoticeValidate>
+  public class PrintNoticeRules : CIHDDBBase, IValidatenable<PrintNoticeValidate>, IHDDictPrintNotice
   {
     private PrintNoticeDAO classDictDAO;
 

@@ -5,7 +5,7 @@ using EMRS.DataModel;
 
 namespace DataDeal.IHDEventIndex
 {
-  public class ActSubclassDictRules:CIHDDBBase, IValidatenable<ActSubclassDictValidate>
+  public class ActSubclassDictRules:CIHDDBBase, IValidatenable<ActSubclassDictValidate>, IHDActSubClassInt
   {
     private ActSubclassDictDAO clsDAO;
 
