@@ -97,9 +97,9 @@ namespace DataDeal.IHDADT
                 // The key columns are matched exactly, including the log time to the second; a
                 // record that was stored with a different time string is not found.
                 string strHql = "from {0} where {1} ='" + EscapeValue(clsPatAdtLog.strWardCode) + "' and {2} ='" + EscapeValue(clsPatAdtLog.strPatientID) + "' and {3} =" + clsPatAdtLog.nVisitID + " and {4} =TO_DATE('{5}','yyyy-MM-dd hh24:mi:ss') and {6} ='" + (char)clsPatAdtLog.eAction.Value + "'";
-                // The time is formatted with the current culture's default ToString, which must
+                // The time is formatted with DATE_TIME_FORMAT, which must
                 // match the 'yyyy-MM-dd hh24:mi:ss' mask given to TO_DATE.
-                strHql = IHDFormatSQL.FormatSQL(strHql, "AdtLog a", "a.Id.WardCode", "a.Id.PatientId", "a.Id.VisitId", "a.Id.LogDateTime", clsPatAdtLog.dtLogDateTime.ToString(), "a.Id.Action");
+                strHql = IHDFormatSQL.FormatSQL(strHql, "AdtLog a", "a.Id.WardCode", "a.Id.PatientId", "a.Id.VisitId", "a.Id.LogDateTime", clsPatAdtLog.dtLogDateTime.Value.ToString(DATE_TIME_FORMAT), "a.Id.Action");
                 try
                 {
                     AdtLog tPAdtLog = clsAdtLogDAO.GetPatAdtLog(strHql);
