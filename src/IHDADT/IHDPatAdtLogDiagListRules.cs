@@ -81,9 +81,9 @@ namespace DataDeal.IHDADT
                 strAction = " and (" + strAction + ")";
 
                 // T2 is outer-joined on patient and visit, T3 is inner-joined on patient, and only
-                // diagnosis type '1' is kept.
+                // diagnosis type '1' is joined from T2.
                 strSql = "select distinct {0},{1},{2},{3},{4},{5},{6} from {7},{8},{9} where {10}=" +
-                            "{11}(+) and {12}={13}(+) and {14}={15} and {16} ='"+EscapeSqlValue(strWardCode)+"' and {17} ='" +EscapeSqlValue(strDeptCode)+"' and {18}='1'";
+                            "{11}(+) and {12}={13}(+) and {14}={15} and {16} ='"+EscapeSqlValue(strWardCode)+"' and {17} ='" +EscapeSqlValue(strDeptCode)+"' and {18}(+)='1'";
                 // Each placeholder keeps its braces, so replacing "{1}" leaves "{10}" to "{18}"
                 // untouched and the order of replacements does not matter.
                 strSql = strSql.Replace("{0}", "T3.NAME ");
