@@ -60,7 +60,7 @@ namespace DataDeal.IHDBedManager
                 sbWhereClause.Append(sbWhereClause.Length > 0 ? " and m.Id.OrderStatus=:ordersstatus " : "  m.Id.OrderStatus=:ordersstatus ");
             }
             StringBuilder sbSql = new StringBuilder();
-            sbSql.Append("from ORDERS m " + (sbWhereClause.Length > 0 ? " where " + sbWhereClause.ToString() : ""));
+            sbSql.Append("select count(*) from ORDERS m " + (sbWhereClause.Length > 0 ? " where " + sbWhereClause.ToString() : ""));
             IQuery query = this.session.CreateQuery(sbSql.ToString());
             if (hqlCriteria.ContainsKey("patientid"))
             {
