@@ -228,6 +228,9 @@ namespace DataDeal.IHDChargeInfo
                     clsInpChargeItem.strPerformedBy = (string)claInpChargeItem.PerformedBy;
                     clsInpChargeItem.strSubject = (string)claInpChargeItem.Subject;
                     clsInpChargeItem.strUnits = (string)claInpChargeItem.Units;
+                    clsInpChargeItem.lSerialNo = (long?)claInpChargeItem.SerialNo;
+                    clsInpChargeItem.dCosts = (double?)claInpChargeItem.Costs;
+                    clsInpChargeItem.dCharges = (double?)claInpChargeItem.Charges;
                     clsListInpChargeItem.Add(clsInpChargeItem);
                 }
 
