@@ -49,7 +49,7 @@ IValidatenable<InsurCodeDictValidate>
                     clsListINSUR_CODE_DICT = new IHDINSUR_CODE_DICTLIST();
                 string strHql = "from {0} where {1}='{2}'";
                 string strQuery = IHDFormatSQL.FormatSQL(strHql, "InsurCodeDict t",
-                    "t.Id.ChargeType", strChargeType);
+                    "t.Id.ChargeType", strChargeType.Replace("'", "''"));
                 System.Collections.Generic.IList<InsurCodeDict> ilist = classDictDAO.Get(strQuery);
                 clsListINSUR_CODE_DICT.Clear();
                 IHDINSUR_CODE_DICT iHDINSUR_CODE_DICT;
