@@ -34,7 +34,7 @@ namespace DataDeal.IHDConfigAdmin
                     strSQL,
                     "AppUpdateInfo T1",
                     "T1.Id.AppName",
-                    clsAppUpdateInfoQry.strAppName
+                    clsAppUpdateInfoQry.strAppName.Replace("'", "''")
                     );
 
                 if (clsAppUpdateInfoQry.eRoleClass != null)
