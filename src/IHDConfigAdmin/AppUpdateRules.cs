@@ -37,7 +37,7 @@ namespace DataDeal.IHDConfigAdmin
                      "T1.PackagePath",
                      "AppUpdate T1",
                      "T1.AppName",
-                     strAppName,
+                     strAppName.Replace("'", "''"),
                      "T1.UpdateStarttime"
                      );
 
@@ -48,6 +48,17 @@ namespace DataDeal.IHDConfigAdmin
                      "T1.UpdateLevel",
                      i
                          );
+                if (strUpdateCodeList != null)
+                {
+                    foreach (string strCode in strUpdateCodeList)
+                    {
+                        strTemp += IHDFormatSQL.FormatSQL(
+                            " or ({0}={1})",
+                             "T1.UpdateCode",
+                             strCode
+                                 );
+                    }
+                }
                 strSQL = String.Format("{0} and ({1})", strSQL, strTemp);
                 strSQL = String.Format("{0} order by {1} desc,{2} desc", strSQL, "T1.UpdateLevel", "T1.UpdateStarttime");
                 nResult = clsDAO.Load(strSQL, ref strNewVer, ref strPackagePath);
