@@ -49,7 +49,7 @@ namespace DataDeal.IHDConfigAdmin
                 "DEPT_DICT T2", "DEPT_DICT T4", "STAFF_DICT T1", "STAFF_VS_GROUP T3", "DEPT_DICT T6", "DEPT_VS_WARD T5",
                 "T1.DEPT_CODE", "T2.DEPT_CODE", "T3.GROUP_CODE", "T4.DEPT_CODE",
                 "T1.EMP_NO", "T3.EMP_NO", "T3.GROUP_CODE", "T5.DEPT_CODE",
-                "T5.WARD_CODE", "T6.DEPT_CODE", "T1.USER_NAME", strUserName,"T3.GROUP_CLASS", strGroupClass,
+                "T5.WARD_CODE", "T6.DEPT_CODE", "T1.USER_NAME", strUserName.Replace("'", "''"),"T3.GROUP_CLASS", strGroupClass.Replace("'", "''"),
                 "T3.GROUP_CODE");
                 nResult = clsDAO.Load_UserGroupDept(strHQL, ref clsGroupDeptInfo);
             }
@@ -80,7 +80,7 @@ namespace DataDeal.IHDConfigAdmin
                 string strHQL = "select {0},{1} from {2},{3},{4} where {5}='{6}' and {7}={8} and {9}='{10}' and {11}={0}";
                 strHQL = IHDFormatSQL.FormatSQL(strHQL, 
                     "T1.DeptCode", "T1.DeptName", "DeptDict T1", "StaffVsGroup T2", "StaffDict T3",
-                    "T3.UserName", strUserName,"T3.EmpNo", "T2.Id.EmpNo", "T2.Id.GroupClass", strGroupClass,"T2.Id.GroupCode");
+                    "T3.UserName", strUserName.Replace("'", "''"),"T3.EmpNo", "T2.Id.EmpNo", "T2.Id.GroupClass", strGroupClass.Replace("'", "''"),"T2.Id.GroupCode");
 
                 nResult = clsDAO.Load(strHQL, ref clsListGroupDeptInfo);
             }
