@@ -32,7 +32,7 @@ namespace DataDeal.IHDConfigAdmin
                     strSQL,
                     "Information T1",
                     "T1.Id.AppName",
-                    clsInformationQry.strAppName
+                    clsInformationQry.strAppName.Replace("'", "''")
                     );
                 if (clsInformationQry.eRoleClass != null)
                 {
