@@ -45,7 +45,7 @@ namespace DataDeal.IHDConfigAdmin
                 strHql = IHDFormatSQL.FormatSQL(strHql, 
                     "LabSheetMaster T1", 
                     "T1.PerformedBy",
-                    strDeptCode,
+                    strDeptCode.Replace("'", "''"),
                     "T1.ClassName");
                 nRet = clsDAO.Load(strHql, ref clsListLabSheet);
             }
