@@ -107,7 +107,7 @@ namespace DataDeal.IHDDBUserAgent
         private string GetHqlStr(Dictionary<string, object> queryInfo)
         {
             StringBuilder whereStr = new StringBuilder();
-            // Only doctor and patientid become conditions; other keys are ignored here.
+            // Only doctor, patientid, startdate and valid become conditions; other keys are ignored here.
             if (queryInfo.ContainsKey("doctor"))
             {
                 whereStr.Append(" m.Id.Doctor=:doctor ");
@@ -116,6 +116,14 @@ namespace DataDeal.IHDDBUserAgent
             {
                 whereStr.Append(whereStr.Length > 0 ? " and m.Id.PatientId=:patientid" : " m.Id.PatientId=:patientid");
 
+            }
+            if (queryInfo.ContainsKey("startdate"))
+            {
+                whereStr.Append(whereStr.Length > 0 ? " and m.StartDate=:startdate" : " m.StartDate=:startdate");
+            }
+            if (queryInfo.ContainsKey("valid"))
+            {
+                whereStr.Append(whereStr.Length > 0 ? " and m.Valid=:valid" : " m.Valid=:valid");
             }
             return whereStr.ToString();
         }
