@@ -154,6 +154,11 @@ namespace DataDeal.IHDDiagInfo
 					"T1.Id.VisitId",
 					"T1.Id.DiagnosisNo"});
 
+                if (clsPatDiagnosis.eDiagnosisType != null)
+                {
+                    strHql += " and T1.Id.DiagnosisType = '" + (char)clsPatDiagnosis.eDiagnosisType.Value + "'";
+                }
+
                 // Returns whatever row count the DAO reports.
                 nSetRec= diagnosisDAO.Update(strHql, clsPatDiagnosis);
             }
