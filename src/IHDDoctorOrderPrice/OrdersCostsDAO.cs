@@ -120,8 +120,9 @@ namespace DataDeal.IHDDoctorOrderPrice
             {
                 whereStr.Append(" and  m.Id.VisitId =" + entity.Id.VisitId);
             }
-            // When no key part is set, no where clause is added and every OrdersCosts row is
-            // deleted.
+            // When no key part is set, nothing is deleted.
+            if (whereStr.Length == 0)
+                return;
             string sql = "from OrdersCosts m " + (whereStr.Length > 0 ? " where 1=1" + whereStr.ToString() : "");
             session.Delete(sql);
             session.Flush();
