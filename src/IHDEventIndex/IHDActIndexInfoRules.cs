@@ -87,8 +87,8 @@ namespace DataDeal.IHDEventIndex
                 }
                 if (clsActQry.dtVisitDate != null)
                 {
-                    string strVisitDate_from = clsActQry.dtVisitDate.Value.Date.ToString();
-                    string strVisitDate_to = clsActQry.dtVisitDate.Value.Date.AddDays(1).ToString();
+                    string strVisitDate_from = clsActQry.dtVisitDate.Value.Date.ToString(DATE_TIME_FORMAT);
+                    string strVisitDate_to = clsActQry.dtVisitDate.Value.Date.AddDays(1).ToString(DATE_TIME_FORMAT);
                     strBSQL.Append(" and T1.VISIT_DATE>=to_date('" + strVisitDate_from + "','yyyy-MM-dd hh24:mi:ss') and T1.VISIT_DATE<to_date('" + strVisitDate_to + "','yyyy-MM-dd hh24:mi:ss')");
                 }
                 if (clsActQry.strActStatusCode != null && clsActQry.strActStatusCode != string.Empty)
@@ -132,16 +132,16 @@ namespace DataDeal.IHDEventIndex
                 {
                     if (bol)
                     {
-                        strBSQL = strBSQL + " and (T1.ACT_END_TIME>to_date('" + clsVitalSignActQry.dtActTimeFrom.Value.ToString() + "','yyyy-MM-dd hh24:mi:ss') or T1.ACT_END_TIME is null)";
+                        strBSQL = strBSQL + " and (T1.ACT_END_TIME>to_date('" + clsVitalSignActQry.dtActTimeFrom.Value.ToString(DATE_TIME_FORMAT) + "','yyyy-MM-dd hh24:mi:ss') or T1.ACT_END_TIME is null)";
                     }
                     else
                     {
-                        strBSQL += IHDFormatSQL.FormatSQL(" and {0}>=to_date('" + clsVitalSignActQry.dtActTimeFrom.Value.ToString() + "','yyyy-MM-dd hh24:mi:ss')", "T1.ACT_TIME");
+                        strBSQL += IHDFormatSQL.FormatSQL(" and {0}>=to_date('" + clsVitalSignActQry.dtActTimeFrom.Value.ToString(DATE_TIME_FORMAT) + "','yyyy-MM-dd hh24:mi:ss')", "T1.ACT_TIME");
                     }
                 }
                 if (clsVitalSignActQry.dtActTimeTo != null)
                 {
-                    strBSQL += IHDFormatSQL.FormatSQL(" and {0}<to_date('" + clsVitalSignActQry.dtActTimeTo.Value.ToString() + "','yyyy-MM-dd hh24:mi:ss') ", "T1.ACT_TIME");
+                    strBSQL += IHDFormatSQL.FormatSQL(" and {0}<to_date('" + clsVitalSignActQry.dtActTimeTo.Value.ToString(DATE_TIME_FORMAT) + "','yyyy-MM-dd hh24:mi:ss') ", "T1.ACT_TIME");
 
                 }
                 if (clsVitalSignActQry.strActCode != null && clsVitalSignActQry.strActCode != string.Empty)
