@@ -37,11 +37,11 @@ namespace DataDeal.IHDEventIndex
             strSql = IHDFormatSQL.FormatSQL(strSql, "Orders T1", "ActIndex T2", "T1.Id.PatientId", "T2.ObjectId", "T1.Id.VisitId", "T2.VisitId", "T1.Id.OrderNo", "T1.Id.OrderSubNo", "T2.Index1");
             if (clsOrderActQry.dtActTimeFrom != null)
             {
-                strSql += IHDFormatSQL.FormatSQL(" and {0}>=to_date('" + clsOrderActQry.dtActTimeFrom.Value.ToString() + "','yyyy-MM-dd hh24:mi:ss')", "T2.ActTime");
+                strSql += IHDFormatSQL.FormatSQL(" and {0}>=to_date('" + clsOrderActQry.dtActTimeFrom.Value.ToString(DATE_TIME_FORMAT) + "','yyyy-MM-dd hh24:mi:ss')", "T2.ActTime");
             }
             if (clsOrderActQry.dtActTimeTo != null)
             {
-                strSql += IHDFormatSQL.FormatSQL(" and {0}<to_date('" + clsOrderActQry.dtActTimeTo.Value.ToString() + "','yyyy-MM-dd hh24:mi:ss')", "T2.ActTime");
+                strSql += IHDFormatSQL.FormatSQL(" and {0}<to_date('" + clsOrderActQry.dtActTimeTo.Value.ToString(DATE_TIME_FORMAT) + "','yyyy-MM-dd hh24:mi:ss')", "T2.ActTime");
             }
             if (clsOrderActQry.strActCode != null && clsOrderActQry.strActCode != string.Empty)
             {
