@@ -162,6 +162,7 @@ namespace DataDeal.IHDExamInfo
                 if((clsExamMasterItemDataQry.strPatientLocalID!=null)&&(clsExamMasterItemDataQry.strPatientLocalID!=string.Empty))
                     strHql+=" and a.PatientLocalId='" + clsExamMasterItemDataQry.strPatientLocalID.Replace("'", "''") + "'";
                 examMasterItemDataDAO.DeleteExamMasterItemData(strHql);
+                result = 1;
             }
             catch (Exception eOrig)
             {
