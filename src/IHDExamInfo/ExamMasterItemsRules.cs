@@ -128,9 +128,8 @@ namespace DataDeal.IHDExamInfo
                 // A null status gives the empty string, since ToString on an empty char? returns
                 // "".
                 examMasterItem.ResultStatus = (clsPatExamMasterItems.eResultStatus == null ? (char?)null : (char)clsPatExamMasterItems.eResultStatus).ToString();
-                // dCosts is not checked; a null cost throws InvalidOperationException, which is
-                // logged and rewrapped.
-                examMasterItem.Costs = (decimal)(clsPatExamMasterItems.dCosts.Value);
+                // dCosts is optional; a null cost is stored as null.
+                examMasterItem.Costs = clsPatExamMasterItems.dCosts == null ? (decimal?)null : (decimal)(clsPatExamMasterItems.dCosts.Value);
                 examMasterItem.ItemId = clsPatExamMasterItems.strItemID;
                 examItemDAO.Save(examMasterItem);
             }
@@ -251,7 +250,7 @@ namespace DataDeal.IHDExamInfo
                 examMasterItem.Verifier = clsPatExamMasterItems.strVerifier;
                 examMasterItem.ReportNo = clsPatExamMasterItems.lReportNo == null ? (decimal?)null : (decimal)clsPatExamMasterItems.lReportNo;
                 examMasterItem.ResultStatus = (clsPatExamMasterItems.eResultStatus == null ? (char?)null : (char)clsPatExamMasterItems.eResultStatus).ToString();
-                examMasterItem.Costs = (decimal)(clsPatExamMasterItems.dCosts.Value);
+                examMasterItem.Costs = clsPatExamMasterItems.dCosts == null ? (decimal?)null : (decimal)(clsPatExamMasterItems.dCosts.Value);
                 examMasterItem.ItemId = clsPatExamMasterItems.strItemID;
                 examItemDAO.Update(examMasterItem);
             }
