@@ -340,7 +340,7 @@ namespace DataDeal.IHDExamInfo
 
         #region 医生站-查询检查申请主记录
         /// <summary>
-        /// Groups rows by the value in column 12 into orders with items; the rows must come grouped
+        /// Groups rows by the value in column 11 into orders with items; the rows must come grouped
         /// by that column. The caller's list is not cleared, so the returned count includes any
         /// orders already in it.
         /// </summary>
@@ -359,9 +359,8 @@ namespace DataDeal.IHDExamInfo
 
                 foreach (IList exampatdata in exampatdatas)
                 {
-                    // Column 12 is used as both the grouping key and the exam number, and is also
-                    // read into strClinDiag below.
-                    strTempExamNo = DataTransactionMethod.GetStrValue(exampatdata[12]);
+                    // Column 11 is used as both the grouping key and the exam number.
+                    strTempExamNo = DataTransactionMethod.GetStrValue(exampatdata[11]);
                     if (strTempExamNo != strPreExamNo)//判断是不是申请标识
                     {
                         //新建医嘱记录
@@ -373,15 +372,15 @@ namespace DataDeal.IHDExamInfo
                         examorder.eChargeIndicator = DataTransactionMethod.GetEnumValue<IHDEnumChargeIndicator>(DataTransactionMethod.GetIntValue(exampatdata[21]));
                         examorder.ePatientSource = DataTransactionMethod.GetEnumValue<IHDEnumPatientSource>(DataTransactionMethod.GetCharValue(exampatdata[22]));
                         examorder.eResultStatus = DataTransactionMethod.GetEnumValue<IHDEnumResultStatus>(DataTransactionMethod.GetCharValue(exampatdata[20]));
-                        examorder.nVisitNO = DataTransactionMethod.GetIntValue(exampatdata[9]);
+                        examorder.nVisitNO = DataTransactionMethod.GetIntValue(exampatdata[10]);
                         examorder.nBedNO = DataTransactionMethod.GetIntValue(exampatdata[8]);
                         examorder.strChargeType = DataTransactionMethod.GetStrValue(exampatdata[5]);
                         examorder.strClinDiag = DataTransactionMethod.GetStrValue(exampatdata[12]);
                         examorder.strClinSymp = DataTransactionMethod.GetStrValue(exampatdata[14]);
                         examorder.strDeptName = DataTransactionMethod.GetStrValue(exampatdata[7]);
                         examorder.strExamClass = DataTransactionMethod.GetStrValue(exampatdata[23]);
-                        examorder.strExamNo = DataTransactionMethod.GetStrValue(exampatdata[12]);
-                        examorder.strExamReason = DataTransactionMethod.GetStrValue(exampatdata[18]);
+                        examorder.strExamNo = DataTransactionMethod.GetStrValue(exampatdata[11]);
+                        examorder.strExamReason = DataTransactionMethod.GetStrValue(exampatdata[17]);
                         examorder.strExamSubClass = DataTransactionMethod.GetStrValue(exampatdata[24]);
                         examorder.strIdentity = DataTransactionMethod.GetStrValue(exampatdata[4]);
                         examorder.strInpNO = DataTransactionMethod.GetStrValue(exampatdata[6]);
