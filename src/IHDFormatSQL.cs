@@ -45,7 +45,7 @@ namespace DataDeal
             //Oracle单个in最大不能超过1000,超过1000会报错
             if (list.Count < 1000)
             {
-                result += FormatSQL(" and {0} in {1}", strColumn, list);
+                result += list.Count == 0 ? " and 1=0" : FormatSQL(" and {0} in {1}", strColumn, list);
             }
             else
             {
@@ -95,7 +95,7 @@ namespace DataDeal
             //Oracle单个in最大不能超过1000,超过1000会报错
             if (list.Count < 1000)
             {
-                result += FormatSQL(" and {0} in {1}", strColumn, list);
+                result += list.Count == 0 ? " and 1=0" : FormatSQL(" and {0} in {1}", strColumn, list);
             }
             else
             {
@@ -138,7 +138,7 @@ namespace DataDeal
             //Oracle单个in最大不能超过1000,超过1000会报错
             if (list.Count < 1000)
             {
-                result += FormatSQL(" and {0} in {1}", strColumn, list);
+                result += list.Count == 0 ? " and 1=0" : FormatSQL(" and {0} in {1}", strColumn, list);
             }
             else
             {
