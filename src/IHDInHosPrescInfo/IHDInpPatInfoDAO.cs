@@ -63,9 +63,9 @@ namespace DataDeal.IHDInHosPrescInfo
 
                 }
 
-                // This returns 1 whenever the list is non-null, including when the query finds no
-                // rows.
-                nReturn = 1;
+                // This returns 1 only when the query finds at least one row.
+                if (ilist.Count > 0)
+                    nReturn = 1;
             }
 
             return (nReturn);
