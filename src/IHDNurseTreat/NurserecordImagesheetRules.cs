@@ -107,7 +107,7 @@ namespace DataDeal.IHDNurseTreat {
                     strHsql += IHDFormatSQL.FormatSQL($" and {{0}}={(int?)clsNurseRecordImageSheetQry.eNurseRecordType}", "T1.Id.NurserecordType");
                 }
                 if(clsNurseRecordImageSheetQry.dtDate != null) {
-                    strHsql += IHDFormatSQL.FormatSQL($" and {{0}}=to_date('{clsNurseRecordImageSheetQry.dtDate.Value.Date.ToString()}','yyyy-MM-dd hh24:mi:ss')", "T1.Id.RecordDate");
+                    strHsql += IHDFormatSQL.FormatSQL($" and {{0}}=to_date('{clsNurseRecordImageSheetQry.dtDate.Value.Date.ToString(DATE_TIME_FORMAT)}','yyyy-MM-dd hh24:mi:ss')", "T1.Id.RecordDate");
                 }
                 if(clsNurseRecordImageSheetQry.lstPageNo.Count != 0) {
                     string strValues = string.Empty;
