@@ -499,9 +499,9 @@ namespace DataDeal.IHDNurseTreat
                 }
 
                 // AND binds tighter than OR. The group reads as (one-off, status '2', start in
-                // range) OR (repeating, started before the end time, and either still running in
-                // status '2' or in status '3').
-                strHQl += " or m.RepeatIndicator=1 and m.StartDateTime<to_date('" + dtLogDateTimeTo.Value.ToString() + "','yyyy-MM-dd hh24:mi:ss') and (m.StopDateTime is null and m.OrderStatus='2' or m.OrderStatus='3'))";
+                // range) OR (repeating, started before the end time when one is given, and either
+                // still running in status '2' or in status '3').
+                strHQl += " or m.RepeatIndicator=1" + (dtLogDateTimeTo.HasValue ? " and m.StartDateTime<to_date('" + dtLogDateTimeTo.Value.ToString() + "','yyyy-MM-dd hh24:mi:ss')" : "") + " and (m.StopDateTime is null and m.OrderStatus='2' or m.OrderStatus='3'))";
 
                 IList<Orders> lstOrders = clsDAO.Load<Orders>(strHQl);
                 // When nothing matches, lstOrder is left untouched, and may stay null, and 0 is
@@ -605,9 +605,8 @@ namespace DataDeal.IHDNurseTreat
                     strHQl += " and m.StartDateTime<to_date('" + dtLogDateTimeTo.Value.ToString() + "','yyyy-MM-dd hh24:mi:ss')";
                 }
 
-                // Requires dtLogDateTimeTo, because .Value is read without a null check. Repeating
-                // orders ignore the start bound.
-                strHQl += " or m.RepeatIndicator=1 and m.StartDateTime<to_date('" + dtLogDateTimeTo.Value.ToString() + "','yyyy-MM-dd hh24:mi:ss') and (m.StopDateTime is null and m.OrderStatus='2' or m.OrderStatus='3'))";
+                // Repeating orders ignore the start bound, and the end bound when none is given.
+                strHQl += " or m.RepeatIndicator=1" + (dtLogDateTimeTo.HasValue ? " and m.StartDateTime<to_date('" + dtLogDateTimeTo.Value.ToString() + "','yyyy-MM-dd hh24:mi:ss')" : "") + " and (m.StopDateTime is null and m.OrderStatus='2' or m.OrderStatus='3'))";
 
 
                 IList<Orders> lstOrders = clsDAO.Load<Orders>(strHQl);
@@ -706,9 +705,9 @@ namespace DataDeal.IHDNurseTreat
                     strHQl += " and m.StartDateTime<to_date('" + dtLogDateTimeTo.Value.ToString() + "','yyyy-MM-dd hh24:mi:ss')";
                 }
 
-                // Requires dtLogDateTimeTo, because .Value is read without a null check. The
-                // from/to bounds above apply only to one-off orders.
-                strHQl += " or m.RepeatIndicator=1 and m.StartDateTime<to_date('" + dtLogDateTimeTo.Value.ToString() + "','yyyy-MM-dd hh24:mi:ss') and (m.StopDateTime is null and m.OrderStatus='2' or m.OrderStatus='3'))";
+                // The from/to bounds above apply only to one-off orders; repeating ones take the end
+                // bound when one is given.
+                strHQl += " or m.RepeatIndicator=1" + (dtLogDateTimeTo.HasValue ? " and m.StartDateTime<to_date('" + dtLogDateTimeTo.Value.ToString() + "','yyyy-MM-dd hh24:mi:ss')" : "") + " and (m.StopDateTime is null and m.OrderStatus='2' or m.OrderStatus='3'))";
 
                 IList<Orders> lstOrders = clsDAO.Load<Orders>(strHQl);
                 if (lstOrders != null && lstOrders.Count > 0)
