@@ -172,9 +172,10 @@ namespace DataDeal.IHDOrdersTreat
                     throw new CIHDDBInvalidParamExp("clsOrderSheetImageQry");
 
                 // Refuses a delete only when every condition is empty, since "where 1=1" alone
-                // would remove every row. Any single condition is enough to proceed.
-                if (!clsOrderSheetImageQry.eOrderSheetType.HasValue && !clsOrderSheetImageQry.nLineNo.HasValue &&
-                    !clsOrderSheetImageQry.nPageNo.HasValue && !clsOrderSheetImageQry.nVisitID.HasValue &&
+                // would remove every row. Any single condition is enough to proceed; page and line
+                // count as one condition only when both are set.
+                if (!clsOrderSheetImageQry.eOrderSheetType.HasValue &&
+                    !(clsOrderSheetImageQry.nPageNo.HasValue && clsOrderSheetImageQry.nLineNo.HasValue) && !clsOrderSheetImageQry.nVisitID.HasValue &&
                     (clsOrderSheetImageQry.strPatientId == null || clsOrderSheetImageQry.strPatientId == String.Empty))
                     throw new CIHDDBInvalidParamExp("删除的条件不能都为空");
 
