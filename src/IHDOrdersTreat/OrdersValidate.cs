@@ -16,7 +16,7 @@ namespace DataDeal.IHDOrdersTreat
         public bool CompleteOfValidate(string toxiPropertyDict)
         {
             bool flag = false;
-            if (toxiPropertyDict == null)
+            if (toxiPropertyDict != null)
             {
                 return true;
             }
