@@ -255,7 +255,8 @@ namespace DataDeal.IHDOutDocOperation
             {
                 IHDClinicMaster clsClinicMaster = new IHDClinicMaster();
 
-                outpMissionExecDetail.Id = new ModelMapping.ClinicMasterId();
+                if (outpMissionExecDetail.Id == null)
+                    outpMissionExecDetail.Id = new ModelMapping.ClinicMasterId();
 
                 clsClinicMaster.strVisitTimeDesc = outpMissionExecDetail.VisitTimeDesc;
                 clsClinicMaster.nSerialNO = (int?)(outpMissionExecDetail.SerialNo);
