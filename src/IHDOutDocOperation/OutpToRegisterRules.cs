@@ -477,7 +477,7 @@ namespace DataDeal.IHDOutDocOperation   //门诊转挂号业务规则层
 
             try
             {
-                String strHql = " from ClinicMaster a where a.VisitDept='" + EscapeHql(strDeptCode) + "' and a.Id.VisitDate=to_date('" + DateTime.Today.ToString() + "','yyyy-MM-dd hh24:mi:ss') and a.ReturnedDate is null";
+                String strHql = " from ClinicMaster a where a.VisitDept='" + EscapeHql(strDeptCode) + "' and a.Id.VisitDate=to_date('" + DateTime.Today.ToString(DATE_TIME_FORMAT) + "','yyyy-MM-dd hh24:mi:ss') and a.ReturnedDate is null";
 
                 rows = clsDAO.Get(strHql, ref clsClinicMasterList);
             }
