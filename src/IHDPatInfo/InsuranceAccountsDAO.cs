@@ -32,7 +32,7 @@ namespace DataDeal.IHDPatInfo
         public int GetInsuranceNo(string strHql, ref string strInsuranceNo)
         {
             int ret = 0;
-            object o = session.CreateQuery(strHql).UniqueResult();
+            object o = session.CreateQuery(strHql).SetMaxResults(1).UniqueResult();
             string strNo = DataTransactionMethod.TakeUniqueResultTransfer<string>(o);
             if (strNo != null)
             {
