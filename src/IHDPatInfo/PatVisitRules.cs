@@ -258,7 +258,7 @@ namespace DataDeal.IHDPatInfo
                 // The visit number is appended to the statement as its string form.
                 int? nVisitID = clsAutoGetSummaryInfoQry.nVisitID;
                 // Each configured list of codes is turned into a quoted IN list before it is
-                // placed into the statement. An empty list stays empty.
+                // placed into the statement. An empty list becomes NULL and matches no rows.
                 string strTJHLOrderCodes = ToSqlInList(clsAutoGetSummaryInfoQry.strTJHLOrderCodes);
                 string strYJHLOrderCodes = ToSqlInList(clsAutoGetSummaryInfoQry.strYJHLOrderCodes);
                 string strEJHLOrderCodes = ToSqlInList(clsAutoGetSummaryInfoQry.strEJHLOrderCodes);
@@ -357,10 +357,10 @@ namespace DataDeal.IHDPatInfo
         /// <returns>IN列表内容</returns>
         private static string ToSqlInList(string strCodes)
         {
-            // Null, empty or all-whitespace input is returned as it is, and no quoted items are
-            // built from it.
+            // Null, empty or all-whitespace input yields NULL, which matches no rows, and no
+            // quoted items are built from it.
             if (string.IsNullOrWhiteSpace(strCodes))
-                return strCodes;
+                return "NULL";
             string[] items = strCodes.Split(',');
             for (int i = 0; i < items.Length; i++)
             {
