@@ -30,8 +30,7 @@ namespace DataDeal
                 for (int i = 0; i < list.Count; i++)
                 {
                     if (list[i].bSessionState == false
-                        || (list[i].bSessionState == false
-                            && strvoid == list[i].strSessionId)
+                        && strvoid == list[i].strSessionId
                         )
                     {
                         list[i].bSessionState = true;
@@ -78,6 +77,7 @@ namespace DataDeal
                         list[i].Session.Reconnect();
                         list[i].bSessionState = true;
                         m_Session = list[i].Session;
+                        break;
                     }
                 }
             }
