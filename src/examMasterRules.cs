@@ -203,6 +203,7 @@ namespace DataDeal
                     examMaster.ExamNo = clsPatExamMaster.strExamNo;
                     //检查申请主信息数据访问对象根据检查号更新检查申请主信息表数据
                     examMasterDAO.Update(examMaster);
+                    flag = 1;
                 }
                 catch (Exception e)
                 {
