@@ -32,7 +32,7 @@ namespace DataDeal.IHDADT
             if(clsOrdersValidate.CompleteOfValidate(strPatientID,ref strTemp))
             {//合法性检测
                 string strHQL = "update {0} set {1} ='"+ ((char)eNewOrderStatus).ToString()+"' where {2} ='"+(strPatientID ?? string.Empty).Replace("'", "''")+"' and {3} ="+nVisitID+" and {4} ='"+((char)eOldOrderStatus).ToString()+"' and {5} =TO_DATE('{6}','yyyy-MM-dd hh24:mi:ss')";
-                strHQL =IHDFormatSQL.FormatSQL(strHQL,"Orders Orders","Orders.OrderStatus","Orders.Id.PatientId","Orders.Id.VisitId","Orders.OrderStatus","Orders.StopOrderDateTime",dtUpdateDateTime.ToString());
+                strHQL =IHDFormatSQL.FormatSQL(strHQL,"Orders Orders","Orders.OrderStatus","Orders.Id.PatientId","Orders.Id.VisitId","Orders.OrderStatus","Orders.StopOrderDateTime",dtUpdateDateTime.ToString(DATE_TIME_FORMAT));
                 try
                 {
                     clsOrdersDAO.UpdateOrderStatus(strHQL);

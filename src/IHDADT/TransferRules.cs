@@ -99,16 +99,16 @@ namespace DataDeal.IHDADT
                 strSql = IHDFormatSQL.FormatSQL(strSql
                     , "Transfer"
                     , "T.Id.AdmissionDateTime"
-                    , clsNewPatTransferInfo.dtAdmissionDateTime.ToString()
+                    , clsNewPatTransferInfo.dtAdmissionDateTime?.ToString(DATE_TIME_FORMAT)
                     , "T.DeptStayed"
                     , "T.DeptTransferedTo"
                     , "T.DischargeDateTime"
-                    , clsNewPatTransferInfo.dtDischargeDateTime.ToString()
+                    , clsNewPatTransferInfo.dtDischargeDateTime?.ToString(DATE_TIME_FORMAT)
                     , "T.DoctorInCharge"
                     , "T.Id.PatientId"
                     , "T.Id.VisitId"
                     , "T.Id.AdmissionDateTime"
-                    , clsOldPatTransferInfo.dtAdmissionDateTime.ToString()
+                    , clsOldPatTransferInfo.dtAdmissionDateTime?.ToString(DATE_TIME_FORMAT)
                     , "T.Id.PatientId"
                     , "T.Id.VisitId"
                     , EscapeHqlValue(clsNewPatTransferInfo.strDeptStayed)
@@ -141,7 +141,7 @@ namespace DataDeal.IHDADT
                 strSql = IHDFormatSQL.FormatSQL(strSql
                    , "Transfer t"
                    , "t.Id.AdmissionDateTime"
-                   , clsPatTransferInfo.dtAdmissionDateTime.ToString()
+                   , clsPatTransferInfo.dtAdmissionDateTime?.ToString(DATE_TIME_FORMAT)
                    , "t.Id.PatientId"
                    , "t.Id.VisitId"
                    , EscapeHqlValue(clsPatTransferInfo.strPatientID));

@@ -78,8 +78,8 @@ namespace DataDeal.IHDCheckDeal
                         strhql += strName;
                     }
                 }
-                strhql += " and b.ResultDateTime>=to_date('" + dtStartDate + "','yyyy-MM-dd hh24:mi:ss')";
-                strhql += " and b.ResultDateTime<=to_date('" + dtEndDate + "','yyyy-MM-dd hh24:mi:ss')";
+                strhql += " and b.ResultDateTime>=to_date('" + dtStartDate.ToString(DATE_TIME_FORMAT) + "','yyyy-MM-dd hh24:mi:ss')";
+                strhql += " and b.ResultDateTime<=to_date('" + dtEndDate.ToString(DATE_TIME_FORMAT) + "','yyyy-MM-dd hh24:mi:ss')";
                 nTotalCount = classDictDAO.Load(strhql, ref clsListVitalSignsRec);
             }
             catch (Exception ex)
@@ -133,8 +133,8 @@ namespace DataDeal.IHDCheckDeal
                         strhql += strName;
                     }
                 }
-                strhql += " and b.ResultDateTime>=to_date('" + dtStartDate + "','yyyy-MM-dd hh24:mi:ss')";
-                strhql += " and b.ResultDateTime<=to_date('" + dtEndDate + "','yyyy-MM-dd hh24:mi:ss')";
+                strhql += " and b.ResultDateTime>=to_date('" + dtStartDate.ToString(DATE_TIME_FORMAT) + "','yyyy-MM-dd hh24:mi:ss')";
+                strhql += " and b.ResultDateTime<=to_date('" + dtEndDate.ToString(DATE_TIME_FORMAT) + "','yyyy-MM-dd hh24:mi:ss')";
                 nTotalCount = classDictDAO.Load(strhql, ref clsListVitalSignsRec);
             }
             catch (Exception ex)

@@ -129,7 +129,7 @@ namespace DataDeal.IHDDiagTreatAdmin
             {
                 string strSql = "from {0} where {1}={2} and {3}={4} order by {5},{6}";
                 strSql = IHDFormatSQL.FormatSQL(strSql, "OutpTreatRec T1", 
-                                                        "T1.VisitDate", "to_date('" + dtVisitDate + "','yyyy-MM-dd hh24:mi:ss')", 
+                                                        "T1.VisitDate", "to_date('" + dtVisitDate.ToString(DATE_TIME_FORMAT) + "','yyyy-MM-dd hh24:mi:ss')", 
                                                         "T1.VisitNo", nVisitNO, "T1.Id.SerialNo", "T1.Id.ItemNo");  
 
                 nReturn = clsDAO.Load(strSql, ref clsListOutpTreat);

@@ -228,8 +228,8 @@ namespace DataDeal.IHDEventIndex
 
                 if (clsActQry.dtVisitDate != null)
                 {
-                    string strDtFrom = clsActQry.dtVisitDate.Value.Date.ToString();
-                    string strDtTo = clsActQry.dtVisitDate.Value.Date.AddDays(1).ToString();
+                    string strDtFrom = clsActQry.dtVisitDate.Value.Date.ToString(DATE_TIME_FORMAT);
+                    string strDtTo = clsActQry.dtVisitDate.Value.Date.AddDays(1).ToString(DATE_TIME_FORMAT);
                     sbTmp.Append(string.Format(
                         " and {0}>=to_date('" + strDtFrom + "','yyyy-MM-dd hh24:mi:ss')" +
                         " and {1}<to_date('" + strDtTo + "','yyyy-MM-dd hh24:mi:ss')",
@@ -375,19 +375,19 @@ namespace DataDeal.IHDEventIndex
                     if (bol)
                     {
                         strSQL = strSQL + string.Format(" and ({0}>to_date('"
-                            + clsVitalSignActQry.dtActTimeFrom.Value.ToString() + "','yyyy-MM-dd hh24:mi:ss') or {1} is null)", "T1.ActEndTime", "T1.ActEndTime");
+                            + clsVitalSignActQry.dtActTimeFrom.Value.ToString(DATE_TIME_FORMAT) + "','yyyy-MM-dd hh24:mi:ss') or {1} is null)", "T1.ActEndTime", "T1.ActEndTime");
                     }
                     else
                     {
                         strSQL = strSQL + IHDFormatSQL.FormatSQL(" and {0}>=to_date('"
-                            + clsVitalSignActQry.dtActTimeFrom.Value.ToString() + "','yyyy-MM-dd hh24:mi:ss')",
+                            + clsVitalSignActQry.dtActTimeFrom.Value.ToString(DATE_TIME_FORMAT) + "','yyyy-MM-dd hh24:mi:ss')",
                             "T1.ActTime");
                     }
                 }
                 if (clsVitalSignActQry.dtActTimeTo != null)
                 {
                     strSQL = strSQL + IHDFormatSQL.FormatSQL(" and {0}<to_date('"
-                        + clsVitalSignActQry.dtActTimeTo.Value.ToString() + "','yyyy-MM-dd hh24:mi:ss') ",
+                        + clsVitalSignActQry.dtActTimeTo.Value.ToString(DATE_TIME_FORMAT) + "','yyyy-MM-dd hh24:mi:ss') ",
                         "T1.ActTime");
                 }
                 if ((clsVitalSignActQry.strActCode != null)
@@ -504,8 +504,8 @@ namespace DataDeal.IHDEventIndex
                     }
                     if (clsActQry.dtVisitDate != null)
                     {
-                        strDtFrom = clsActQry.dtVisitDate.Value.Date.ToString();
-                        strDtTo = clsActQry.dtVisitDate.Value.Date.AddDays(1).ToString();
+                        strDtFrom = clsActQry.dtVisitDate.Value.Date.ToString(DATE_TIME_FORMAT);
+                        strDtTo = clsActQry.dtVisitDate.Value.Date.AddDays(1).ToString(DATE_TIME_FORMAT);
                         strSQL = strSQL + IHDFormatSQL.FormatSQL(" and T1.VisitDate>=to_date('" + strDtFrom + "','yyyy-MM-dd hh24:mi:ss') and T1.VisitDate<to_date('" + strDtTo + "','yyyy-MM-dd hh24:mi:ss')");
                     }
                     if ((clsActQry.strActStatusCode != null)

@@ -359,11 +359,11 @@ namespace DataDeal.IHDNurseTreat
                 if (!clsValidate.NullValueOfValidate(dtLogDateTimeFrom))
                 {
                     // The start bound is inclusive here and the end bound below is exclusive.
-                    sql += " and m.StartDateTime>=to_date('" + dtLogDateTimeFrom.Value.ToString() + "','yyyy-MM-dd hh24:mi:ss')";
+                    sql += " and m.StartDateTime>=to_date('" + dtLogDateTimeFrom.Value.ToString(DATE_TIME_FORMAT) + "','yyyy-MM-dd hh24:mi:ss')";
                 }
                 if (!clsValidate.NullValueOfValidate(dtLogDateTimeTo))
                 {
-                    sql += " and m.StartDateTime<to_date('" + dtLogDateTimeTo.Value.ToString() + "','yyyy-MM-dd hh24:mi:ss')";
+                    sql += " and m.StartDateTime<to_date('" + dtLogDateTimeTo.Value.ToString(DATE_TIME_FORMAT) + "','yyyy-MM-dd hh24:mi:ss')";
                 }
                 nOrderingOperationNum = clsDAO.SearchUniqueData(sql);
                 nRelt = 1;
@@ -399,11 +399,11 @@ namespace DataDeal.IHDNurseTreat
                               " and m.OrderStatus='2'";
                 if (!clsValidate.NullValueOfValidate(dtLogDateTimeFrom))
                 {
-                    sql += " and m.StartDateTime>=to_date('" + dtLogDateTimeFrom.Value.ToString() + "','yyyy-MM-dd hh24:mi:ss')";
+                    sql += " and m.StartDateTime>=to_date('" + dtLogDateTimeFrom.Value.ToString(DATE_TIME_FORMAT) + "','yyyy-MM-dd hh24:mi:ss')";
                 }
                 if (!clsValidate.NullValueOfValidate(dtLogDateTimeTo))
                 {
-                    sql += " and m.StartDateTime<to_date('" + dtLogDateTimeTo.Value.ToString() + "','yyyy-MM-dd hh24:mi:ss')";
+                    sql += " and m.StartDateTime<to_date('" + dtLogDateTimeTo.Value.ToString(DATE_TIME_FORMAT) + "','yyyy-MM-dd hh24:mi:ss')";
                 }
                 nChildbirthNum = clsDAO.SearchUniqueData(sql);
                 nRelt = 1;
@@ -440,11 +440,11 @@ namespace DataDeal.IHDNurseTreat
 
                 if (!clsValidate.NullValueOfValidate(dtLogDateTimeFrom))
                 {
-                    sqlSoure += " and m.Start_Date_Time>=to_date('" + dtLogDateTimeFrom.Value.ToString() + "','yyyy-MM-dd hh24:mi:ss')";
+                    sqlSoure += " and m.Start_Date_Time>=to_date('" + dtLogDateTimeFrom.Value.ToString(DATE_TIME_FORMAT) + "','yyyy-MM-dd hh24:mi:ss')";
                 }
                 if (!clsValidate.NullValueOfValidate(dtLogDateTimeTo))
                 {
-                    sqlSoure += " and m.Start_Date_Time<to_date('" + dtLogDateTimeTo.Value.ToString() + "','yyyy-MM-dd hh24:mi:ss')";
+                    sqlSoure += " and m.Start_Date_Time<to_date('" + dtLogDateTimeTo.Value.ToString(DATE_TIME_FORMAT) + "','yyyy-MM-dd hh24:mi:ss')";
                 }
                 // The outer count of the grouped rows gives the number of patients, not orders.
                 // Patient A with 3 matching orders and patient B with 1 gives 2.
@@ -490,18 +490,18 @@ namespace DataDeal.IHDNurseTreat
                 // branch.
                 if (!clsValidate.NullValueOfValidate(dtLogDateTimeFrom))
                 {
-                    strHQl += " and m.StartDateTime>=to_date('" + dtLogDateTimeFrom.Value.ToString() + "','yyyy-MM-dd hh24:mi:ss')";
+                    strHQl += " and m.StartDateTime>=to_date('" + dtLogDateTimeFrom.Value.ToString(DATE_TIME_FORMAT) + "','yyyy-MM-dd hh24:mi:ss')";
                 }
 
                 if (!clsValidate.NullValueOfValidate(dtLogDateTimeTo))
                 {
-                    strHQl += " and m.StartDateTime<to_date('" + dtLogDateTimeTo.Value.ToString() + "','yyyy-MM-dd hh24:mi:ss')";
+                    strHQl += " and m.StartDateTime<to_date('" + dtLogDateTimeTo.Value.ToString(DATE_TIME_FORMAT) + "','yyyy-MM-dd hh24:mi:ss')";
                 }
 
                 // AND binds tighter than OR. The group reads as (one-off, status '2', start in
                 // range) OR (repeating, started before the end time when one is given, and either
                 // still running in status '2' or in status '3').
-                strHQl += " or m.RepeatIndicator=1" + (dtLogDateTimeTo.HasValue ? " and m.StartDateTime<to_date('" + dtLogDateTimeTo.Value.ToString() + "','yyyy-MM-dd hh24:mi:ss')" : "") + " and (m.StopDateTime is null and m.OrderStatus='2' or m.OrderStatus='3'))";
+                strHQl += " or m.RepeatIndicator=1" + (dtLogDateTimeTo.HasValue ? " and m.StartDateTime<to_date('" + dtLogDateTimeTo.Value.ToString(DATE_TIME_FORMAT) + "','yyyy-MM-dd hh24:mi:ss')" : "") + " and (m.StopDateTime is null and m.OrderStatus='2' or m.OrderStatus='3'))";
 
                 IList<Orders> lstOrders = clsDAO.Load<Orders>(strHQl);
                 // When nothing matches, lstOrder is left untouched, and may stay null, and 0 is
@@ -597,16 +597,16 @@ namespace DataDeal.IHDNurseTreat
 
                 if (!clsValidate.NullValueOfValidate(dtLogDateTimeFrom))
                 {
-                    strHQl += " and m.StartDateTime>=to_date('" + dtLogDateTimeFrom.Value.ToString() + "','yyyy-MM-dd hh24:mi:ss')";
+                    strHQl += " and m.StartDateTime>=to_date('" + dtLogDateTimeFrom.Value.ToString(DATE_TIME_FORMAT) + "','yyyy-MM-dd hh24:mi:ss')";
                 }
 
                 if (!clsValidate.NullValueOfValidate(dtLogDateTimeTo))
                 {
-                    strHQl += " and m.StartDateTime<to_date('" + dtLogDateTimeTo.Value.ToString() + "','yyyy-MM-dd hh24:mi:ss')";
+                    strHQl += " and m.StartDateTime<to_date('" + dtLogDateTimeTo.Value.ToString(DATE_TIME_FORMAT) + "','yyyy-MM-dd hh24:mi:ss')";
                 }
 
                 // Repeating orders ignore the start bound, and the end bound when none is given.
-                strHQl += " or m.RepeatIndicator=1" + (dtLogDateTimeTo.HasValue ? " and m.StartDateTime<to_date('" + dtLogDateTimeTo.Value.ToString() + "','yyyy-MM-dd hh24:mi:ss')" : "") + " and (m.StopDateTime is null and m.OrderStatus='2' or m.OrderStatus='3'))";
+                strHQl += " or m.RepeatIndicator=1" + (dtLogDateTimeTo.HasValue ? " and m.StartDateTime<to_date('" + dtLogDateTimeTo.Value.ToString(DATE_TIME_FORMAT) + "','yyyy-MM-dd hh24:mi:ss')" : "") + " and (m.StopDateTime is null and m.OrderStatus='2' or m.OrderStatus='3'))";
 
 
                 IList<Orders> lstOrders = clsDAO.Load<Orders>(strHQl);
@@ -697,17 +697,17 @@ namespace DataDeal.IHDNurseTreat
 
                 if (!clsValidate.NullValueOfValidate(dtLogDateTimeFrom))
                 {
-                    strHQl += " and m.StartDateTime>=to_date('" + dtLogDateTimeFrom.Value.ToString() + "','yyyy-MM-dd hh24:mi:ss')";
+                    strHQl += " and m.StartDateTime>=to_date('" + dtLogDateTimeFrom.Value.ToString(DATE_TIME_FORMAT) + "','yyyy-MM-dd hh24:mi:ss')";
                 }
 
                 if (!clsValidate.NullValueOfValidate(dtLogDateTimeTo))
                 {
-                    strHQl += " and m.StartDateTime<to_date('" + dtLogDateTimeTo.Value.ToString() + "','yyyy-MM-dd hh24:mi:ss')";
+                    strHQl += " and m.StartDateTime<to_date('" + dtLogDateTimeTo.Value.ToString(DATE_TIME_FORMAT) + "','yyyy-MM-dd hh24:mi:ss')";
                 }
 
                 // The from/to bounds above apply only to one-off orders; repeating ones take the end
                 // bound when one is given.
-                strHQl += " or m.RepeatIndicator=1" + (dtLogDateTimeTo.HasValue ? " and m.StartDateTime<to_date('" + dtLogDateTimeTo.Value.ToString() + "','yyyy-MM-dd hh24:mi:ss')" : "") + " and (m.StopDateTime is null and m.OrderStatus='2' or m.OrderStatus='3'))";
+                strHQl += " or m.RepeatIndicator=1" + (dtLogDateTimeTo.HasValue ? " and m.StartDateTime<to_date('" + dtLogDateTimeTo.Value.ToString(DATE_TIME_FORMAT) + "','yyyy-MM-dd hh24:mi:ss')" : "") + " and (m.StopDateTime is null and m.OrderStatus='2' or m.OrderStatus='3'))";
 
                 IList<Orders> lstOrders = clsDAO.Load<Orders>(strHQl);
                 if (lstOrders != null && lstOrders.Count > 0)
@@ -797,12 +797,12 @@ namespace DataDeal.IHDNurseTreat
 
                 if (!clsValidate.NullValueOfValidate(dtLogDateTimeFrom))
                 {
-                    strHQl += " and m.StartDateTime>=to_date('" + dtLogDateTimeFrom.Value.ToString() + "','yyyy-MM-dd hh24:mi:ss')";
+                    strHQl += " and m.StartDateTime>=to_date('" + dtLogDateTimeFrom.Value.ToString(DATE_TIME_FORMAT) + "','yyyy-MM-dd hh24:mi:ss')";
                 }
 
                 if (!clsValidate.NullValueOfValidate(dtLogDateTimeTo))
                 {
-                    strHQl += " and m.StartDateTime<to_date('" + dtLogDateTimeTo.Value.ToString() + "','yyyy-MM-dd hh24:mi:ss')";
+                    strHQl += " and m.StartDateTime<to_date('" + dtLogDateTimeTo.Value.ToString(DATE_TIME_FORMAT) + "','yyyy-MM-dd hh24:mi:ss')";
                 }
 
                 IList<Orders> lstOrders = clsDAO.Load<Orders>(strHQl);
@@ -893,12 +893,12 @@ namespace DataDeal.IHDNurseTreat
 
                 if (!clsValidate.NullValueOfValidate(dtLogDateTimeFrom))
                 {
-                    strHQl += " and m.StartDateTime>=to_date('" + dtLogDateTimeFrom.Value.ToString() + "','yyyy-MM-dd hh24:mi:ss')";
+                    strHQl += " and m.StartDateTime>=to_date('" + dtLogDateTimeFrom.Value.ToString(DATE_TIME_FORMAT) + "','yyyy-MM-dd hh24:mi:ss')";
                 }
 
                 if (!clsValidate.NullValueOfValidate(dtLogDateTimeTo))
                 {
-                    strHQl += " and m.StartDateTime<to_date('" + dtLogDateTimeTo.Value.ToString() + "','yyyy-MM-dd hh24:mi:ss')";
+                    strHQl += " and m.StartDateTime<to_date('" + dtLogDateTimeTo.Value.ToString(DATE_TIME_FORMAT) + "','yyyy-MM-dd hh24:mi:ss')";
                 }
 
                 IList<Orders> lstOrders = clsDAO.Load<Orders>(strHQl);

@@ -198,7 +198,7 @@ namespace DataDeal.IHDNurseTreat
 
                 if (!clsValidate.NullValueOfValidate(clsVitalSignsQry.dtTimePoint))
                 {
-                    strTmp += FormatSQL(@" and {0}=to_date(" + "'" + clsVitalSignsQry.dtTimePoint + "','yyyy-MM-dd hh24:mi:ss')" + @"", "T1.Id.TimePoint");
+                    strTmp += FormatSQL(@" and {0}=to_date(" + "'" + clsVitalSignsQry.dtTimePoint.Value.ToString(DATE_TIME_FORMAT) + "','yyyy-MM-dd hh24:mi:ss')" + @"", "T1.Id.TimePoint");
                 }
         
                 //可选属性字段
@@ -649,7 +649,7 @@ namespace DataDeal.IHDNurseTreat
                  DateTime end= clsVitalSignsRec.dtRecodingDate.Value.Date.AddDays(1);
 
                 string strTmp = @"from {0} where {1}='" + EscapeSQL(clsVitalSignsRec.strPatientID) + "'" + @" and {2}=" + clsVitalSignsRec.nVisitID +
-                                @" and {3}>=to_date(" + "'" + start.ToString(DATE_TIME_FORMAT) + "','yyyy-MM-dd hh24:mi:ss') and {4} <to_date(" + "'" + end.ToString(DATE_TIME_FORMAT) + "','yyyy-MM-dd hh24:mi:ss') and {5}=to_date(" + "'" + clsVitalSignsRec.dtTimePoint + "','yyyy-MM-dd hh24:mi:ss')" +
+                                @" and {3}>=to_date(" + "'" + start.ToString(DATE_TIME_FORMAT) + "','yyyy-MM-dd hh24:mi:ss') and {4} <to_date(" + "'" + end.ToString(DATE_TIME_FORMAT) + "','yyyy-MM-dd hh24:mi:ss') and {5}=to_date(" + "'" + clsVitalSignsRec.dtTimePoint.Value.ToString(DATE_TIME_FORMAT) + "','yyyy-MM-dd hh24:mi:ss')" +
                                 " and {6}='" + EscapeSQL(clsVitalSignsRec.strVitalSigns)+"'";
 
                 

@@ -60,7 +60,7 @@ namespace DataDeal.IHDOutDocOperation   //门诊转挂号业务规则层
             try
             {
                 string sql = "";
-                sql = "update ClinicMaster t set t.RegistrationStatus = 3, t.Doctor= '" + EscapeHql(strDoctor) + "' where t.Id.PatientId = '" + EscapeHql(clsClinicMaster.strPatientID) + "' and t.Id.VisitNo ='" + clsClinicMaster.nVisitNO + "' and t.Id.VisitDate=TO_DATE('" + clsClinicMaster.dtVisitDate + "','yyyy-MM-dd hh24:mi:ss')";
+                sql = "update ClinicMaster t set t.RegistrationStatus = 3, t.Doctor= '" + EscapeHql(strDoctor) + "' where t.Id.PatientId = '" + EscapeHql(clsClinicMaster.strPatientID) + "' and t.Id.VisitNo ='" + clsClinicMaster.nVisitNO + "' and t.Id.VisitDate=TO_DATE('" + clsClinicMaster.dtVisitDate?.ToString(DATE_TIME_FORMAT) + "','yyyy-MM-dd hh24:mi:ss')";
                 nRows = clsDAO.UpdateClinicMasterState(sql);
             }
             catch (Exception e)
@@ -123,7 +123,7 @@ namespace DataDeal.IHDOutDocOperation   //门诊转挂号业务规则层
             int rows = 0;
             try
             {
-                string strHql = "select T1.Id.PatientId,T1.Name,T1.Sex,T1.Age,T1.Identity,T1.UnitInContract,T1.NamePhonetic,T1.Id.VisitDate,T2.BirthPlace,T2.DateOfBirth,T2.MailingAddress,T2.ZipCode,T2.PhoneNumberHome,T2.NamePhonetic,T2.ChargeType,T2.InpNo from ClinicMaster T1,PatMasterIndex T2 where T1.Id.PatientId=T2.PatientId and T1.Id.PatientId= '" + EscapeHql(clsClinicMaster.strPatientID) + "' and T1.Id.VisitDate=TO_DATE('" + clsClinicMaster.dtVisitDate + "','yyyy-MM-dd hh24:mi:ss') and T1.VisitDept='" + EscapeHql(clsClinicMaster.strVisitDept) + "' and T1.ReturnedDate is null";
+                string strHql = "select T1.Id.PatientId,T1.Name,T1.Sex,T1.Age,T1.Identity,T1.UnitInContract,T1.NamePhonetic,T1.Id.VisitDate,T2.BirthPlace,T2.DateOfBirth,T2.MailingAddress,T2.ZipCode,T2.PhoneNumberHome,T2.NamePhonetic,T2.ChargeType,T2.InpNo from ClinicMaster T1,PatMasterIndex T2 where T1.Id.PatientId=T2.PatientId and T1.Id.PatientId= '" + EscapeHql(clsClinicMaster.strPatientID) + "' and T1.Id.VisitDate=TO_DATE('" + clsClinicMaster.dtVisitDate?.ToString(DATE_TIME_FORMAT) + "','yyyy-MM-dd hh24:mi:ss') and T1.VisitDept='" + EscapeHql(clsClinicMaster.strVisitDept) + "' and T1.ReturnedDate is null";
 
                 rows = clsDAO.Load(strHql, ref clsPatAndClinicMaster);
             }

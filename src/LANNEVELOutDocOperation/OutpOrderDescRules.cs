@@ -53,7 +53,7 @@ namespace DataDeal.LANNEVELOutDocOperation {
                 string strHql = "from {0} where {1}={2} and {3}={4}";
                 // Placeholders are filled in order: {0} is the entity alias, {1}={2} matches the
                 // visit date through an Oracle to_date, and {3}={4} matches the visit number.
-                strHql = LANNEVELFormatSQL.FormatSQL(strHql, "OutpOrderDesc T1", "T1.Id.VisitDate", "to_date('" + dtVisitDate + "','yyyy-MM-dd hh24:mi:ss')", "T1.Id.VisitNo", nVisitNO);
+                strHql = LANNEVELFormatSQL.FormatSQL(strHql, "OutpOrderDesc T1", "T1.Id.VisitDate", "to_date('" + dtVisitDate.ToString(DATE_TIME_FORMAT) + "','yyyy-MM-dd hh24:mi:ss')", "T1.Id.VisitNo", nVisitNO);
                 nResult = this.clsDAO.Load(strHql, ref clsOutpOrderDesc);
             } catch (Exception exp) {
                 CIHDDBBase.AddLog(exp);
