@@ -109,7 +109,9 @@ namespace DataDeal.Tests
             Db.Exec("delete from ADT_LOG", "delete from DIAGNOSIS", "delete from PAT_MASTER_INDEX",
                 "insert into ADT_LOG (PATIENT_ID, VISIT_ID, WARD_CODE, DEPT_CODE, LOG_DATE_TIME, ACTION) values ('P1', 1, 'W1', 'D1', '2026-03-01 08:00:00', 'A')",
                 "insert into ADT_LOG (PATIENT_ID, VISIT_ID, WARD_CODE, DEPT_CODE, LOG_DATE_TIME, ACTION) values ('P1', 1, 'W1', 'D1', '2026-03-02 08:00:00', 'C')",
+                "insert into ADT_LOG (PATIENT_ID, VISIT_ID, WARD_CODE, DEPT_CODE, LOG_DATE_TIME, ACTION) values ('P2', 1, 'W1', 'D1', '2026-03-01 09:00:00', 'A')",
                 "insert into PAT_MASTER_INDEX (PATIENT_ID, NAME, IDENTITY) values ('P1', '张三', '干部')",
+                "insert into PAT_MASTER_INDEX (PATIENT_ID, NAME, IDENTITY) values ('P2', '李四', '工人')",
                 "insert into DIAGNOSIS (PATIENT_ID, VISIT_ID, DIAGNOSIS_TYPE, DIAGNOSIS_NO, DIAGNOSIS_DESC) values ('P1', 1, '1', 1, '肺炎')",
                 "insert into DIAGNOSIS (PATIENT_ID, VISIT_ID, DIAGNOSIS_TYPE, DIAGNOSIS_NO, DIAGNOSIS_DESC) values ('P1', 1, '3', 1, '出院诊断')");
             using (ISession session = Db.Open())
@@ -117,7 +119,10 @@ namespace DataDeal.Tests
                 IHDPatAdtLogDiagListRules rules = new IHDPatAdtLogDiagListRules(new IHDPatAdtLogDiagListDAO(session));
                 rules.SetValidate(new IHDPatAdtLogDiagListValidate());
                 IHDPatAdtLogDiagList list = new IHDPatAdtLogDiagList();
-                Assert.Equal(1, rules.GetPatDiagAdtLog("W1", "D1", new IHDEnumPatStatusChgList { In }, Day, Day.AddDays(2), ref list));
+                Assert.Equal(2, rules.GetPatDiagAdtLog("W1", "D1", new IHDEnumPatStatusChgList { In }, Day, Day.AddDays(2), ref list));
+                list.Sort((a, b) => string.Compare(a.strPatientID, b.strPatientID));
+                Assert.Equal("李四", list[1].strName);
+                Assert.Null(list[1].strDiagnosisDesc);
                 Assert.Equal("张三", list[0].strName);
                 Assert.Equal("肺炎", list[0].strDiagnosisDesc);
                 Assert.Equal('1', list[0].chDiagnosisType);

@@ -108,6 +108,7 @@ namespace DataDeal.Tests
                 Assert.Equal("T2", lst[0].strItemCode);
                 Assert.Equal(IHDEnumChargeItemClass.E, lst[0].eChargeItemClass);
                 Assert.Equal(2, lst[0].dAmount);
+                Assert.Equal("2 30 24", string.Join(" ", lst[0].lSerialNo, lst[0].dCosts, lst[0].dCharges));
                 Assert.Equal(1, rules.DeleteInpChargeItemTemp("手术", "I1"));
             }
             Assert.Equal("T2", Scalar("select ITEM_CODE from INP_CHARGE_ITEM_TEMP"));

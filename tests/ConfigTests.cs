@@ -70,6 +70,8 @@ namespace DataDeal.Tests
                 Assert.Equal(1, rules.GetNewVer("EMR", new List<string>(), ref strVer, ref strPath));
                 Assert.Equal("1.2 p12", strVer + " " + strPath);
                 Assert.Equal(0, rules.GetNewVer("NURSE", null, ref strVer, ref strPath));
+                Assert.Equal(1, rules.GetNewVer("EMR", new List<string> { "X1" }, ref strVer, ref strPath));
+                Assert.Equal("2.0 p20", strVer + " " + strPath);
             }
         }
 

@@ -138,7 +138,7 @@ namespace DataDeal.Tests
                 ExamMasterRules rules = Make(new ExamMasterRules(new ExamMasterDAO(s)), new ExamMasterValidate());
                 m.strExamClass = "MR";
                 m.dCosts = 0;
-                rules.UpdatePatExamMaster(m);
+                Assert.Equal(1, rules.UpdatePatExamMaster(m));
                 Assert.Equal(1, rules.UpdatePatExamMaster("E1", "空腹", "C", "2026-03-02 10:00:00"));
                 Assert.Equal(1, rules.UpdateExamOrderStatusByExamNo("E1", IHDEnumResultStatus.Nonperform));
                 Assert.Equal(1, rules.UpdateExamMasterByExamNo("E1", "李四", "2026-03-03 11:00:00", "C"));
@@ -258,6 +258,7 @@ namespace DataDeal.Tests
                 Assert.Equal(1, rules.InsertExamBillItems(new IHDExamBillItems { strExamNo = "E1", nExamItemNo = 1, nChargeItemNo = 2,
                     strPatientID = "P1", chItemClass = 'D', strItemName = "CT检查费", dAmount = 1, dCosts = 200, dCharges = 180,
                     dtBillDateTime = new DateTime(2026, 3, 1, 8, 0, 0) }));
+                Assert.Equal(1, rules.InsertExamBillItems(new IHDExamBillItems { strExamNo = "E1", nExamItemNo = 1, nChargeItemNo = 3, chItemClass = 'D' }));
             }
             Assert.Equal("P1|D|CT检查费|1.00|200.00|180.00|2026-03-01", Scalar("select PATIENT_ID||'|'||ITEM_CLASS||'|'||ITEM_NAME||'|'||AMOUNT||'|'||COSTS||'|'||"
                 + "CHARGES||'|'||to_char(BILLING_DATE_TIME, 'yyyy-mm-dd') from EXAM_BILL_ITEMS where EXAM_NO = 'E1' and EXAM_ITEM_NO = 1 and CHARGE_ITEM_NO = 2"));
@@ -297,7 +298,7 @@ namespace DataDeal.Tests
                     strFirstMediaType = "JPG", strFirstPath = "/a/1.jpg", strDataType = "0" }));
                 Assert.Equal(1, rules.InsertExamMasterItemData(new ModelMapping.ExamMasterItemData { SerialNo = l2, ExamNo = "E1", PatientLocalId = "L2", DataType = "1" }));
                 Assert.Throws<CIHDDBException>(() => rules.InsertExamMasterItemData(new IHDExamMasterItemData { strExamNo = "E1", strDataType = "0" }));
-                rules.DeleteExamMasterItemData(new IHDExamMasterItemDataQry { strExamNo = "E1", strPatientLocalID = "L2" });
+                Assert.Equal(1, rules.DeleteExamMasterItemData(new IHDExamMasterItemDataQry { strExamNo = "E1", strPatientLocalID = "L2" }));
             }
             Assert.Equal("L1|JPG|/a/1.jpg|0", Scalar("select PATIENT_LOCAL_ID||'|'||FIRST_MEDIA||'|'||FIRST_PATH||'|'||DATA_TYPE from EXAM_MASTER_ITEM_DATA"));
         }
@@ -315,6 +316,7 @@ namespace DataDeal.Tests
                 rules.InsertExamMasterItems(new ModelMapping.ExamMasterItems { SerialNo = 2, ExamNo = "E1", ItemId = "I2" });
                 Assert.Throws<CIHDDBException>(() => rules.InsertPatExamMasterItems(new ModelMapping.ExamMasterItems { SerialNo = 3, ExamNo = "E2" }));
                 rules.InsertPatExamMasterItems(new ModelMapping.ExamMasterItems { SerialNo = 3, ExamNo = "E2", ReportNo = 5 });
+                rules.InsertPatExamMasterItems(new IHDExamMasterItems { lSerialNo = 4, strExamNo = "E3" });
             }
             using (ISession s = Db.Open())
             {

@@ -261,6 +261,8 @@ namespace DataDeal.Tests
                 Assert.Equal((IHDEnumOrderClass)'E', lst[0].eOrderClass);
                 Assert.Equal((IHDEnumOrderStatus)'2', lst[0].eOrderStatus);
                 lst = null;
+                Assert.Equal(2, rules.GetLightVeinOrder("W1", dtFrom, null, ref lst));
+                lst = null;
                 rules.GetDeepVeinOrder("W1", dtFrom, dtTo, ref lst);
                 Assert.Equal(6, lst.Single().nOrderNo);
                 lst = null;

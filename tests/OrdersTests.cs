@@ -70,6 +70,8 @@ namespace DataDeal.Tests
                 lst = null;
                 Assert.Equal(1, rules.GetDrugItemPriceList(new List<string> { "D1" }, ref lst));
                 Assert.Equal("S1 1", lst[0].strStorage + " " + lst[0].nOrderSubNo);
+                lst = null;
+                Assert.Equal(0, rules.GetDrugItemPriceList(new List<string>(), ref lst));
                 IHDMedicineCostList lstCost = null;
                 Assert.Equal(1, rules.GetMedicineCostList(eDrug, "阿莫西林", "S1", ref lstCost));
                 Assert.Equal("A 2 阿莫西林胶囊 0.25g F1 盒", string.Join(" ", (char)lstCost[0].eClinicItemClass, lstCost[0].dAmount,
@@ -101,6 +103,7 @@ namespace DataDeal.Tests
                     clsRead.strItemCode, clsRead.strItemSpec, clsRead.strUnits, clsRead.dAmount, clsRead.dTotalAmount, clsRead.dCosts, clsRead.nOrderSubNo));
                 Assert.Equal(1, rules.DeleteOrderCost(new IHDOrderCost { strPatientID = "P1", nVisitID = 1, nOrderNo = 3, nItemNo = 1 }));
                 Assert.Equal(1, rules.DeleteOrderCosts(new IHDOrderCost { strPatientID = "P1", nVisitID = 1, nOrderNo = 4 }));
+                Assert.Equal(1, rules.DeleteOrderCosts(new IHDOrderCost { nVisitID = 0, nOrderNo = 0 }));
                 Assert.Throws<Exception>(() => rules.InsertOrderCosts(Cost(0, 1, "x")));
             }
             Assert.Equal("3/2", Scalar("select ORDER_NO || '/' || ITEM_NO from ORDERS_COSTS"));
@@ -217,6 +220,7 @@ namespace DataDeal.Tests
                 Assert.Equal(1, rules.SearchPatsInfoByInpNo(1001, ref clsInfo));
                 Assert.Equal("P1 1001 张三 内科", string.Join(" ", clsInfo.strPatientId, clsInfo.nInpNo, clsInfo.strName, clsInfo.strDeptName));
                 Assert.Equal(0, rules.SearchPatsInfoByInpNo(1002, ref clsInfo));
+                Assert.Equal(0, rules.SearchPatsInfoByPID("P2", ref clsInfo));
             }
         }
 
@@ -335,6 +339,7 @@ namespace DataDeal.Tests
                     eOrderSheetType = (IHDEnumOrderSheetType)1, nListPageNo = new List<int> { 1 } }, ref lstData));
                 Assert.Equal("行1-1 青霉素 A 2 0.5", string.Join(" ", lstData[0].clsOrderSheetImage.strDescription, lstData[0].clsOrder.strOrderText,
                     (char)lstData[0].clsOrder.eOrderClass, (char)lstData[0].clsOrder.eOrderStatus, lstData[0].clsOrder.dDosage));
+                Assert.Throws<CIHDDBException>(() => rules.DeleteOrdersSheetImage(new IHDOrderSheetImageQry { nPageNo = 1 }));
                 qry.nPageNo = 1;
                 qry.nLineNo = 1;
                 Assert.Equal(2, rules.DeleteOrdersSheetImage(qry));

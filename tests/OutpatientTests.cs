@@ -57,13 +57,15 @@ namespace DataDeal.Tests
                 IHDPatDiagnosis diag = new IHDPatDiagnosis { strPatientID = "P1", nVisitID = 1, eDiagnosisType = Main, nDiagNo = 1,
                     strDiagDesc = "肺炎", dtDiagDate = new DateTime(2026, 1, 5), nDiagDays = 3, strDiagResult = "好转", nOperTreatIndicator = 0 };
                 Assert.Equal(1, rules.InsertPatDiagnosis(diag));
+                Assert.Equal(1, rules.InsertPatDiagnosis(new IHDPatDiagnosis { strPatientID = "P1", nVisitID = 1, eDiagnosisType = (IHDEnumDiagnosisType)'2', nDiagNo = 1, strDiagDesc = "高血压" }));
                 diag.strDiagDesc = "支气管肺炎";
                 diag.nDiagDays = 7;
                 Assert.Equal(1, rules.UpdatePatDiagnosis(diag));
+                Assert.Equal("高血压", One("select DIAGNOSIS_DESC from DIAGNOSIS where DIAGNOSIS_TYPE = '2'"));
                 Assert.Equal("支气管肺炎", One("select DIAGNOSIS_DESC from DIAGNOSIS where DIAGNOSIS_TYPE = '1' and TREAT_DAYS = 7"));
                 Assert.Equal(1, rules.DeletePatDiagnosis(new IHDPatDiagnosis { strPatientID = "P1", nVisitID = 1, nDiagNo = 1, eDiagnosisType = Main }));
             }
-            Assert.Equal(0L, Convert.ToInt64(One("select count(*) from DIAGNOSIS")));
+            Assert.Equal(1L, Convert.ToInt64(One("select count(*) from DIAGNOSIS")));
         }
 
         [Fact]
@@ -536,6 +538,7 @@ namespace DataDeal.Tests
                 Assert.Equal("张三/40/北京/自费/I9", string.Join("/", pat.strName, pat.nAge, pat.strBitrhPlace, pat.strChargeType, pat.strInpuNO));
                 IHDClinicMasterList lstVisit = new IHDClinicMasterList();
                 Assert.Equal(1, rules.GetClinicMasterInfoList("D1", ref lstVisit));
+                session.Flush();
                 Assert.Equal("男/12/1/5", string.Join("/", lstVisit[0].strSex, lstVisit[0].nOutpId, lstVisit[0].chPayWay, lstVisit[0].dClinicFee));
                 int n = 0;
                 Assert.Equal(1, rules.GetMaxOutPatientCode("P1", ref n));

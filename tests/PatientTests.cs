@@ -55,6 +55,7 @@ namespace DataDeal.Tests
                 Assert.Equal(1, rules.GetInsuranceNo("P2", ref strNo));
                 Assert.Equal("Y3", strNo);
                 Assert.Equal(0, rules.GetInsuranceNo("P9", ref strNo));
+                Assert.Equal(1, rules.GetInsuranceNo("P'1", ref strNo));
                 Assert.Throws<CIHDDBException>(() => rules.GetInsuranceNo("", ref strNo));
             }
         }
@@ -152,6 +153,7 @@ namespace DataDeal.Tests
                 Assert.Equal(10, rules.AutoGetSummaryInfo(qrySummary, ref lstSummary));
                 Dictionary<string, int?> values = lstSummary.ToDictionary(i => i.strInfoFlag, i => i.nInfoValue);
                 Assert.Equal("2|3|0|5|10|3|", string.Join("|", values["病危记录"], values["病危天数"], values["病重记录"], values["特级护理"], values["一级护理"], values["ICU"], values["CCU"]));
+                Assert.Equal(10, rules.AutoGetSummaryInfo(new IHDAutoGetSummaryInfoQry { strPatientID = "P1", nVisitID = 1 }, ref lstSummary));
             }
         }
 

@@ -26,6 +26,7 @@ namespace DataDeal.Tests
     {
         public static SessionPool Pooled;
         public static bool ReconnectedByGet;
+        public static bool SecondLeftFree;
 
         public string Run()
         {
@@ -35,10 +36,14 @@ namespace DataDeal.Tests
             Pooled = source.Get(OperationContext.Current.SessionId);
 
             ThreadSessionSource other = new ThreadSessionSource();
+            ISession second = Db.Open();
             other.Set(Db.Open());
+            other.Set(second);
             ISession reconnected = other.Get();
             ReconnectedByGet = reconnected.IsConnected;
+            SecondLeftFree = !second.IsConnected;
             reconnected.Close();
+            second.Close();
             session.Close();
             return OperationContext.Current.SessionId;
         }
@@ -68,6 +73,7 @@ namespace DataDeal.Tests
                 Assert.True(PoolProbe.Pooled.bSessionState);
                 Assert.False(PoolProbe.Pooled.Session.IsConnected);
                 Assert.True(PoolProbe.ReconnectedByGet);
+                Assert.True(PoolProbe.SecondLeftFree);
             }
             finally
             {
