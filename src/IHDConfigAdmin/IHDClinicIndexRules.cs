@@ -39,7 +39,7 @@ namespace DataDeal.IHDConfigAdmin
                     "T2.Clinic_Label",
                     "T2.Day_Of_Week",
                     "T1.Clinic_Dept",
-                    strDeptCode,
+                    strDeptCode.Replace("'", "''"),
                     "T1.Clinic_Label"
                     );
 

@@ -40,7 +40,7 @@ namespace DataDeal.IHDDataView
             {
                 //检索DICOM连接配置
                 string strHQL = "from {0} where {1}='{2}'";
-                strHQL = IHDFormatSQL.FormatSQL(strHQL, "DicomSettingInfo T1", "T1.IpAddress", strIP);
+                strHQL = IHDFormatSQL.FormatSQL(strHQL, "DicomSettingInfo T1", "T1.IpAddress", strIP.Replace("'", "''"));
                 nResult = clsDAO.Load(strHQL, ref clsDicomSettingInfo);
             }
             catch (Exception ex)

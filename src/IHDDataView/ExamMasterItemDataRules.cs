@@ -40,7 +40,7 @@ namespace DataDeal.IHDDataView
             {
                 //检索检验结果
                 string strHQL = "from {0} where {1}='{2}'";
-                strHQL = IHDFormatSQL.FormatSQL(strHQL, "ExamMasterItemData T1", "T1.ExamNo", clsExamMasterItemDataQry.strExamNo);
+                strHQL = IHDFormatSQL.FormatSQL(strHQL, "ExamMasterItemData T1", "T1.ExamNo", clsExamMasterItemDataQry.strExamNo.Replace("'", "''"));
                 if ((clsExamMasterItemDataQry.strPatientLocalID != null) && (clsExamMasterItemDataQry.strPatientLocalID != string.Empty))
                 {
                     strHQL += IHDFormatSQL.FormatSQL(" and {0} = {1}", "T1.PatientLocalId", clsExamMasterItemDataQry.strPatientLocalID);

@@ -32,7 +32,7 @@ namespace DataDeal.IHDDataView
                     strSQL,
                     "ExamMasterItems T1",
                     "T1.ExamNo",
-                    clsPatExamMasterItemsQry.strExamNo);
+                    clsPatExamMasterItemsQry.strExamNo.Replace("'", "''"));
                 if (clsPatExamMasterItemsQry.strItemID != null && clsPatExamMasterItemsQry.strItemID != string.Empty)
                 {
                     strSQL += IHDFormatSQL.FormatSQL(

@@ -111,11 +111,10 @@ namespace DataDeal.IHDDiagTreatAdmin
             try
             {
                 StringBuilder strHql = new StringBuilder();
-                // The patient id is passed to IHDFormatSQL as an argument; no quote doubling is
-                // done here.
+                // The patient id is passed to IHDFormatSQL as an argument, its quotes doubled.
                 strHql.Append(IHDFormatSQL.FormatSQL("from {0} where {1}='{2}'",
                     "FollowupVisit T1","T1.PatientId",
-                    clsFollowupVisitPlanQry.strPatientId));
+                    clsFollowupVisitPlanQry.strPatientId.Replace("'", "''")));
                 // The plan number filter takes priority; the department filter is applied only
                 // when no plan number is given.
                 if (!string.IsNullOrEmpty(clsFollowupVisitPlanQry.strPlanNo))
