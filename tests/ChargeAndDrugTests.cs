@@ -15,7 +15,7 @@ using Xunit;
 namespace DataDeal.Tests
 {
     /// <summary>
-    /// Issue 16: charges, reckoning, ranks and drugs.
+    /// Charges, reckoning, ranks and drugs.
     /// </summary>
     public class ChargeAndDrugTests
     {

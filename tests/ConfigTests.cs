@@ -11,7 +11,7 @@ using Xunit;
 namespace DataDeal.Tests
 {
     /// <summary>
-    /// Configuration (issue 5): the jobs of IHDConfigAdmin and LANNEVELConfigAdmin, each on rows that
+    /// Configuration: the jobs of IHDConfigAdmin and LANNEVELConfigAdmin, each on rows that
     /// its test inserts.
     /// </summary>
     public class ConfigTests

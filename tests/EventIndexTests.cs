@@ -12,7 +12,7 @@ using Xunit;
 namespace DataDeal.Tests
 {
     /// <summary>
-    /// Issue 13: the event index (IHDEventIndex), reminders (IHDRemindInfo) and medical words
+    /// The event index (IHDEventIndex), reminders (IHDRemindInfo) and medical words
     /// (IHDMedicalWordTreat).
     /// </summary>
     public class EventIndexTests

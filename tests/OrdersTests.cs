@@ -11,7 +11,7 @@ using Xunit;
 namespace DataDeal.Tests
 {
     /// <summary>
-    /// Orders and inpatient prescriptions (issue 12): IHDDoctorOrderPrice, IHDInHosPrescInfo and
+    /// Orders and inpatient prescriptions: IHDDoctorOrderPrice, IHDInHosPrescInfo and
     /// IHDOrdersTreat.
     /// </summary>
     public class OrdersTests

@@ -15,7 +15,7 @@ using Xunit;
 namespace DataDeal.Tests
 {
     /// <summary>
-    /// Issue 15: outpatient care and diagnoses (IHDDiagTreatAdmin, LANNEVELDiagTreatAdmin, IHDDiagInfo,
+    /// Outpatient care and diagnoses (IHDDiagTreatAdmin, LANNEVELDiagTreatAdmin, IHDDiagInfo,
     /// IHDOutDocOperation, LANNEVELOutDocOperation, IHDTemplet, LANNEVELTemplet).
     /// </summary>
     public class OutpatientTests
