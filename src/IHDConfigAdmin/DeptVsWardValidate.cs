@@ -3,15 +3,6 @@ using EMRS.DataModel;
 namespace DataDeal.IHDConfigAdmin
 {
     /// <summary>
-    /// 医疗费用分类表数据验证实体类
-    /// </summary>
-    public class SketchClassIndexValidate : BaseValidate
-    {
-
-        public SketchClassIndexValidate() : base() { }
-    }
-
-    /// <summary>
     /// 科室病区表数据验证实体类
     /// </summary>
     public class DeptVsWardValidate : BaseValidate
@@ -19,6 +10,4 @@ namespace DataDeal.IHDConfigAdmin
 
         public DeptVsWardValidate() : base() { }
     }
-
-
 }
