@@ -79,12 +79,12 @@ namespace DataDeal.IHDExamInfo
                 examBillItem.ItemName = clsExamBillItems.strItemName;
                 examBillItem.ItemCode = clsExamBillItems.strItemCode;
                 examBillItem.ItemSpec = clsExamBillItems.strItemSpec;
-                examBillItem.Amount = clsExamBillItems.dAmount == null ? null : (decimal?)clsExamBillItems.dAmount;
+                examBillItem.Amount = (decimal?)clsExamBillItems.dAmount;
                 examBillItem.Units = clsExamBillItems.strUnits;
                 examBillItem.OrderedBy = clsExamBillItems.strOrderedBy;
                 examBillItem.PerformedBy = clsExamBillItems.strPerformedBy;
-                examBillItem.Costs = clsExamBillItems.dCosts == null ? null : (decimal?)clsExamBillItems.dCosts;
-                examBillItem.Charges = clsExamBillItems.dCharges == null ? null : (decimal?)clsExamBillItems.dCharges;
+                examBillItem.Costs = (decimal?)clsExamBillItems.dCosts;
+                examBillItem.Charges = (decimal?)clsExamBillItems.dCharges;
                 examBillItem.BillingDateTime = clsExamBillItems.dtBillDateTime;
                 examBillItem.OperatorNo = clsExamBillItems.strOperatorNo;
                 examBillItem.VerifiedIndicator = clsExamBillItems.nVerifiedIndicator == null ? null : (decimal?)clsExamBillItems.nVerifiedIndicator;

@@ -129,7 +129,7 @@ namespace DataDeal.IHDExamInfo
                 // "".
                 examMasterItem.ResultStatus = (clsPatExamMasterItems.eResultStatus == null ? (char?)null : (char)clsPatExamMasterItems.eResultStatus).ToString();
                 // dCosts is optional; a null cost is stored as null.
-                examMasterItem.Costs = clsPatExamMasterItems.dCosts == null ? (decimal?)null : (decimal)(clsPatExamMasterItems.dCosts.Value);
+                examMasterItem.Costs = (decimal?)clsPatExamMasterItems.dCosts;
                 examMasterItem.ItemId = clsPatExamMasterItems.strItemID;
                 examItemDAO.Save(examMasterItem);
             }
@@ -250,7 +250,7 @@ namespace DataDeal.IHDExamInfo
                 examMasterItem.Verifier = clsPatExamMasterItems.strVerifier;
                 examMasterItem.ReportNo = clsPatExamMasterItems.lReportNo == null ? (decimal?)null : (decimal)clsPatExamMasterItems.lReportNo;
                 examMasterItem.ResultStatus = (clsPatExamMasterItems.eResultStatus == null ? (char?)null : (char)clsPatExamMasterItems.eResultStatus).ToString();
-                examMasterItem.Costs = clsPatExamMasterItems.dCosts == null ? (decimal?)null : (decimal)(clsPatExamMasterItems.dCosts.Value);
+                examMasterItem.Costs = (decimal?)clsPatExamMasterItems.dCosts;
                 examMasterItem.ItemId = clsPatExamMasterItems.strItemID;
                 examItemDAO.Update(examMasterItem);
             }
