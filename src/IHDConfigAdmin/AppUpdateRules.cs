@@ -50,14 +50,7 @@ namespace DataDeal.IHDConfigAdmin
                          );
                 if (strUpdateCodeList != null)
                 {
-                    foreach (string strCode in strUpdateCodeList)
-                    {
-                        strTemp += IHDFormatSQL.FormatSQL(
-                            " or ({0}={1})",
-                             "T1.UpdateCode",
-                             strCode
-                                 );
-                    }
+                    strTemp += IHDFormatSQL.FormatSQL(" or {0} in {1}", "T1.UpdateCode", strUpdateCodeList);
                 }
                 strSQL = String.Format("{0} and ({1})", strSQL, strTemp);
                 strSQL = String.Format("{0} order by {1} desc,{2} desc", strSQL, "T1.UpdateLevel", "T1.UpdateStarttime");

@@ -123,7 +123,7 @@ namespace DataDeal.IHDDoctorOrderPrice
             // When no key part is set, nothing is deleted.
             if (whereStr.Length == 0)
                 return;
-            string sql = "from OrdersCosts m " + (whereStr.Length > 0 ? " where 1=1" + whereStr.ToString() : "");
+            string sql = "from OrdersCosts m where 1=1" + whereStr.ToString();
             session.Delete(sql);
             session.Flush();
         }
