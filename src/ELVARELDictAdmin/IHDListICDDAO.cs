@@ -27,15 +27,12 @@ namespace DataDeal.ELVARELDictAdmin
             // HQL has no UNION, so each part of the union runs as a query of its own; a row that an
             // earlier part gave already is left out, as UNION does.
             List<object[]> clsTemp = new List<object[]>();
+            HashSet<string> setRows = new HashSet<string>();
             foreach (string strPart in strHql.Split(new string[] { " UNION " }, StringSplitOptions.None))
                 foreach (object[] row in session.CreateQuery(strPart).List())
-                    if (!clsTemp.Exists(r => r.SequenceEqual(row)))
+                    if (setRows.Add(string.Join("\u0001", row.Select(v => v == null ? "\u0000" : v.ToString()))))
                         clsTemp.Add(row);
-            // Cleared before the null check, so the list ends up empty even when nothing is
-            // returned.
             clsListICD.Clear();
-            if (clsTemp == null)
-                return iCount;
             foreach (IList ilist in clsTemp)
             {
                 IHDICD clsICD = new IHDICD();
