@@ -31,34 +31,11 @@ namespace DataDeal.IHDEventIndex
             IList listIndexInfo = query.List();
 
             clsListActIndexInfo = new IHDActIndexInfoList();
-            IHDActIndexInfo clsActIndexInfo;
+            IHDActIndexInfo clsActIndexInfo = null;
+            ActIndexDAO actIndexDAO = new ActIndexDAO(session);
             foreach (object[] row in listIndexInfo)
             {
-                ActIndex modelActIndexInfo = (ActIndex)row[0];
-                clsActIndexInfo = new IHDActIndexInfo();
-                clsActIndexInfo.lActID = (long)modelActIndexInfo.ActId;
-                clsActIndexInfo.strActClassCode = modelActIndexInfo.ActClassCode;
-                clsActIndexInfo.strActSubClassCode = modelActIndexInfo.ActSubclassCode;
-                clsActIndexInfo.strActCode = modelActIndexInfo.ActCode;
-                clsActIndexInfo.strActDepict = modelActIndexInfo.ActDepict;
-                clsActIndexInfo.dtActTime = modelActIndexInfo.ActTime;
-                clsActIndexInfo.dtActRecordTime = modelActIndexInfo.ActRecordTime;
-                clsActIndexInfo.dtActLastModifyTime = modelActIndexInfo.ActLastModifyTime;
-                clsActIndexInfo.strSubjectID = modelActIndexInfo.SubjectId;
-                clsActIndexInfo.strSubject = modelActIndexInfo.Subject;
-                clsActIndexInfo.strObjectID = modelActIndexInfo.ObjectId;
-                clsActIndexInfo.strObject = modelActIndexInfo.Object;
-                clsActIndexInfo.strActLocation = modelActIndexInfo.ActLocation;
-                clsActIndexInfo.strIndex1 = modelActIndexInfo.Index1;
-                clsActIndexInfo.strIndex2 = modelActIndexInfo.Index2;
-                clsActIndexInfo.strIndex3 = modelActIndexInfo.Index3;
-                clsActIndexInfo.dtVisitDate = modelActIndexInfo.VisitDate;
-                clsActIndexInfo.nVisitID = (int?)modelActIndexInfo.VisitId;
-                clsActIndexInfo.strActStatusCode = modelActIndexInfo.ActStatusCode;
-                clsActIndexInfo.strActStatusDepict = modelActIndexInfo.ActStatusDepict;
-                clsActIndexInfo.strActKeyWord = modelActIndexInfo.ActKeyword;
-                clsActIndexInfo.strActTitle = modelActIndexInfo.ActTitle;
-                clsActIndexInfo.dtActEndTime = modelActIndexInfo.ActEndTime;
+                actIndexDAO.Load((long)((ActIndex)row[0]).ActId, ref clsActIndexInfo);
                 clsActIndexInfo.strHospitalID = (string)row[1];
                 clsActIndexInfo.strHospitalName = (string)row[2];
 

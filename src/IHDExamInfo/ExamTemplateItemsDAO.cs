@@ -1,4 +1,3 @@
-using System.Collections;
 using NHibernate;
 using ModelMapping;
 using EMRS.DataModel;
@@ -50,23 +49,7 @@ namespace DataDeal.IHDExamInfo
         /// <returns>项目数量</returns>
         public int GetExamTemplateItemList(string strHql, ref IHDExamTemplateItemList clsListExamTemplateItem)
         {
-            int iResult = 0;
-            IList lstUInfo = session.CreateQuery(strHql).List();
-            if (lstUInfo == null)
-                return iResult;
-            IHDExamTemplateItem examTemplateItem;
-            foreach (ExamTemplateItems item in lstUInfo)
-            {
-                examTemplateItem = new IHDExamTemplateItem();
-                examTemplateItem.nExamItemNo = DataTransactionMethod.GetIntValue(item.Id.ExamItemNo);
-                examTemplateItem.lExamTemplateID = DataTransactionMethod.GetLongValue(item.Id.ExamTemplateId);
-                examTemplateItem.strExamItemCode = item.ExamItemCode;
-                examTemplateItem.strExamItemName = item.ExamItemName;
-                examTemplateItem.strExamSubclassName = item.ExamSubclassName;
-                clsListExamTemplateItem.Add(examTemplateItem);
-            }
-            iResult = clsListExamTemplateItem.Count;
-            return iResult;
+            return new ExamTemplateMasterDAO(session).GetExamTemplateItemList(strHql, ref clsListExamTemplateItem);
         }
     }
 }
