@@ -274,11 +274,7 @@ namespace DataDeal.IHDPatInfo {
                     clsPatVisitInfo.ePatientClass        = DataTransactionMethod.GetEnumValue<IHDEnumPatientClass>(DataTransactionMethod.GetCharValue(obj[45]));
                     clsPatVisitInfo.strAdmissionClause   = DataTransactionMethod.GetStrValue(obj[46]);
                     clsPatVisitInfo.strDeptAdmissionToName = DataTransactionMethod.GetStrValue(obj[47]);
-                    // This column is read directly, and only DBNull is screened before ToString.
-                    if (obj[48] != null && obj[48] != DBNull.Value)
-                    {
-                        clsPatVisitInfo.strDeptDischargeFromName = obj[48].ToString();
-                    }         
+                    clsPatVisitInfo.strDeptDischargeFromName = DataTransactionMethod.GetStrValue(obj[48]);
                     clsPatVisitInfo.strName              = DataTransactionMethod.GetStrValue(obj[49]);
                     clsPatVisitInfo.strPatientClass      = DataTransactionMethod.GetStrValue(obj[50]);
                     clsPatVisitInfo.strPatCondition      = DataTransactionMethod.GetStrValue(obj[51]);
@@ -1059,10 +1055,7 @@ namespace DataDeal.IHDPatInfo {
                     clsPatVisitInfo.ePatientClass        = DataTransactionMethod.GetEnumValue<IHDEnumPatientClass>(DataTransactionMethod.GetCharValue(obj[45]));
                     clsPatVisitInfo.strAdmissionClause   = DataTransactionMethod.GetStrValue(obj[46]);
                     clsPatVisitInfo.strDeptAdmissionToName = DataTransactionMethod.GetStrValue(obj[47]);
-                    if (obj[48] != null && obj[48] != DBNull.Value)
-                    {
-                        clsPatVisitInfo.strDeptDischargeFromName = obj[48].ToString();
-                    }         
+                    clsPatVisitInfo.strDeptDischargeFromName = DataTransactionMethod.GetStrValue(obj[48]);
                     clsPatVisitInfo.strName              = DataTransactionMethod.GetStrValue(obj[49]);
                     clsPatVisitInfo.strPatientClass      = DataTransactionMethod.GetStrValue(obj[50]);
                     clsPatVisitInfo.strPatCondition      = DataTransactionMethod.GetStrValue(obj[51]);
