@@ -114,11 +114,11 @@ namespace DataDeal.LANNEVELCareTreat
                 strHqlCondition = LANNEVELFormatSQL.FormatSQL(strHqlCondition, new object[] { "CareReport T1" });
                 if (clsCareReportQry.strPatientID != null && clsCareReportQry.strPatientID != string.Empty)
                 {
-                    strHqlCondition += LANNEVELFormatSQL.FormatSQL(" and {0}='{1}'", "T1.Id.PatientId", clsCareReportQry.strPatientID);
+                    strHqlCondition += IHDFormatSQL.FormatSQL(" and {0}={1}", "T1.Id.PatientId", clsCareReportQry.strPatientID);
                 }
                 if (clsCareReportQry.strDocumentType != null && clsCareReportQry.strDocumentType != string.Empty)
                 {
-                    strHqlCondition += LANNEVELFormatSQL.FormatSQL(" and {0}='{1}'", "T1.DocumentType", clsCareReportQry.strDocumentType);
+                    strHqlCondition += IHDFormatSQL.FormatSQL(" and {0}={1}", "T1.DocumentType", clsCareReportQry.strDocumentType);
                 }
                 if (clsCareReportQry.nVisitID != null)
                 {
@@ -130,7 +130,7 @@ namespace DataDeal.LANNEVELCareTreat
                 }
                 if (clsCareReportQry.strDocumentIdentify != null && clsCareReportQry.strDocumentIdentify != string.Empty)
                 {
-                    strHqlCondition += LANNEVELFormatSQL.FormatSQL(" and {0}='{1}'", "T1.DocumentIdentify", clsCareReportQry.strDocumentIdentify);
+                    strHqlCondition += IHDFormatSQL.FormatSQL(" and {0}={1}", "T1.DocumentIdentify", clsCareReportQry.strDocumentIdentify);
                 }
                 nRes = this.clsDAO.Load(strHqlCondition, ref clsListCareReport);
             }
