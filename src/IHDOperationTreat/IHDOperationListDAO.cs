@@ -20,35 +20,7 @@ namespace DataDeal.IHDOperationTreat
 
         public string OpenSQL(int nPageIndex, int nPageSize, int nRecordCount, ref int nPageCount, string strSQL)
         {
-                if (nPageSize == 0)
-                {
-                    throw new Exception("每页记录数不能为0！");
-                }
-                nPageCount = (nRecordCount + nPageSize - 1) / nPageSize;
-                string strShort = string.Format(
-                        "SELECT * FROM  (SELECT A.*, ROWNUM RN FROM ({0}) A WHERE ROWNUM <= {1}) WHERE RN >= {2}"
-                        , strSQL, nPageIndex * nPageSize, (nPageIndex - 1) * nPageSize + 1
-                        );
-
-                int nValue = 0;
-                DataDeal.IHDSystemInfo.SystemPolicyRules clsSystemPolicyRules = new DataDeal.IHDSystemInfo.SystemPolicyRules(new DataDeal.IHDSystemInfo.SystemPolicyDAO(session));
-                clsSystemPolicyRules.SetValidate(new DataDeal.IHDSystemInfo.SystemPolicyValidate());
-                int nReturn = clsSystemPolicyRules.GetMaxSearchRecords(ref nValue);
-                if (nPageSize < nRecordCount)
-                {
-                    return strShort;
-                }
-                else
-                {
-                    if (nReturn == 1 && nValue > 0)
-                    {
-                        return "SELECT * FROM (" + strSQL + ") WHERE ROWNUM<=" + nValue;
-                    }
-                    else
-                    {
-                        return strSQL;
-                    }
-                }
+            return IHDFormatSQL.OpenSQL(nPageIndex, nPageSize, nRecordCount, ref nPageCount, strSQL, session);
         }
 
         public int GetPatOperOrderList(string strHql, ref EMRS.DataModel.IHDOperationList clsListOperation)
