@@ -40,6 +40,15 @@ namespace DataDeal.IHDCaseHistory
             if (bDoctor)
                 query.SetString("doctorid", clsInHospitalMRQry.strRequestDoctorID);
 
+            return ReadMRInfo(query);
+        }
+
+        /// <summary>
+        /// Reads the rows of a query that selects patient, visit, name, sex, inpatient number,
+        /// department, bed, admission time and MR status, in that order.
+        /// </summary>
+        internal static IHDMRInfoList ReadMRInfo(IQuery query)
+        {
             IHDMRInfoList clsListMRInfo = new IHDMRInfoList();
             foreach (object[] row in query.List())
             {

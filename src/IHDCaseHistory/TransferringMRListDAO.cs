@@ -1,5 +1,4 @@
 using EMRS.DataModel;
-using ModelMapping;
 using NHibernate;
 
 namespace DataDeal.IHDCaseHistory
@@ -35,22 +34,7 @@ namespace DataDeal.IHDCaseHistory
             if (bDept)
                 query.SetParameterList("deptcodes", clsTransferringMRQry.strListDeptCode);
 
-            IHDMRInfoList clsListMRInfo = new IHDMRInfoList();
-            foreach (object[] row in query.List())
-            {
-                IHDMRInfo clsMRInfo = new IHDMRInfo();
-                clsMRInfo.strPatientID = DataTransactionMethod.GetStrValue(row[0]);
-                clsMRInfo.nVisitID = DataTransactionMethod.GetIntValue(row[1]);
-                clsMRInfo.strName = DataTransactionMethod.GetStrValue(row[2]);
-                clsMRInfo.strSex = DataTransactionMethod.GetStrValue(row[3]);
-                clsMRInfo.strInpNo = DataTransactionMethod.GetStrValue(row[4]);
-                clsMRInfo.strDeptCode = DataTransactionMethod.GetStrValue(row[5]);
-                clsMRInfo.nBedNo = DataTransactionMethod.GetIntValue(row[6]);
-                clsMRInfo.dtAdmissionDateTime = DataTransactionMethod.GetDateTimeValue(row[7]);
-                clsMRInfo.eMRStatus = DataTransactionMethod.GetEnumValue<IHDEnumMRIndexStatus>(DataTransactionMethod.GetCharValue(row[8]));
-                clsListMRInfo.Add(clsMRInfo);
-            }
-            return clsListMRInfo;
+            return InHospitalPatMRListDAO.ReadMRInfo(query);
         }
     }
 }

@@ -117,11 +117,7 @@ namespace DataDeal.IHDOperationTreat
         /// <returns>1成功</returns>
         public int GetPatScheduleOperOrderCount(string strHql, ref int nCount)
         {
-            int nReturn = 0;
-            object o = session.CreateQuery(strHql).UniqueResult();
-            nCount = (int)DataTransactionMethod.GetIntValue(o);
-            nReturn = 1;
-            return nReturn;
+            return GetOperationScheduleCount(strHql, ref nCount);
         }
     }
 }
