@@ -6,6 +6,7 @@ using EMRS.DataModel;
 using ModelMapping;
 using NHibernate;
 using Xunit;
+using static DataDeal.Tests.Db;
 
 namespace DataDeal.Tests
 {
@@ -14,17 +15,6 @@ namespace DataDeal.Tests
         private static readonly DateTime Day = new DateTime(2026, 3, 1);
 
         private static readonly IHDEnumPatStatusChg In = (IHDEnumPatStatusChg)'A', Out = (IHDEnumPatStatusChg)'B';
-
-        private static object Scalar(string sql)
-        {
-            using (ISession session = Db.Open())
-                return session.CreateSQLQuery(sql).UniqueResult();
-        }
-
-        private static int Count(string table, string where = "1=1")
-        {
-            return Convert.ToInt32(Scalar("select count(*) from " + table + " where " + where));
-        }
 
         [Fact]
         public void AdtLogRules_inserts_searches_counts_days_and_deletes()

@@ -7,6 +7,7 @@ using DataDeal.LANNEVELCaseHistory;
 using EMRS.DataModel;
 using NHibernate;
 using Xunit;
+using static DataDeal.Tests.Db;
 
 namespace DataDeal.Tests
 {
@@ -16,12 +17,6 @@ namespace DataDeal.Tests
     public class CaseHistoryTests
     {
         private static readonly DateTime Day = new DateTime(2025, 3, 1);
-
-        private static object Scalar(string sql)
-        {
-            using (ISession session = Db.Open())
-                return session.CreateSQLQuery(sql).UniqueResult();
-        }
 
         private static string Pmi(string id, string name, string inpNo = null)
         {

@@ -11,6 +11,7 @@ using DataDeal.LANNEVELRank;
 using EMRS.DataModel;
 using NHibernate;
 using Xunit;
+using static DataDeal.Tests.Db;
 
 namespace DataDeal.Tests
 {
@@ -19,12 +20,6 @@ namespace DataDeal.Tests
     /// </summary>
     public class ChargeAndDrugTests
     {
-        private static object Scalar(string sql)
-        {
-            using (ISession session = Db.Open())
-                return session.CreateSQLQuery(sql).UniqueResult();
-        }
-
         [Fact]
         public void GetChangePriceSchedule_reads_the_coefficients_of_a_charge_type()
         {

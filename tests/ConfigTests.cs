@@ -7,6 +7,7 @@ using DataDeal.LANNEVELConfigAdmin;
 using EMRS.DataModel;
 using NHibernate;
 using Xunit;
+using static DataDeal.Tests.Db;
 
 namespace DataDeal.Tests
 {
@@ -19,24 +20,6 @@ namespace DataDeal.Tests
         /// <summary>
         /// Empties the table and inserts the rows, each the values of the columns named.
         /// </summary>
-        private static void Fill(string table, string columns, params string[] rows)
-        {
-            Db.Exec(new[] { "delete from " + table }
-                .Concat(rows.Select(r => "insert into " + table + " (" + columns + ") values (" + r + ")")).ToArray());
-        }
-
-        private static T Rules<T, TValidate>(T rules, TValidate validate) where T : IValidatenable<TValidate>
-        {
-            rules.SetValidate(validate);
-            return rules;
-        }
-
-        private static object Scalar(string sql)
-        {
-            using (ISession session = Db.Open())
-                return session.CreateSQLQuery(sql).UniqueResult();
-        }
-
         private static void FillDepts()
         {
             Fill("DEPT_DICT", "DEPT_CODE, DEPT_NAME, INPUT_CODE, CLINIC_ATTR, OUTP_OR_INP, INTERNAL_OR_SERGERY",

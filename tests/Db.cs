@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using NHibernate;
 using NHibernate.Cfg;
 using Xunit;
@@ -40,6 +41,38 @@ namespace DataDeal.Tests
                 foreach (string sql in statements)
                     session.CreateSQLQuery(sql).ExecuteUpdate();
             }
+        }
+
+        /// <summary>
+        /// Empties a table and inserts the rows, each given as its values for the columns.
+        /// </summary>
+        public static void Fill(string table, string columns, params string[] rows)
+        {
+            Exec(new[] { "delete from " + table }
+                .Concat(rows.Select(r => "insert into " + table + " (" + columns + ") values (" + r + ")")).ToArray());
+        }
+
+        /// <summary>
+        /// The single value of a native select.
+        /// </summary>
+        public static object Scalar(string sql)
+        {
+            using (ISession session = Open())
+                return session.CreateSQLQuery(sql).UniqueResult();
+        }
+
+        public static int Count(string table, string where = "1=1")
+        {
+            return Convert.ToInt32(Scalar("select count(*) from " + table + " where " + where));
+        }
+
+        /// <summary>
+        /// Hands a rules class its Validate class, as the host does.
+        /// </summary>
+        public static T Rules<T, TValidate>(T rules, TValidate validate) where T : IValidatenable<TValidate>
+        {
+            rules.SetValidate(validate);
+            return rules;
         }
     }
 }

@@ -5,6 +5,7 @@ using DataDeal.ELVARELDictAdmin;
 using EMRS.DataModel;
 using NHibernate;
 using Xunit;
+using static DataDeal.Tests.Db;
 
 namespace DataDeal.Tests
 {
@@ -16,12 +17,6 @@ namespace DataDeal.Tests
         /// <summary>
         /// Empties the table and inserts the rows, each the values of the columns named.
         /// </summary>
-        private static void Fill(string table, string columns, params string[] rows)
-        {
-            Db.Exec(new[] { "delete from " + table }
-                .Concat(rows.Select(r => "insert into " + table + " (" + columns + ") values (" + r + ")")).ToArray());
-        }
-
         private static object[] Row(params object[] values)
         {
             return values;

@@ -8,6 +8,7 @@ using EMRS.DataModel;
 using ModelMapping;
 using NHibernate;
 using Xunit;
+using static DataDeal.Tests.Db;
 
 namespace DataDeal.Tests
 {
@@ -18,17 +19,6 @@ namespace DataDeal.Tests
     public class EventIndexTests
     {
         private static readonly DateTime Day = new DateTime(2026, 3, 1);
-
-        private static object Scalar(string sql)
-        {
-            using (ISession session = Db.Open())
-                return session.CreateSQLQuery(sql).UniqueResult();
-        }
-
-        private static int Count(string table, string where = "1=1")
-        {
-            return Convert.ToInt32(Scalar("select count(*) from " + table + " where " + where));
-        }
 
         [Fact]
         public void The_act_dictionaries_read_every_row()

@@ -7,23 +7,12 @@ using NHibernate;
 using Xunit;
 using Info = DataDeal.IHDExamInfo;
 using View = DataDeal.IHDDataView;
+using static DataDeal.Tests.Db;
 
 namespace DataDeal.Tests
 {
     public class ExamTests
     {
-        private static T Make<T, V>(T rules, V validate) where T : IValidatenable<V>
-        {
-            rules.SetValidate(validate);
-            return rules;
-        }
-
-        private static object Scalar(string sql)
-        {
-            using (ISession s = Db.Open())
-                return s.CreateSQLQuery(sql).UniqueResult();
-        }
-
         /// <summary>
         /// A native select over dual of n columns, null but for the (index, literal) pairs given
         /// (a typed null: a column of bare nulls has no type that NHibernate can read).
@@ -45,7 +34,7 @@ namespace DataDeal.Tests
             using (ISession s = Db.Open())
             {
                 IHDDicomSettingInfo info = null;
-                Assert.Equal(1, Make(new DicomSettingInfoRules(new DicomSettingInfoDAO(s)), new DicomSettingInfoValidate())
+                Assert.Equal(1, Rules(new DicomSettingInfoRules(new DicomSettingInfoDAO(s)), new DicomSettingInfoValidate())
                     .GetDicomSettingInfo("127.0.0.1", ref info));
                 Assert.Equal(new object[] { "PACS_AE", 104, "127.0.0.1", "1.2.840.10008.1.2" },
                     new object[] { info.strAEName, info.nPort, info.strIP, info.strTransferSyntax });
@@ -61,7 +50,7 @@ namespace DataDeal.Tests
                 "insert into EXAM_MASTER_ITEM_DATA values (3, 'E2', 'CT', 'L1', 'JPG', '/b/3.jpg', null, null, '0')");
             using (ISession s = Db.Open())
             {
-                View.ExamMasterItemDataRules rules = Make(new View.ExamMasterItemDataRules(new ExamMasterItemDataDAO(s)), new View.ExamMasterItemDataValidate());
+                View.ExamMasterItemDataRules rules = Rules(new View.ExamMasterItemDataRules(new ExamMasterItemDataDAO(s)), new View.ExamMasterItemDataValidate());
                 IHDExamMasterItemDataQry qry = new IHDExamMasterItemDataQry { strExamNo = "E1", strPatientLocalID = "L1" };
                 IHDExamMasterItemDataList lst = null;
                 Assert.Equal(1, rules.GetExamMasterItemDataList(qry, ref lst));
@@ -82,7 +71,7 @@ namespace DataDeal.Tests
                 "insert into EXAM_MASTER_ITEMS (SERIAL_NO, EXAM_NO, ITEM_ID) values (3, 'E2', 'I1')");
             using (ISession s = Db.Open())
             {
-                View.ExamMasterItemsRules rules = Make(new View.ExamMasterItemsRules(new View.ExamMasterItemsDAO(s)), new View.ExamMasterItemsValidate());
+                View.ExamMasterItemsRules rules = Rules(new View.ExamMasterItemsRules(new View.ExamMasterItemsDAO(s)), new View.ExamMasterItemsValidate());
                 IHDExamMasterItemsList lst = null;
                 Assert.Equal(2, rules.GetExamMasterItemList(new IHDExamMasterItemQry { strExamNo = "E1", strPatientLocalID = "L1" }, ref lst));
                 Assert.Equal(1, rules.GetExamMasterItemList(new IHDExamMasterItemQry { strExamNo = "E1", strItemID = "I1" }, ref lst));
@@ -104,7 +93,7 @@ namespace DataDeal.Tests
                 "insert into EXAM_IMAGE_INDEX values ('E2', 'DICOM')");
             using (ISession s = Db.Open())
             {
-                IHDExamRecordRules rules = Make(new IHDExamRecordRules(new IHDExamRecordDAO(s)), new IHDExamRecordValidate());
+                IHDExamRecordRules rules = Rules(new IHDExamRecordRules(new IHDExamRecordDAO(s)), new IHDExamRecordValidate());
                 IHDExamRecordList lst = null;
                 Assert.Equal(1, rules.GetExamInfo(new IHDExamQry { strPatientID = "P1", strExamClass = "CT" }, ref lst));
                 Assert.Equal(new object[] { "L1", "CT", new DateTime(2026, 3, 1, 9, 0, 0), "胸部CT", "DICOM" },
@@ -124,7 +113,7 @@ namespace DataDeal.Tests
             m.clsPatBasicInfo.strSex = "男";
             using (ISession s = Db.Open())
             {
-                ExamMasterRules rules = Make(new ExamMasterRules(new ExamMasterDAO(s)), new ExamMasterValidate());
+                ExamMasterRules rules = Rules(new ExamMasterRules(new ExamMasterDAO(s)), new ExamMasterValidate());
                 Assert.Equal(1, rules.InsertPatExamMaster(m));
                 Assert.Equal(1, rules.InsertPatExamMaster(new ModelMapping.ExamMaster { ExamNo = "E2", ResultStatus = "N" }));
                 IHDPatExamMaster back = null;
@@ -135,7 +124,7 @@ namespace DataDeal.Tests
             }
             using (ISession s = Db.Open())
             {
-                ExamMasterRules rules = Make(new ExamMasterRules(new ExamMasterDAO(s)), new ExamMasterValidate());
+                ExamMasterRules rules = Rules(new ExamMasterRules(new ExamMasterDAO(s)), new ExamMasterValidate());
                 m.strExamClass = "MR";
                 m.dCosts = 0;
                 Assert.Equal(1, rules.UpdatePatExamMaster(m));
@@ -160,7 +149,7 @@ namespace DataDeal.Tests
             Db.Exec("delete from ECG_EXAM_DATA");
             using (ISession s = Db.Open())
             {
-                EcgExamDataRules rules = Make(new EcgExamDataRules(new EcgExamDataDAO(s)), new EcgExamDataValidate());
+                EcgExamDataRules rules = Rules(new EcgExamDataRules(new EcgExamDataDAO(s)), new EcgExamDataValidate());
                 rules.InsertEcgExamData("E1");
                 rules.InsertEcgExamData("E2");
                 Assert.Equal(1, rules.UpdateEcgExamData("E1", 1));
@@ -181,7 +170,7 @@ namespace DataDeal.Tests
             Db.Exec("delete from ECG_PATH_DATA");
             using (ISession s = Db.Open())
             {
-                EcgPathDataRules rules = Make(new EcgPathDataRules(new EcgPathDataDAO(s)), new EcgPathDataValidate());
+                EcgPathDataRules rules = Rules(new EcgPathDataRules(new EcgPathDataDAO(s)), new EcgPathDataValidate());
                 Assert.Equal(1, rules.InsertEcgPathInfo("E1", "PDF", "/ecg/E1.pdf"));
                 rules.InsertEcgPathInfo("E1", "XML", "/ecg/E1.xml");
                 rules.InsertEcgPathInfo("E2", "PDF", "/ecg/E2.pdf");
@@ -200,7 +189,7 @@ namespace DataDeal.Tests
                 "insert into EXAM_APPLY_ASSIST values (2, 'MR', '头颅', '去除金属物品', null)");
             using (ISession s = Db.Open())
             {
-                ExamApplyAssistRules rules = Make(new ExamApplyAssistRules(new ExamApplyAssistDAO(s)), new ExamApplyAssistValidate());
+                ExamApplyAssistRules rules = Rules(new ExamApplyAssistRules(new ExamApplyAssistDAO(s)), new ExamApplyAssistValidate());
                 IHDExamApplyAssist a = null;
                 Assert.Equal(1, rules.GetExamApplyAssist(new IHDExamApplyAssistQry { strExamClass = "CT", strExamSubClass = "胸部" }, ref a));
                 Assert.Equal(new object[] { 1L, "CT", "胸部", "空腹", "血常规" },
@@ -220,7 +209,7 @@ namespace DataDeal.Tests
             m.clsPatBasicInfo.strPhoneNumberHome = "010-1234";
             using (ISession s = Db.Open())
             {
-                ExamAppointsRules rules = Make(new ExamAppointsRules(new ExamAppointsDAO(s)), new ExamAppointsValidate());
+                ExamAppointsRules rules = Rules(new ExamAppointsRules(new ExamAppointsDAO(s)), new ExamAppointsValidate());
                 Assert.Equal(1, rules.InsertPatExamAppoints(m));
                 m.strExamNo = "E2";
                 m.dtScheduledDate = null;
@@ -235,7 +224,7 @@ namespace DataDeal.Tests
             }
             using (ISession s = Db.Open())
             {
-                ExamAppointsRules rules = Make(new ExamAppointsRules(new ExamAppointsDAO(s)), new ExamAppointsValidate());
+                ExamAppointsRules rules = Rules(new ExamAppointsRules(new ExamAppointsDAO(s)), new ExamAppointsValidate());
                 IHDMessageInfoList msgs = null;
                 Assert.Equal(1, rules.SearchDoctorMessageInfoList(new IHDMessageQry { dtStartDate = new DateTime(2026, 3, 1),
                     dtEndDate = new DateTime(2026, 3, 2), strstrDoctorName = "王医生", strPatientSource = "O" }, ref msgs));
@@ -254,7 +243,7 @@ namespace DataDeal.Tests
             Db.Exec("delete from EXAM_BILL_ITEMS");
             using (ISession s = Db.Open())
             {
-                ExamBillItemsRules rules = Make(new ExamBillItemsRules(new ExamBillItemsDAO(s)), new ExamBillItemsValidate());
+                ExamBillItemsRules rules = Rules(new ExamBillItemsRules(new ExamBillItemsDAO(s)), new ExamBillItemsValidate());
                 Assert.Equal(1, rules.InsertExamBillItems(new IHDExamBillItems { strExamNo = "E1", nExamItemNo = 1, nChargeItemNo = 2,
                     strPatientID = "P1", chItemClass = 'D', strItemName = "CT检查费", dAmount = 1, dCosts = 200, dCharges = 180,
                     dtBillDateTime = new DateTime(2026, 3, 1, 8, 0, 0) }));
@@ -270,7 +259,7 @@ namespace DataDeal.Tests
             Db.Exec("delete from EXAM_ITEMS");
             using (ISession s = Db.Open())
             {
-                ExamItemsRules rules = Make(new ExamItemsRules(new ExamItemsDAO(s)), new ExamItemsValidate());
+                ExamItemsRules rules = Rules(new ExamItemsRules(new ExamItemsDAO(s)), new ExamItemsValidate());
                 Assert.Equal(1, rules.InsertPatExamItem(new IHDPatExamItem { strExamNo = "E1", nExamItemNo = 1, strExamItem = "胸部CT",
                     strExamItemCode = "C01", dCosts = 120.5, strExamSubClass = "胸部" }));
                 rules.InsertPatExamItem(new IHDPatExamItem { strExamNo = "E1", nExamItemNo = 2, strExamItem = "腹部CT" });
@@ -289,7 +278,7 @@ namespace DataDeal.Tests
             Db.Exec("delete from EXAM_MASTER_ITEM_DATA");
             using (ISession s = Db.Open())
             {
-                Info.ExamMasterItemDataRules rules = Make(new Info.ExamMasterItemDataRules(new ExamMasterItemDataDAO(s)), new Info.ExamMasterItemDataValidate());
+                Info.ExamMasterItemDataRules rules = Rules(new Info.ExamMasterItemDataRules(new ExamMasterItemDataDAO(s)), new Info.ExamMasterItemDataValidate());
                 long l1 = 0, l2 = 0;
                 Assert.Equal(1, rules.FetchNewExamItemDataSerialNo(ref l1));
                 rules.FetchNewExamItemDataSerialNo(ref l2);
@@ -311,7 +300,7 @@ namespace DataDeal.Tests
                 strPatientLocalID = "L1", eResultStatus = IHDEnumResultStatus.Nonperform, dCosts = 120 };
             using (ISession s = Db.Open())
             {
-                Info.ExamMasterItemsRules rules = Make(new Info.ExamMasterItemsRules(new Info.ExamMasterItemsDAO(s)), new View.ExamMasterItemsValidate());
+                Info.ExamMasterItemsRules rules = Rules(new Info.ExamMasterItemsRules(new Info.ExamMasterItemsDAO(s)), new View.ExamMasterItemsValidate());
                 rules.InsertPatExamMasterItems(item);
                 rules.InsertExamMasterItems(new ModelMapping.ExamMasterItems { SerialNo = 2, ExamNo = "E1", ItemId = "I2" });
                 Assert.Throws<CIHDDBException>(() => rules.InsertPatExamMasterItems(new ModelMapping.ExamMasterItems { SerialNo = 3, ExamNo = "E2" }));
@@ -320,7 +309,7 @@ namespace DataDeal.Tests
             }
             using (ISession s = Db.Open())
             {
-                Info.ExamMasterItemsRules rules = Make(new Info.ExamMasterItemsRules(new Info.ExamMasterItemsDAO(s)), new View.ExamMasterItemsValidate());
+                Info.ExamMasterItemsRules rules = Rules(new Info.ExamMasterItemsRules(new Info.ExamMasterItemsDAO(s)), new View.ExamMasterItemsValidate());
                 item.strReporter = "李四";
                 item.eResultStatus = IHDEnumResultStatus.OrderStatus_Execute_Canceled2;
                 rules.UpdatePatExamMasterItems(item);
@@ -338,7 +327,7 @@ namespace DataDeal.Tests
             Db.Exec("delete from EXAM_TEMPLATE_ITEMS");
             using (ISession s = Db.Open())
             {
-                ExamTemplateItemsRules rules = Make(new ExamTemplateItemsRules(new ExamTemplateItemsDAO(s)), new ExamTemplateItemsValidate());
+                ExamTemplateItemsRules rules = Rules(new ExamTemplateItemsRules(new ExamTemplateItemsDAO(s)), new ExamTemplateItemsValidate());
                 rules.InsertExamTemplateItem(new IHDExamTemplateItem { lExamTemplateID = 7, nExamItemNo = 2, strExamItemCode = "C02", strExamItemName = "腹部CT", strExamSubclassName = "腹部" });
                 rules.InsertExamTemplateItem(new IHDExamTemplateItem { lExamTemplateID = 8, nExamItemNo = 1, strExamItemCode = "M01", strExamItemName = "头颅MR", strExamSubclassName = "头颅" });
                 rules.MergeExamTemplateItem(new IHDExamTemplateItem { lExamTemplateID = 7, nExamItemNo = 1, strExamItemCode = "C01", strExamItemName = "胸部CT", strExamSubclassName = "胸部" });
@@ -364,7 +353,7 @@ namespace DataDeal.Tests
                 insert + "(3, '腹部检查', 'CT', '0102', '赵医生', null, null, null, null, null)");
             using (ISession s = Db.Open())
             {
-                IHDExamTemplateListRules rules = Make(new IHDExamTemplateListRules(new IHDExamTemplateListDAO(s)), new IHDExamTemplateListValidate());
+                IHDExamTemplateListRules rules = Rules(new IHDExamTemplateListRules(new IHDExamTemplateListDAO(s)), new IHDExamTemplateListValidate());
                 IHDExamTemplateList lst = null;
                 Assert.Equal(2, rules.GetExamTemplateList("0101", ref lst));
                 IHDExamTemplate t = lst[1];
@@ -474,7 +463,7 @@ namespace DataDeal.Tests
         {
             using (ISession s = Db.Open())
             {
-                MediaArchiveRules rules = Make(new MediaArchiveRules(new MediaArchiveDAO(s)), new MediaArchiveValidate());
+                MediaArchiveRules rules = Rules(new MediaArchiveRules(new MediaArchiveDAO(s)), new MediaArchiveValidate());
                 long l1 = 0, l2 = 0;
                 Assert.Equal(1, rules.FetchNewMediaArchiveNo(ref l1));
                 rules.FetchNewMediaArchiveNo(ref l2);

@@ -9,23 +9,12 @@ using EMRS.DataModel;
 using ModelMapping;
 using NHibernate;
 using Xunit;
+using static DataDeal.Tests.Db;
 
 namespace DataDeal.Tests
 {
     public class LabAndBloodTests
     {
-        private static T Make<T, V>(T rules, V validate) where T : IValidatenable<V>
-        {
-            rules.SetValidate(validate);
-            return rules;
-        }
-
-        private static object Scalar(string sql)
-        {
-            using (ISession s = Db.Open())
-                return s.CreateSQLQuery(sql).UniqueResult();
-        }
-
         [Fact]
         public void ApplyCheckItemRules_inserts_merges_updates_lists_and_deletes_the_tests_of_an_apply()
         {
@@ -121,7 +110,7 @@ namespace DataDeal.Tests
                 "insert into LAB_RESULT (TEST_NO, ITEM_NO, REPORT_ITEM_NAME, RESULT, UNITS, RESULT_DATE_TIME) values ('T2', 1, '血糖', '6.0', 'mmol/L', '2026-03-01 09:00:00')");
             using (ISession s = Db.Open())
             {
-                CustomizeSignInfoRules rules = Make(new CustomizeSignInfoRules(new CustomizeSignInfoDAO(s)), new CustomizeSignInfoValidate());
+                CustomizeSignInfoRules rules = Rules(new CustomizeSignInfoRules(new CustomizeSignInfoDAO(s)), new CustomizeSignInfoValidate());
                 IHDVitalSignsRecList lst = new IHDVitalSignsRecList();
                 List<string> names = new List<string> { "血糖", "尿糖" };
                 Assert.Equal(2, rules.GetCustomizeSignInfo("P1", 1, new DateTime(2026, 3, 1), new DateTime(2026, 3, 31), names, ref lst));
@@ -142,7 +131,7 @@ namespace DataDeal.Tests
                 "insert into DIAGNOSIS_INTEREST_LAB_ITEM (DIAGNOSIS_DESC, LAB_RESULT_ITEM_NAME) values ('高血压', '血钾')");
             using (ISession s = Db.Open())
             {
-                DiagnosisInterestLabItemRules rules = Make(new DiagnosisInterestLabItemRules(new DiagnosisInterestLabItemDAO(s)), new DiagnosisInterestLabItemValidate());
+                DiagnosisInterestLabItemRules rules = Rules(new DiagnosisInterestLabItemRules(new DiagnosisInterestLabItemDAO(s)), new DiagnosisInterestLabItemValidate());
                 List<string> lst = null;
                 Assert.Equal(2, rules.GetDiagnosisInterestLabItem(new List<string> { "糖尿病", "肺炎" }, ref lst));
                 Assert.Equal(new[] { "糖化血红蛋白", "血糖" }, lst.OrderBy(x => x, StringComparer.Ordinal));
@@ -161,7 +150,7 @@ namespace DataDeal.Tests
                 "insert into LAB_TEST_TEMPLATE_MASTER (LAB_TEST_TEMPLATE_ID, LAB_TEST_TEMPLATE_NAME, CREATE_DEPT) values (3, '血脂', '0199')");
             using (ISession s = Db.Open())
             {
-                IHDLabTestTemplateMasterRules rules = Make(new IHDLabTestTemplateMasterRules(new IHDLabTestTemplateMasterDAO(s)), new IHDLabTestTemplateMasterValidate());
+                IHDLabTestTemplateMasterRules rules = Rules(new IHDLabTestTemplateMasterRules(new IHDLabTestTemplateMasterDAO(s)), new IHDLabTestTemplateMasterValidate());
                 IHDLabTestTemplateMasterList lst = null;
                 Assert.Equal(2, rules.GetLabTestTemplateMasterList("0101", ref lst));
                 Assert.Equal(new object[] { 2L, "肾功", "李", "0101", "内科", new DateTime(2026, 3, 1) },
@@ -178,7 +167,7 @@ namespace DataDeal.Tests
             Db.Exec("delete from LAB_ITEM_VS_CLASS", "insert into LAB_ITEM_VS_CLASS (ITEM_CODE, ITEM_CLASS) values ('L001', '生化')");
             using (ISession s = Db.Open())
             {
-                LabItemVsClassRules rules = Make(new LabItemVsClassRules(new LabItemVsClassDAO(s)), new LabItemVsClassValidate());
+                LabItemVsClassRules rules = Rules(new LabItemVsClassRules(new LabItemVsClassDAO(s)), new LabItemVsClassValidate());
                 string strClass = null;
                 Assert.Equal(1, rules.GetItemClassByItemCode("L001", ref strClass));
                 Assert.Equal("生化", strClass);
@@ -196,7 +185,7 @@ namespace DataDeal.Tests
                 "insert into LAB_REPORT_ITEM_DICT (ITEM_CODE, ITEM_NAME, LOWER_LIMIT, UPPER_LIMIT, RESULT_TYPE) values ('R3', '尿糖', 0, 1, 'T')");
             using (ISession s = Db.Open())
             {
-                LabReportItemDictRules rules = Make(new LabReportItemDictRules(new LabReportItemDictDAO(s)), new LabReportItemDictValidate());
+                LabReportItemDictRules rules = Rules(new LabReportItemDictRules(new LabReportItemDictDAO(s)), new LabReportItemDictValidate());
                 IHDLabReportItem item = null;
                 Assert.Equal(1, rules.GetLabReportItemInfo("R1", ref item));
                 Assert.Equal(new object[] { "血糖", 3.9, 6.1, 0.1, "5", "mmol/L", "空腹", "血糖", null },
@@ -219,7 +208,7 @@ namespace DataDeal.Tests
                 "insert into LAB_SHEET_ITEMS (LAB_SHEET_ID, LAB_ITEM_CODE, LAB_ITEM_NO, LAB_ITEM_NAME) values ('S2', 'L3', 1, '乙肝')");
             using (ISession s = Db.Open())
             {
-                LabSheetItemsRules rules = Make(new LabSheetItemsRules(new LabSheetItemsDAO(s)), new LabSheetItemsValidate());
+                LabSheetItemsRules rules = Rules(new LabSheetItemsRules(new LabSheetItemsDAO(s)), new LabSheetItemsValidate());
                 IHDLabSheetItemList lst = null;
                 Assert.Equal(2, rules.GetLabSheetItem("S1", ref lst));
                 Assert.Equal(new object[] { 1, "L1", "钠", 2, "L2" }, new object[] { lst[0].nLabItemNo, lst[0].strLabItemCode, lst[0].strLabItemName, lst[1].nLabItemNo, lst[1].strLabItemCode });
@@ -234,7 +223,7 @@ namespace DataDeal.Tests
             Db.Exec("delete from LAB_TEST_ITEMS", "insert into LAB_TEST_ITEMS (TEST_NO, ITEM_NO, ITEM_NAME, ITEM_CODE) values ('T2', 1, '血脂', 'C9')");
             using (ISession s = Db.Open())
             {
-                LabTestItemsRules rules = Make(new LabTestItemsRules(new LabTestItemsDAO(s)), new LabTestItemsValidate());
+                LabTestItemsRules rules = Rules(new LabTestItemsRules(new LabTestItemsDAO(s)), new LabTestItemsValidate());
                 rules.InsertPatLabTestItems(new IHDLabTestItem { strTestNo = "T1", nItemNo = 1, strItemName = "肝功", strItemCode = "C1" });
                 rules.InsertPatLabTestItems(new IHDLabTestItem { strTestNo = "T1", nItemNo = 2, strItemName = "肾功", strItemCode = "C2" });
                 Assert.Equal("C1|C2|C9", Scalar("select group_concat(ITEM_CODE order by ITEM_CODE separator '|') from LAB_TEST_ITEMS"));
@@ -250,7 +239,7 @@ namespace DataDeal.Tests
             Db.Exec("delete from LAB_TEST_MASTER", "insert into LAB_TEST_MASTER (TEST_NO, PATIENT_ID, RESULT_STATUS) values ('T0', 'P0', 'C')");
             using (ISession s = Db.Open())
             {
-                LabTestMasterRules rules = Make(new LabTestMasterRules(new LabTestMasterDAO(s)), new LabTestMasterValidate());
+                LabTestMasterRules rules = Rules(new LabTestMasterRules(new LabTestMasterDAO(s)), new LabTestMasterValidate());
                 string strNo = null, strNext = null;
                 Assert.Equal(1, rules.FetchNewLabTestNo(ref strNo));
                 rules.FetchNewLabTestNo(ref strNext);
@@ -282,7 +271,7 @@ namespace DataDeal.Tests
                 "insert into LAB_TEST_TEMPLATE_ITEMS (LAB_TEST_TEMPLATE_ID, LAB_TEST_ITEM_CODE, LAB_TEST_ITEM_NAME, LAB_TEST_ITEM_NO) values (8, 'C8', '其他', 1)");
             using (ISession s = Db.Open())
             {
-                LabTestTemplateItemsRules rules = Make(new LabTestTemplateItemsRules(new LabTestTemplateItemsDAO(s)), new LabTestTemplateItemsValidate());
+                LabTestTemplateItemsRules rules = Rules(new LabTestTemplateItemsRules(new LabTestTemplateItemsDAO(s)), new LabTestTemplateItemsValidate());
                 rules.InsertLabTestTemplateItem(new IHDLabTestTemplateItem { lLabTestTemplateID = 7, strLabTestItemCode = "C2", strLabTestItemName = "肾功", nLabTestItemNo = 2 });
                 rules.InsertLabTestTemplateItem(new IHDLabTestTemplateItem { lLabTestTemplateID = 7, strLabTestItemCode = "C1", strLabTestItemName = "肝功", nLabTestItemNo = 1,
                     eChargeItemClass = IHDEnumChargeItemClass.C, strChargeItemCode = "F1" });
@@ -308,7 +297,7 @@ namespace DataDeal.Tests
             long lID = 0, lNext = 0, lFound = 0;
             using (ISession s = Db.Open())
             {
-                LabTestTemplateMasterRules rules = Make(new LabTestTemplateMasterRules(new LabTestTemplateMasterDAO(s)), new LabTestTemplateMasterValidate());
+                LabTestTemplateMasterRules rules = Rules(new LabTestTemplateMasterRules(new LabTestTemplateMasterDAO(s)), new LabTestTemplateMasterValidate());
                 Assert.Equal(1, rules.FetchNewLabTestTemplateID(ref lID));
                 rules.FetchNewLabTestTemplateID(ref lNext);
                 Assert.Equal(lID + 1, lNext);
@@ -332,7 +321,7 @@ namespace DataDeal.Tests
                 "insert into PAT_INTEREST_LAB_ITEM (PATIENT_ID, VISIT_ID, LAB_RESULT_ITEM_NAME) values ('P1', 2, '血钾')");
             using (ISession s = Db.Open())
             {
-                PatInterestLabItemRules rules = Make(new PatInterestLabItemRules(new PatInterestLabItemDAO(s)), new PatInterestLabItemValidate());
+                PatInterestLabItemRules rules = Rules(new PatInterestLabItemRules(new PatInterestLabItemDAO(s)), new PatInterestLabItemValidate());
                 Assert.Equal(1, rules.InsertPatInterestLabItem("P1", 1, "血糖"));
                 Assert.Equal(1, rules.InsertPatInterestLabItem("P1", 1, "血钠"));
                 List<string> lst = null;

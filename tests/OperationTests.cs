@@ -6,23 +6,13 @@ using EMRS.DataModel;
 using ModelMapping;
 using NHibernate;
 using Xunit;
+using static DataDeal.Tests.Db;
 
 namespace DataDeal.Tests
 {
     public class OperationTests
     {
         private static readonly DateTime Day = new DateTime(2026, 3, 1, 9, 0, 0);
-
-        private static object Scalar(string sql)
-        {
-            using (ISession session = Db.Open())
-                return session.CreateSQLQuery(sql).UniqueResult();
-        }
-
-        private static int Count(string table, string where = "1=1")
-        {
-            return Convert.ToInt32(Scalar("select count(*) from " + table + " where " + where));
-        }
 
         private static string At(DateTime dt)
         {

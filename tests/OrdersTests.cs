@@ -7,6 +7,7 @@ using DataDeal.IHDOrdersTreat;
 using EMRS.DataModel;
 using NHibernate;
 using Xunit;
+using static DataDeal.Tests.Db;
 
 namespace DataDeal.Tests
 {
@@ -17,23 +18,6 @@ namespace DataDeal.Tests
     public class OrdersTests
     {
         private static readonly DateTime Day = new DateTime(2021, 3, 2, 10, 30, 0);
-
-        private static T Rules<T, TValidate>(T rules, TValidate validate) where T : IValidatenable<TValidate>
-        {
-            rules.SetValidate(validate);
-            return rules;
-        }
-
-        private static object Scalar(string sql)
-        {
-            using (ISession session = Db.Open())
-                return session.CreateSQLQuery(sql).UniqueResult();
-        }
-
-        private static int Count(string table, string where = "1=1")
-        {
-            return Convert.ToInt32(Scalar("select count(*) from " + table + " where " + where));
-        }
 
         [Fact]
         public void SearchListRules_finds_the_charge_items_of_clinic_items_drugs_and_orders()

@@ -11,6 +11,7 @@ using DataDeal.LANNEVELTemplet;
 using EMRS.DataModel;
 using NHibernate;
 using Xunit;
+using static DataDeal.Tests.Db;
 
 namespace DataDeal.Tests
 {
@@ -20,12 +21,6 @@ namespace DataDeal.Tests
     /// </summary>
     public class OutpatientTests
     {
-        private static object One(string sql)
-        {
-            using (ISession session = Db.Open())
-                return session.CreateSQLQuery(sql).UniqueResult();
-        }
-
         private static readonly IHDEnumDiagnosisType Main = (IHDEnumDiagnosisType)'1';
 
         [Fact]
@@ -40,10 +35,10 @@ namespace DataDeal.Tests
                 lst.Add(new IHDPatDiagComp { strPatientID = "P1", nVisitID = 1, strDiagCompGroupCode = "G1", strDiagCorrCode = "C1" });
                 lst.Add(new IHDPatDiagComp { strPatientID = "P1", nVisitID = 1, strDiagCompGroupCode = "G2", strDiagCorrCode = "C2" });
                 Assert.Equal(2, rules.InsertPatDiagComparing(lst));
-                Assert.Equal("C2", One("select DIAG_CORRESPONDENCE from DIAG_COMPARING where DIAG_COMPARE_GROUP = 'G2'"));
+                Assert.Equal("C2", Scalar("select DIAG_CORRESPONDENCE from DIAG_COMPARING where DIAG_COMPARE_GROUP = 'G2'"));
                 Assert.Equal(2, rules.DeletePatDiagComp("P1", 1));
             }
-            Assert.Equal(0L, Convert.ToInt64(One("select count(*) from DIAG_COMPARING")));
+            Assert.Equal(0L, Convert.ToInt64(Scalar("select count(*) from DIAG_COMPARING")));
         }
 
         [Fact]
@@ -61,11 +56,11 @@ namespace DataDeal.Tests
                 diag.strDiagDesc = "支气管肺炎";
                 diag.nDiagDays = 7;
                 Assert.Equal(1, rules.UpdatePatDiagnosis(diag));
-                Assert.Equal("高血压", One("select DIAGNOSIS_DESC from DIAGNOSIS where DIAGNOSIS_TYPE = '2'"));
-                Assert.Equal("支气管肺炎", One("select DIAGNOSIS_DESC from DIAGNOSIS where DIAGNOSIS_TYPE = '1' and TREAT_DAYS = 7"));
+                Assert.Equal("高血压", Scalar("select DIAGNOSIS_DESC from DIAGNOSIS where DIAGNOSIS_TYPE = '2'"));
+                Assert.Equal("支气管肺炎", Scalar("select DIAGNOSIS_DESC from DIAGNOSIS where DIAGNOSIS_TYPE = '1' and TREAT_DAYS = 7"));
                 Assert.Equal(1, rules.DeletePatDiagnosis(new IHDPatDiagnosis { strPatientID = "P1", nVisitID = 1, nDiagNo = 1, eDiagnosisType = Main }));
             }
-            Assert.Equal(1L, Convert.ToInt64(One("select count(*) from DIAGNOSIS")));
+            Assert.Equal(1L, Convert.ToInt64(Scalar("select count(*) from DIAGNOSIS")));
         }
 
         [Fact]
@@ -84,7 +79,7 @@ namespace DataDeal.Tests
                 Assert.Equal(Main, lst[0].eDiagnosisType);
                 Assert.Equal(2, rules.DeleteDiagnosisCategory(new IHDDiagnosisCategory { strPatientID = "P1", nVisitID = 2 }));
             }
-            Assert.Equal(0L, Convert.ToInt64(One("select count(*) from DIAGNOSTIC_CATEGORY")));
+            Assert.Equal(0L, Convert.ToInt64(Scalar("select count(*) from DIAGNOSTIC_CATEGORY")));
         }
 
         [Fact]
@@ -201,15 +196,15 @@ namespace DataDeal.Tests
                 Assert.Equal(1, rules.InsertFollowupVisitPlanItem(new IHDFollowupVisitPlanItem { strPlanNo = "F1", nPlanItemNo = 1, strPlanContent = "血常规",
                     bNeedMessageAlert = true, eFollowupVisitStatus = (IHDEnumFollowupVisitStatus)'0', strPatientId = "P1" }));
                 Assert.Equal(1, rules.InsertFollowupVisitPlanItem(new IHDFollowupVisitPlanItem { strPlanNo = "F1", nPlanItemNo = 2, bNeedMessageAlert = false }));
-                Assert.Equal("1/0", One("select concat(MESSAGE_ALERT, '/', FOLLOWUP_VISIT_STATE) from FOLLOWUP_VISIT_ITEMS where PLAN_ITEM_NO = 1"));
+                Assert.Equal("1/0", Scalar("select concat(MESSAGE_ALERT, '/', FOLLOWUP_VISIT_STATE) from FOLLOWUP_VISIT_ITEMS where PLAN_ITEM_NO = 1"));
                 Assert.Equal(1, rules.UpdateFollowupVisitPlanItem(new IHDFollowupVisitPlanItem { strPlanNo = "F1", nPlanItemNo = 1,
                     eFollowupVisitStatus = (IHDEnumFollowupVisitStatus)'1', nVisitNo = 4, dtVisitDateTime = new DateTime(2026, 4, 1, 9, 30, 0) }));
-                Assert.Equal("1/4/2026-04-01 09:30:00", One("select concat(FOLLOWUP_VISIT_STATE, '/', VISIT_NO, '/', VISIT_DATE) from FOLLOWUP_VISIT_ITEMS where PLAN_ITEM_NO = 1"));
+                Assert.Equal("1/4/2026-04-01 09:30:00", Scalar("select concat(FOLLOWUP_VISIT_STATE, '/', VISIT_NO, '/', VISIT_DATE) from FOLLOWUP_VISIT_ITEMS where PLAN_ITEM_NO = 1"));
                 Assert.Equal(1, rules.UpdateFollowupVisitPlanItem(new IHDFollowupVisitPlanItem { strPlanNo = "F1", nPlanItemNo = 2, nVisitNo = 5 }));
-                Assert.Equal("0/5/", One("select concat(MESSAGE_ALERT, '/', VISIT_NO, '/', VISIT_DATE) from FOLLOWUP_VISIT_ITEMS where PLAN_ITEM_NO = 2"));
+                Assert.Equal("0/5/", Scalar("select concat(MESSAGE_ALERT, '/', VISIT_NO, '/', VISIT_DATE) from FOLLOWUP_VISIT_ITEMS where PLAN_ITEM_NO = 2"));
                 Assert.Equal(2, rules.DeleteFollowupVisitPlanItem("F1"));
             }
-            Assert.Equal(0L, Convert.ToInt64(One("select count(*) from FOLLOWUP_VISIT_ITEMS")));
+            Assert.Equal(0L, Convert.ToInt64(Scalar("select count(*) from FOLLOWUP_VISIT_ITEMS")));
         }
 
         [Fact]
@@ -225,7 +220,7 @@ namespace DataDeal.Tests
                 lst.Add(new IHDOutpMR { strPatientID = "P1", dtVisitDate = new DateTime(2026, 3, 2), nVisitNO = 5, nOrdinal = 2, strDiagDesc = "上感" });
                 Assert.Equal(2, rules.InsertOutpMRs(lst));
             }
-            Assert.Equal("咳嗽三天/无", One("select concat(ILLNESS_DESC, '/', MED_HISTORY) from OUTP_MR where ORDINAL = 1"));
+            Assert.Equal("咳嗽三天/无", Scalar("select concat(ILLNESS_DESC, '/', MED_HISTORY) from OUTP_MR where ORDINAL = 1"));
         }
 
         private static OutpPrescRules Presc(ISession session)
@@ -246,10 +241,10 @@ namespace DataDeal.Tests
             presc.dAmount = 3;
             using (ISession session = Db.Open())
                 Assert.Equal(1, Presc(session).UpdateOutpPresc(presc));
-            Assert.Equal("A/3.000/12.40", One("select concat(ITEM_CLASS, '/', AMOUNT, '/', CHARGES) from OUTP_PRESC where ITEM_NO = 1"));
+            Assert.Equal("A/3.000/12.40", Scalar("select concat(ITEM_CLASS, '/', AMOUNT, '/', CHARGES) from OUTP_PRESC where ITEM_NO = 1"));
             using (ISession session = Db.Open())
                 Assert.Equal(1, Presc(session).DeleteOutpPresc("S1", 2));
-            Assert.Equal(1L, Convert.ToInt64(One("select count(*) from OUTP_PRESC")));
+            Assert.Equal(1L, Convert.ToInt64(Scalar("select count(*) from OUTP_PRESC")));
         }
 
         private static OutpTreatRecRules Treat(ISession session)
@@ -281,7 +276,7 @@ namespace DataDeal.Tests
                 Assert.Null(lst[1].eClinicItemClass);
                 Assert.Equal(1, Treat(session).DeleteOutpTreat("S1", 1));
             }
-            Assert.Equal("注射", One("select ITEM_NAME from OUTP_TREAT_REC"));
+            Assert.Equal("注射", Scalar("select ITEM_NAME from OUTP_TREAT_REC"));
         }
 
         [Fact]
@@ -450,7 +445,7 @@ namespace DataDeal.Tests
                 Assert.Equal("咳嗽", lstTemplet[0].strSymptom);
                 Assert.Equal(1, Medrec(session).DeleteMedrecTemplet(lstTemplet[0]));
             }
-            Assert.Equal(0L, Convert.ToInt64(One("select count(*) from DISEASE_DICT")));
+            Assert.Equal(0L, Convert.ToInt64(Scalar("select count(*) from DISEASE_DICT")));
         }
 
         [Fact]
@@ -584,7 +579,7 @@ namespace DataDeal.Tests
                 IHDClinicMaster visit = new IHDClinicMaster { strPatientID = "P1", dtVisitDate = DateTime.Today, nVisitNO = 5 };
                 Assert.Equal(1, rules.UpdateClinicMasterState("王医生", visit));
             }
-            Assert.Equal("3/王医生", One("select concat(REGISTRATION_STATUS, '/', DOCTOR) from CLINIC_MASTER where VISIT_NO = 5"));
+            Assert.Equal("3/王医生", Scalar("select concat(REGISTRATION_STATUS, '/', DOCTOR) from CLINIC_MASTER where VISIT_NO = 5"));
         }
 
         [Fact]
@@ -627,7 +622,7 @@ namespace DataDeal.Tests
                 Assert.Equal(6, nVisitNo);
                 Assert.Equal(dt, dtVisit);
             }
-            Assert.Equal(2L, Convert.ToInt64(One("select count(*) from OUTP_ORDER_DESC where PATIENT_ID = 'P1'")));
+            Assert.Equal(2L, Convert.ToInt64(Scalar("select count(*) from OUTP_ORDER_DESC where PATIENT_ID = 'P1'")));
         }
     }
 }

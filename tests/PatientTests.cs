@@ -9,6 +9,7 @@ using EMRS.DataModel;
 using ModelMapping;
 using NHibernate;
 using Xunit;
+using static DataDeal.Tests.Db;
 
 namespace DataDeal.Tests
 {
@@ -18,12 +19,6 @@ namespace DataDeal.Tests
     /// </summary>
     public class PatientTests
     {
-        private static object Scalar(string sql)
-        {
-            using (ISession session = Db.Open())
-                return session.CreateSQLQuery(sql).UniqueResult();
-        }
-
         /// <summary>
         /// A native select of n columns from dual: the values given, then nulls (typed, as a
         /// NULL literal has no type that NHibernate can read).

@@ -11,6 +11,7 @@ using DataDeal.IHDUserAdmin;
 using EMRS.DataModel;
 using NHibernate;
 using Xunit;
+using static DataDeal.Tests.Db;
 
 namespace DataDeal.Tests
 {
@@ -23,12 +24,6 @@ namespace DataDeal.Tests
         private static object Scalar(ISession session, string sql)
         {
             return session.CreateSQLQuery(sql).UniqueResult();
-        }
-
-        private static long Count(string table, string where = "1=1")
-        {
-            using (ISession session = Db.Open())
-                return Convert.ToInt64(Scalar(session, "select count(*) from " + table + " where " + where));
         }
 
         [Fact]
