@@ -33,8 +33,9 @@ namespace DataDeal
         public int getWaitNum(string strsql)
         {
             object obj = this.session.CreateSQLQuery(strsql).UniqueResult();
-            decimal waitNum = DataTransactionMethod.TakeUniqueResultTransfer<decimal>(obj);
-            // The scalar is read as decimal, then truncated to int.
+            // An empty table gives no row, and the first wait number is 1. The scalar is read as
+            // decimal, then truncated to int.
+            decimal waitNum = DataTransactionMethod.TakeUniqueResultTransfer<decimal?>(obj) ?? 1;
             return (int)waitNum;
         }
 

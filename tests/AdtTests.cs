@@ -226,9 +226,9 @@ namespace DataDeal.Tests
         }
 
         [Fact]
-        public void SearchListRules_reads_transfers_bills_since_the_transfer_and_the_wards_log()
+        public void SearchListRules_reads_transfers_orders_and_bills_since_the_transfer_and_the_wards_log()
         {
-            Db.Exec("delete from TRANSFER", "delete from DEPT_DICT", "delete from ADT_LOG", "delete from INP_BILL_DETAIL", "delete from PAT_MASTER_INDEX", "delete from PATS_IN_HOSPITAL",
+            Db.Exec("delete from TRANSFER", "delete from DEPT_DICT", "delete from ADT_LOG", "delete from INP_BILL_DETAIL", "delete from ORDERS", "delete from PAT_MASTER_INDEX", "delete from PATS_IN_HOSPITAL",
                 "insert into TRANSFER (PATIENT_ID, VISIT_ID, ADMISSION_DATE_TIME, DEPT_STAYED, DEPT_TRANSFERED_TO, DISCHARGE_DATE_TIME, DOCTOR_IN_CHARGE) values ('P1', 1, '2026-03-01 08:00:00', 'D1', 'D2', '2026-03-02 08:00:00', 'Dr1')",
                 "insert into TRANSFER (PATIENT_ID, VISIT_ID, ADMISSION_DATE_TIME, DEPT_STAYED) values ('P1', 1, '2026-03-02 08:00:00', 'D2')",
                 "insert into DEPT_DICT (DEPT_CODE, DEPT_NAME) values ('D1', '内科')",
@@ -252,6 +252,8 @@ namespace DataDeal.Tests
                 Assert.Equal("外科", second.strDeptNameStayed);
                 Assert.Null(second.strDeptNameTransferedTo);
                 int n = 0;
+                Assert.Equal(0, rules.IsCanCancelTransOrder("P1", 1, ref n));
+                Db.Exec("insert into ORDERS (PATIENT_ID, VISIT_ID, ORDER_NO, ORDER_SUB_NO, ENTER_DATE_TIME) values ('P1', 1, 1, 1, '2026-03-02 09:00:00')");
                 Assert.Equal(1, rules.IsCanCancelTransOrder("P1", 1, ref n));
                 Assert.Equal(1, n);
                 Assert.Equal(1, rules.IsCanCancelTransBill("P1", 1, ref n));
@@ -332,19 +334,22 @@ namespace DataDeal.Tests
         [Fact]
         public void WaitBedPatsRulse_numbers_updates_and_deletes_waiting_patients()
         {
-            Db.Exec("delete from WAIT_BED_PATS",
-                "insert into WAIT_BED_PATS (WAIT_NO, PATIENT_ID) values (1, 'P8')",
-                "insert into WAIT_BED_PATS (WAIT_NO, PATIENT_ID) values (2, 'P9')");
+            Db.Exec("delete from WAIT_BED_PATS");
             using (ISession session = Db.Open())
             {
                 WaitBedPatsRulse rules = new WaitBedPatsRulse(new WaitBedPatsDAO(session));
                 rules.SetValidate(new WaitBedPatsValidate());
                 int n = 0;
+                Assert.Equal(1, rules.InsertWaitBedPats(new IHDWaitBedPats { strPatientID = "P8" }, ref n));
+                Assert.Equal(1, n);
+                rules.InsertWaitBedPats(new IHDWaitBedPats { strPatientID = "P9" }, ref n);
                 Assert.Equal(1, rules.InsertWaitBedPats(new IHDWaitBedPats { strPatientID = "P1", strName = "张三", ePatAdmCondition = (IHDEnumPatAdmCondition)'2', nNotifyTimes = 1, dtRegisterDate = Day }, ref n));
                 Assert.Equal(3, n);
                 Assert.Equal(1, Count("WAIT_BED_PATS", "WAIT_NO = 3 and PATIENT_CONDITION = '2' and NOTIFY_TIMES = 1"));
                 Assert.Equal(1, rules.UpdateWaitBedPats(new IHDWaitBedPats { nWaitNo = 3, strPatientID = "P1", strName = "张三丰", ePatAdmCondition = (IHDEnumPatAdmCondition)'1' }));
                 Assert.Equal(1, Count("WAIT_BED_PATS", "WAIT_NO = 3 and NAME = '张三丰' and PATIENT_CONDITION = '1'"));
+                Assert.Equal(1, rules.UpdateWaitBedPats(new IHDWaitBedPats { strPatientID = "P9", strName = "王五" }));
+                Assert.Equal(1, Count("WAIT_BED_PATS", "WAIT_NO = 2 and NAME = '王五'"));
                 Assert.Equal(1, rules.DeleteWaitBedPats(new IHDWaitBedPatsDeleteQry { strPatientId = "P8" }));
             }
             Assert.Equal(0, Count("WAIT_BED_PATS", "WAIT_NO = 1"));

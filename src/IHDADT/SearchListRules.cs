@@ -237,7 +237,7 @@ namespace DataDeal.IHDADT
                     + "from {11} where {12}='" + strSafePatientID
                     + "' and ({13}='C' or {14}='D') ))";
 
-                strSql = IHDFormatSQL.FormatSQL(strSql, "INP_BILL_DETAIL", "INP_BILL_DETAIL.PATIENT_ID", "INP_BILL_DETAIL.VISIT_ID", "INP_BILL_DETAIL.BILLING_DATE_TIME", "ADT_LOG_A.LOG_DATE_TIME", "ADT_LOG ADT_LOG_A", "ADT_LOG_A.PATIENT_ID", "ADT_LOG_A.ACTION", "ADT_LOG_A.ACTION", "ADT_LOG_A.LOG_DATE_TIME", "ADT_LOG_B.LOG_DATE_TIME", "ADT_LOG ADT_LOG_B", "ADT_LOG_B.PATIENT_ID", "ADT_LOG_B.ACTION", "ADT_LOG_B.ACTION");
+                strSql = IHDFormatSQL.FormatSQL(strSql, "ORDERS", "ORDERS.PATIENT_ID", "ORDERS.VISIT_ID", "ORDERS.ENTER_DATE_TIME", "ADT_LOG_A.LOG_DATE_TIME", "ADT_LOG ADT_LOG_A", "ADT_LOG_A.PATIENT_ID", "ADT_LOG_A.ACTION", "ADT_LOG_A.ACTION", "ADT_LOG_A.LOG_DATE_TIME", "ADT_LOG_B.LOG_DATE_TIME", "ADT_LOG ADT_LOG_B", "ADT_LOG_B.PATIENT_ID", "ADT_LOG_B.ACTION", "ADT_LOG_B.ACTION");
 
                 nRet = clsSearchListDAO.IsCanCancelTransOrder(strSql, ref nCount);
             }

@@ -202,9 +202,8 @@ namespace DataDeal.IHDADT
 
                         clsModelWaitBefPats.Sex = clsIHDWaitBedPats.strSex;
 
-                        // This cast throws if nWaitNo is null. Inside the try block, that
-                        // exception is logged and surfaces as CIHDDBException.
-                        clsModelWaitBefPats.WaitNo = (decimal)clsIHDWaitBedPats.nWaitNo;
+                        // A request that names the patient only keeps the row's wait number.
+                        clsModelWaitBefPats.WaitNo = clsIHDWaitBedPats.nWaitNo ?? clsModelWaitBefPats.WaitNo;
 
                         clsModelWaitBefPats.ZipCode = clsIHDWaitBedPats.strZipCode;
 
