@@ -158,6 +158,8 @@ namespace DataDeal.Tests
                 qry = new IHDPriceItemQry { eChargeItemClass = IHDEnumChargeItemClass.A, strItemCode = "C2", strItemSpec = "5ml", strItemUnits = "瓶" };
                 Assert.Equal(1, rules.GetPriceItem(qry, ref item));
                 Assert.Equal(1, item.dPrice);
+                qry.strItemCode = "C9";
+                Assert.Equal(0, rules.GetPriceItem(qry, ref item));
                 IHDChargeItemPriceList prices = new IHDChargeItemPriceList();
                 Assert.Equal(1, rules.GetCurrentPrice(IHDEnumChargeItemClass.B, "C1", ref prices));
                 Assert.Equal("B C1 10ml 次", string.Join(" ", (char)prices[0].eChargeItemClass, prices[0].strItemCode, prices[0].strItemSpec, prices[0].strUnits));
@@ -416,6 +418,7 @@ namespace DataDeal.Tests
                 string strClass = null, strSub = null;
                 Assert.Equal(1, rules.GetExamClassAndSubClass("E1", ref strClass, ref strSub));
                 Assert.Equal("超声 腹部", strClass + " " + strSub);
+                Assert.Equal(0, rules.GetExamClassAndSubClass("E0", ref strClass, ref strSub));
                 string[] aryClass = null, arySub = null;
                 Assert.Equal(2, rules.GetExamClassAndSubClassList("E2", ref aryClass, ref arySub));
                 Assert.Equal("放射/胸部 超声/心脏", string.Join(" ", aryClass.Zip(arySub, (c, b) => c + "/" + b).OrderBy(x => x)));

@@ -158,10 +158,9 @@ namespace DataDeal.IHDConfigAdmin
                 // several rows match.
                 IHDPriceItemList TemplList = new IHDPriceItemList();
                 clsDAO.Load(strHQL, ref TemplList);
-                // No match yields an empty IHDPriceItem rather than null, and the result is 1
-                // either way; callers must inspect the item itself to tell a miss.
+                // No match yields an empty IHDPriceItem rather than null, and a result of 0.
                 clsPriceItem = TemplList.Count > 0 ? TemplList[0] : new IHDPriceItem();
-                nRet = 1;
+                nRet = TemplList.Count > 0 ? 1 : 0;
             }
             catch (System.Exception ex)
             {

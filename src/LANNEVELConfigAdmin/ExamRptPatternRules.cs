@@ -128,8 +128,8 @@ namespace DataDeal.LANNEVELConfigAdmin
                 {
                      strExamClass = clsItemList[0].strExamClass;
                      strExamSubClass = clsItemList[0].strExamSubClass;
+                     nRet = 1;
                 }
-                nRet = 1;
             }
             catch (Exception e)
             {
