@@ -136,6 +136,7 @@ namespace DataDeal.Tests
                 Assert.Equal(5m, lst[0].Id.VisitNo);
                 Assert.Equal("5/12.5", lst[0].ClinicFee + "/" + lst[0].ClinicCharge);
                 Assert.Equal("1", lst[0].PayWay);
+                Assert.Equal("张三", new ClinicMasterDAO(session).load(new ModelMapping.ClinicMasterId { PatientId = "P1", VisitDate = new DateTime(2026, 3, 2), VisitNo = 5 }).Name);
                 Assert.Equal(0, rules.GetClinicMaterInfo("P1", new DateTime(2026, 3, 3), ref lst));
                 // A visit with no pay way stores none (Oracle stores '' as null), so it is no first visit.
                 Assert.Equal(1, rules.InsertClinlicMaster(new IHDClinicMaster { strPatientID = "P2", dtVisitDate = new DateTime(2026, 3, 2), nVisitNO = 6 }));

@@ -17,9 +17,9 @@ namespace DataDeal.IHDDiagTreatAdmin
         }
 
         /// <summary>
-        /// Looks up by string Id. Returns null when no row exists.
+        /// Looks up by the composite key. Returns null when no row exists.
         /// </summary>
-        public   ModelMapping.ClinicMaster load(string Id)
+        public   ModelMapping.ClinicMaster load(ClinicMasterId Id)
         {
             ModelMapping.ClinicMaster ClinicMasterOfDAO = session.Get<ModelMapping.ClinicMaster>(Id);
             return ClinicMasterOfDAO;
