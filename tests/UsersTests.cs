@@ -78,8 +78,9 @@ namespace DataDeal.Tests
                 "insert into DEPT_DICT (DEPT_CODE, DEPT_NAME) values ('D1', '内科')", "insert into DEPT_DICT (DEPT_CODE, DEPT_NAME) values ('W1', '一病区')",
                 "insert into USERS (USER_ID, USER_NAME, USER_DEPT, DB_USER) values ('U1', '李四', 'D1', 'DBU1')",
                 "insert into COMPUTER (COMPUTER_ID, COMPUTER_NAME, DEPT_CODE, WARD_CODE) values ('PC1', 'PC-1', 'D1', 'W1')",
+                "insert into COMPUTER (COMPUTER_ID, COMPUTER_NAME, DEPT_CODE) values ('PC2', 'PC-2', 'D1')",
                 "insert into BUSINESS_EVENT_MASTER_LOG values ('C1', sysdate, 'U1', 'PC1', 1, 0)",
-                "insert into BUSINESS_EVENT_MASTER_LOG values ('C2', sysdate, 'U1', 'PC1', 1, 0)",
+                "insert into BUSINESS_EVENT_MASTER_LOG values ('C2', sysdate, 'U1', 'PC2', 1, 0)",
                 "insert into BUSINESS_EVENT_DETAIL_LOG values (1, 'C1', sysdate, 'P1', 2)",
                 "insert into BUSINESS_EVENT_DETAIL_LOG values (2, 'C1', sysdate, 'P1', 2)",
                 "insert into BUSINESS_EVENT_DETAIL_LOG values (3, 'C2', sysdate, 'P1', 2)");
@@ -93,7 +94,9 @@ namespace DataDeal.Tests
                     new[] { c1.strUserName, c1.strUserDeptName, c1.strComputerName, c1.strDeptName, c1.strWardName, c1.strDNABusinessOperateText });
                 Assert.Equal(2, c1.clsListBusinessEventDetailLog.Count);
                 Assert.All(c1.clsListBusinessEventDetailLog, d => Assert.Equal("张三 查看病历", d.strPatientName + " " + d.strBusinessDetailText));
-                Assert.Single(list.Single(x => x.strClientID == "C2").clsListBusinessEventDetailLog);
+                IHDBusinessLogInfoEx c2 = list.Single(x => x.strClientID == "C2");
+                Assert.Single(c2.clsListBusinessEventDetailLog);
+                Assert.Null(c2.strWardName);
             }
         }
 

@@ -56,7 +56,8 @@ namespace DataDeal.IHDDBUserAgent.BillRules.SearchList
                 {
                     #region 列
                     // The as-casts give null on a type mismatch, and the member reads below would
-                    // then throw.
+                    // then throw. The dictionaries are outer-joined, so a missing operation,
+                    // department or ward comes back null and its name is read as null.
                     PatMasterIndex patMasterIndex = list_i[0] as PatMasterIndex;
                     BusinessEventDetailLog businessEventDetailLog = list_i[1] as BusinessEventDetailLog;
                     BusinessEventMasterLog businessEventMasterLog = list_i[2] as BusinessEventMasterLog;
@@ -84,7 +85,7 @@ namespace DataDeal.IHDDBUserAgent.BillRules.SearchList
                         businessEventDetailLog_New.eBusinessDetailType = (IHDEnumBusinessDetailType?)businessEventDetailLog.BusinessOperateId;
                         
                         // The detail's text comes from column 4, the operation of the detail.
-                        if (!string.IsNullOrEmpty(businessOperateMaster.BusinessOperateText))
+                        if (!string.IsNullOrEmpty(businessOperateMaster?.BusinessOperateText))
                         {
                             businessEventDetailLog_New.strBusinessDetailText = businessOperateMaster.BusinessOperateText;
                         }
@@ -109,22 +110,22 @@ namespace DataDeal.IHDDBUserAgent.BillRules.SearchList
                         logInfoEx.strComputerName = computer.ComputerName;
                         logInfoEx.strDeptCode = computer.DeptCode;
                         
-                        if (!string.IsNullOrEmpty(deptDict_2.DeptName))
+                        if (!string.IsNullOrEmpty(deptDict_2?.DeptName))
                         {
                             logInfoEx.strDeptName = deptDict_2.DeptName;
                         }
                         // The master entry's operation text comes from column 3, the operation of
                         // the master.
-                        logInfoEx.strDNABusinessOperateText = businessOperateDict.BusinessOperateText;
+                        logInfoEx.strDNABusinessOperateText = businessOperateDict?.BusinessOperateText;
                         logInfoEx.strHDID = computer.HdId;
                         logInfoEx.strIPAddress = computer.IpAddress;
                         logInfoEx.strMacAddress = computer.MacAddress;
                         logInfoEx.strUserDeptCode = user.UserDept;
-                        logInfoEx.strUserDeptName = deptDict_1.DeptName;
+                        logInfoEx.strUserDeptName = deptDict_1?.DeptName;
                         logInfoEx.strUserID = businessEventMasterLog.UserId;
                         logInfoEx.strUserName = user.UserName;
                         logInfoEx.strWardCode = computer.WardCode;
-                        if (!string.IsNullOrEmpty(wardDict.DeptName))
+                        if (!string.IsNullOrEmpty(wardDict?.DeptName))
                         {
                             logInfoEx.strWardName = wardDict.DeptName;
                         }
@@ -136,7 +137,7 @@ namespace DataDeal.IHDDBUserAgent.BillRules.SearchList
                         businessEventDetailLog_New_2.dtAtDate = businessEventDetailLog.AtDate;
                         businessEventDetailLog_New_2.eBusinessDetailType = (IHDEnumBusinessDetailType?)businessEventDetailLog.BusinessOperateId;
 
-                        if (!string.IsNullOrEmpty(businessOperateMaster.BusinessOperateText))
+                        if (!string.IsNullOrEmpty(businessOperateMaster?.BusinessOperateText))
                         {
                             businessEventDetailLog_New_2.strBusinessDetailText = businessOperateMaster.BusinessOperateText;
                         }
