@@ -129,7 +129,9 @@ namespace DataDeal.Tests
                 ClinicMasterRules rules = new ClinicMasterRules(new ClinicMasterDAO(session));
                 rules.SetValidate(new ClinicMasterValidate());
                 Assert.Equal(1, rules.InsertClinlicMaster(new IHDClinicMaster { strPatientID = "P1", dtVisitDate = new DateTime(2026, 3, 2), nVisitNO = 5,
-                    strName = "张三", nAge = 40, chPayWay = '1', dClinicFee = 5, dClinicCharge = 12.5, strVisitDept = "D1", nRegisterationStatus = 1 }));
+                    strName = "张三", nAge = 40, chPayWay = '1', dClinicFee = 5, dClinicCharge = 12.5, strVisitDept = "D1", nRegisterationStatus = 1,
+                    strChargeType = "医保", strInsuranceType = "城镇", strInsuranceNo = "Y1" }));
+                Assert.Equal(1, Count("CLINIC_MASTER", "CHARGE_TYPE = '医保' and INSURANCE_TYPE = '城镇' and INSURANCE_NO = 'Y1'"));
                 Assert.Throws<CIHDDBInvalidParamExp>(() => rules.InsertClinlicMaster(new IHDClinicMaster { strPatientID = "P1", nVisitNO = 6 }));
                 IList<ModelMapping.ClinicMaster> lst = null;
                 Assert.Equal(1, rules.GetClinicMaterInfo("P1", new DateTime(2026, 3, 2, 10, 0, 0), ref lst));

@@ -88,6 +88,12 @@ namespace DataDeal.IHDDiagTreatAdmin
 
             ClinicMasterOfDAO.UnitInContract = clsClinicMaster.strUnitInContract;
 
+            ClinicMasterOfDAO.ChargeType = clsClinicMaster.strChargeType;
+
+            ClinicMasterOfDAO.InsuranceType = clsClinicMaster.strInsuranceType;
+
+            ClinicMasterOfDAO.InsuranceNo = clsClinicMaster.strInsuranceNo;
+
             // A missing visit date becomes DateTime.MinValue, and a missing visit number becomes
             // 0. Both end up in the primary key, so repeated saves without them collide.
             ClinicMasterOfDAO.Id.VisitDate =  clsClinicMaster.dtVisitDate.GetValueOrDefault();
