@@ -350,6 +350,7 @@ namespace DataDeal.Tests
                 Assert.Equal(1, Count("WAIT_BED_PATS", "WAIT_NO = 3 and NAME = '张三丰' and PATIENT_CONDITION = '1'"));
                 Assert.Equal(1, rules.UpdateWaitBedPats(new IHDWaitBedPats { strPatientID = "P9", strName = "王五" }));
                 Assert.Equal(1, Count("WAIT_BED_PATS", "WAIT_NO = 2 and NAME = '王五'"));
+                Assert.Equal(0, rules.UpdateWaitBedPats(new IHDWaitBedPats { strPatientID = "P7", strName = "赵六" }));
                 Assert.Equal(1, rules.DeleteWaitBedPats(new IHDWaitBedPatsDeleteQry { strPatientId = "P8" }));
             }
             Assert.Equal(0, Count("WAIT_BED_PATS", "WAIT_NO = 1"));

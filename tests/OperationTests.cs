@@ -302,6 +302,7 @@ namespace DataDeal.Tests
                 DateTime dt = DateTime.MinValue;
                 Assert.Equal(1, dao.GetOperationMasterDate("select m.StartDateTime from OperationMaster m where m.Id.PatientId = 'P1' and m.Id.OperId = 2", ref dt));
                 Assert.Equal(Day.AddDays(1), dt);
+                Assert.Equal(0, dao.GetOperationMasterDate("select m.StartDateTime from OperationMaster m where m.Id.PatientId = 'P9'", ref dt));
                 IHDOperationResultStatusInfoList list = new IHDOperationResultStatusInfoList();
                 Assert.Equal(2, dao.GetOperationResultStatusList("from OperationMaster m where m.Id.PatientId = 'P1' order by m.Id.OperId", ref list));
                 Assert.Equal("P1|1|2", list[1].strPatientID + "|" + list[1].nVisitID + "|" + list[1].nOperID);

@@ -210,6 +210,10 @@ namespace DataDeal.IHDADT
                         clsWaitBedPatsDAO.UpdateWaitBedPats(clsModelWaitBefPats);
 
                     }
+                    else
+                    {
+                        return 0;
+                    }
                 }
                 catch (Exception ex)
                 {

@@ -23,10 +23,10 @@ namespace DataDeal.IHDOperationTreat
         /// <returns></returns>
         public int GetOperationMasterDate(string strHql, ref DateTime dtStartDateTime)
         {
-            // Always returns 1 once the query has run; a failed query throws instead of returning
-            // 0.
+            // Returns 0 when no row or no start time is found; a failed query throws.
             int result = 0;
             object o = session.CreateQuery(strHql).UniqueResult();
+            if (o == null) return result;
             DateTime date = DataTransactionMethod.TakeUniqueResultTransfer<DateTime>(o); //取得对象
 
             dtStartDateTime = date;
